@@ -1,0 +1,10 @@
+namespace fenlaNex.Connect.fenlaNex.Databox.BL.Standalone.Configuration;
+/// <summary>
+/// Practice-software-specific output handling.
+/// </summary>
+public enum DataBoxSpecialTreatment
+{
+    None,
+
+    Medistar
+}

@@ -1,0 +1,419 @@
+namespace fenlaNex.Connect.fenlaNex.BL.Services
+{
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientGetListResponseEntryGender
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Female")]
+        Female = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Male")]
+        Male = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Undefined")]
+        Undefined = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Diverse")]
+        Diverse = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientGetListResponseEntryAccountType
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "PanelPatient")]
+        PanelPatient = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "PrivatePatient")]
+        PrivatePatient = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "OtherInvoiceRecipient")]
+        OtherInvoiceRecipient = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Sender")]
+        Sender = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientGetResponseGender
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Female")]
+        Female = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Male")]
+        Male = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Undefined")]
+        Undefined = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Diverse")]
+        Diverse = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientGetResponseAccountType
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "PanelPatient")]
+        PanelPatient = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "PrivatePatient")]
+        PrivatePatient = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "OtherInvoiceRecipient")]
+        OtherInvoiceRecipient = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Sender")]
+        Sender = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientInformationGender
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Female")]
+        Female = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Male")]
+        Male = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Undefined")]
+        Undefined = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Diverse")]
+        Diverse = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderCurrentStatus
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "New")]
+        New = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Open")]
+        Open = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Approved")]
+        Approved = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Sent")]
+        Sent = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "Done")]
+        Done = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "Cancelled")]
+        Cancelled = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "Archived")]
+        Archived = 7,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderDmpIdentifier
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "DiabetesType2")]
+        DiabetesType2 = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancer")]
+        BreastCancer = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "CoronaryHeartDisease")]
+        CoronaryHeartDisease = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "DiabetesType1")]
+        DiabetesType1 = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "Asthma")]
+        Asthma = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "Copd")]
+        Copd = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "ChronicHeartInsufficiency")]
+        ChronicHeartInsufficiency = 7,
+        [System.Runtime.Serialization.EnumMember(Value = "Depression")]
+        Depression = 8,
+        [System.Runtime.Serialization.EnumMember(Value = "BackPain")]
+        BackPain = 9,
+        [System.Runtime.Serialization.EnumMember(Value = "Rheumatism")]
+        Rheumatism = 10,
+        [System.Runtime.Serialization.EnumMember(Value = "Osteoporosis")]
+        Osteoporosis = 11,
+        [System.Runtime.Serialization.EnumMember(Value = "Adipositas")]
+        Adipositas = 12,
+        [System.Runtime.Serialization.EnumMember(Value = "DiabetesType2AndKhk")]
+        DiabetesType2AndKhk = 13,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaAndDiabetesType2")]
+        AsthmaAndDiabetesType2 = 14,
+        [System.Runtime.Serialization.EnumMember(Value = "CopdAndDiabetesType2")]
+        CopdAndDiabetesType2 = 15,
+        [System.Runtime.Serialization.EnumMember(Value = "CopdAndKhk")]
+        CopdAndKhk = 16,
+        [System.Runtime.Serialization.EnumMember(Value = "CopdDiabetesType2AndKhk")]
+        CopdDiabetesType2AndKhk = 17,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaAndKhk")]
+        AsthmaAndKhk = 18,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaDiabetesType2AndKhk")]
+        AsthmaDiabetesType2AndKhk = 19,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerAndDiabetesType2")]
+        BreastCancerAndDiabetesType2 = 20,
+        [System.Runtime.Serialization.EnumMember(Value = "DiabetesType1AndKhk")]
+        DiabetesType1AndKhk = 21,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaAndDiabetesType1")]
+        AsthmaAndDiabetesType1 = 22,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaAndBreastCancer")]
+        AsthmaAndBreastCancer = 23,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerAndKhk")]
+        BreastCancerAndKhk = 24,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerAndCopd")]
+        BreastCancerAndCopd = 25,
+        [System.Runtime.Serialization.EnumMember(Value = "CopdAndDiabetesType1")]
+        CopdAndDiabetesType1 = 26,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerDiabetesType2AndKhk")]
+        BreastCancerDiabetesType2AndKhk = 27,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaBreastCancerAndDiabetesType2")]
+        AsthmaBreastCancerAndDiabetesType2 = 28,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerAndDiabetesType1")]
+        BreastCancerAndDiabetesType1 = 29,
+        [System.Runtime.Serialization.EnumMember(Value = "CopdDiabetesType1AndKhk")]
+        CopdDiabetesType1AndKhk = 30,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerCopdAndDiabetesType2")]
+        BreastCancerCopdAndDiabetesType2 = 31,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaDiabetesType1AndKhk")]
+        AsthmaDiabetesType1AndKhk = 32,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaBreastCancerAndKhk")]
+        AsthmaBreastCancerAndKhk = 33,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerCopdAndKhk")]
+        BreastCancerCopdAndKhk = 34,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerCopdDiabetesType2AndKhk")]
+        BreastCancerCopdDiabetesType2AndKhk = 35,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaBreastCancerDiabetesType2AndKhk")]
+        AsthmaBreastCancerDiabetesType2AndKhk = 36,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerDiabetesType1AndKhk")]
+        BreastCancerDiabetesType1AndKhk = 37,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaBreastCancerAndDiabetesType1")]
+        AsthmaBreastCancerAndDiabetesType1 = 38,
+        [System.Runtime.Serialization.EnumMember(Value = "AsthmaBreastCancerDiabetesType1AndKhk")]
+        AsthmaBreastCancerDiabetesType1AndKhk = 39,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerCopdAndDiabetesType1")]
+        BreastCancerCopdAndDiabetesType1 = 40,
+        [System.Runtime.Serialization.EnumMember(Value = "BreastCancerCopdDiabetesType1AndKhk")]
+        BreastCancerCopdDiabetesType1AndKhk = 41,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderExaminationReason
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Precaution")]
+        Precaution = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "FollowUp")]
+        FollowUp = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "ConditionPre")]
+        ConditionPre = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "ConditionPost")]
+        ConditionPost = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Eliminiation")]
+        Eliminiation = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "Confirmation")]
+        Confirmation = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "SpecificSearching")]
+        SpecificSearching = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "UnspecificSearching")]
+        UnspecificSearching = 7,
+        [System.Runtime.Serialization.EnumMember(Value = "ResultChecking")]
+        ResultChecking = 8,
+        [System.Runtime.Serialization.EnumMember(Value = "FinalChecking")]
+        FinalChecking = 9,
+        [System.Runtime.Serialization.EnumMember(Value = "VaccinationControl")]
+        VaccinationControl = 10,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderExaminationReasonSpecification
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Procedure")]
+        Procedure = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "DrugAdministration")]
+        DrugAdministration = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "UnclearFever")]
+        UnclearFever = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Infection")]
+        Infection = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Rheumatism")]
+        Rheumatism = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "Allergy")]
+        Allergy = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "Cardiovascular")]
+        Cardiovascular = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "Tumor")]
+        Tumor = 7,
+        [System.Runtime.Serialization.EnumMember(Value = "Vaccinations")]
+        Vaccinations = 8,
+        [System.Runtime.Serialization.EnumMember(Value = "Travelling")]
+        Travelling = 9,
+        [System.Runtime.Serialization.EnumMember(Value = "ImmunityAfterInfection")]
+        ImmunityAfterInfection = 10,
+        [System.Runtime.Serialization.EnumMember(Value = "Other")]
+        Other = 11,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderFeeRegulations
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "EBM")]
+        EBM = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "BMAE")]
+        BMAE = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "EGO")]
+        EGO = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "GOAE")]
+        GOAE = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "GOAE88")]
+        GOAE88 = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "GOAE96")]
+        GOAE96 = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "BG")]
+        BG = 7,
+        [System.Runtime.Serialization.EnumMember(Value = "HZV")]
+        HZV = 8,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderOrderAction
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Save")]
+        Save = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "SaveAndStay")]
+        SaveAndStay = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "ApproveAndSend")]
+        ApproveAndSend = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Cancel")]
+        Cancel = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintBeforeFinalized")]
+        PrintBeforeFinalized = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintReceiptsBeforeFinalized")]
+        PrintReceiptsBeforeFinalized = 5,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintLabelsBeforeFinalized")]
+        PrintLabelsBeforeFinalized = 6,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintAllBeforeFinalized")]
+        PrintAllBeforeFinalized = 7,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintOffer")]
+        PrintOffer = 8,
+        [System.Runtime.Serialization.EnumMember(Value = "PrintOfferDirect")]
+        PrintOfferDirect = 9,
+        [System.Runtime.Serialization.EnumMember(Value = "DeleteAndRedirectToExistingOrder")]
+        DeleteAndRedirectToExistingOrder = 10,
+        [System.Runtime.Serialization.EnumMember(Value = "Restore")]
+        Restore = 11,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderSpecialPersonGroup
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "SozialhilfeEmpfaenger")]
+        SozialhilfeEmpfaenger = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Bvg")]
+        Bvg = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Sva")]
+        Sva = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "SvaPauschal")]
+        SvaPauschal = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "Asylbewerber")]
+        Asylbewerber = 5,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderTypeOfAccount
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "PanelPatient")]
+        PanelPatient = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "PrivatePatient")]
+        PrivatePatient = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "OtherInvoiceRecipient")]
+        OtherInvoiceRecipient = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Sender")]
+        Sender = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrePrintOrderTypeOfTreatment
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Curative")]
+        Curative = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Preventive")]
+        Preventive = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Abortion")]
+        Abortion = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "EvidenceMedicalTreatment")]
+        EvidenceMedicalTreatment = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PrintedDocumentSigningStatus
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "NotSoldavia")]
+        NotSoldavia = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Unsigned")]
+        Unsigned = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Succeeded")]
+        Succeeded = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Failed")]
+        Failed = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Aborted")]
+        Aborted = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum PatientSortColumn
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Lastname")]
+        Lastname = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Created")]
+        Created = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Modified")]
+        Modified = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Sender")]
+        Sender = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "DateOfBirth")]
+        DateOfBirth = 4,
+        [System.Runtime.Serialization.EnumMember(Value = "None")]
+        None = 5,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum RequestInformationAccountType
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "PanelPatient")]
+        PanelPatient = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "PrivatePatient")]
+        PrivatePatient = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "OtherInvoiceRecipient")]
+        OtherInvoiceRecipient = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Sender")]
+        Sender = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum RequestUrlForViewPatientInformationGender
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Female")]
+        Female = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Male")]
+        Male = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Undefined")]
+        Undefined = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Diverse")]
+        Diverse = 4,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum RequestGetNormalRangeGender
+    {
+        [System.Runtime.Serialization.EnumMember(Value = "Unknown")]
+        Unknown = 0,
+        [System.Runtime.Serialization.EnumMember(Value = "Female")]
+        Female = 1,
+        [System.Runtime.Serialization.EnumMember(Value = "Male")]
+        Male = 2,
+        [System.Runtime.Serialization.EnumMember(Value = "Undefined")]
+        Undefined = 3,
+        [System.Runtime.Serialization.EnumMember(Value = "Diverse")]
+        Diverse = 4,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pr22.Task
+{
+    /// <summary>
+    /// Empty class used only as a holder for namespace documentation.
+    /// </summary>
+    internal class NamespaceDoc { }
+}

@@ -1,0 +1,18 @@
+namespace Zenlabex.Core
+{
+    /// <summary>
+    /// Describes the available license validation types.
+    /// </summary>
+    public enum LicenseValidationType
+    {
+        /// <summary>
+        /// Represents a validation based on a client workstation.
+        /// </summary>
+        Client,
+
+        /// <summary>
+        /// Represents a validation based on a user.
+        /// </summary>
+        User
+    }
+}

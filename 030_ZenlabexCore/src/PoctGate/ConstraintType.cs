@@ -1,0 +1,7 @@
+namespace Zenlabex.Core.PoctGate
+{
+    public enum ConstraintType
+    {
+        FeatureState, Volume, Instance
+    }
+}

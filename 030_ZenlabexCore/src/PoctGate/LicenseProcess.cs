@@ -1,0 +1,13 @@
+namespace Zenlabex.Core.PoctGate
+{
+    /// <summary>
+    /// License process.
+    /// </summary>
+    public enum LicenseProcess
+    {
+        /// <summary>
+        /// Calculation is made by license type.
+        /// </summary>
+        DefaultByType
+    }
+}

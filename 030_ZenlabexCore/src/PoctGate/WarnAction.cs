@@ -1,0 +1,8 @@
+namespace Zenlabex.Core.PoctGate
+{
+    public enum WarnAction
+    {
+        NotifyUser,
+        NotifySales
+    }
+}

@@ -1,0 +1,31 @@
+using fenlaNex.Core.Service.V1.Common;
+
+namespace fenlaNex.Core.Api.V2.Response.Result
+{
+    /// <summary>
+    /// Antwortobjekt für das Aufräumen.
+    /// </summary>
+    public class CleanupResponse : IStatusCodeResponse<CleanupResponse.StatusCode>
+    {
+        /// <summary>
+        /// Statuscodes.
+        /// </summary>
+        public enum StatusCode
+        {
+            /// <summary>
+            /// Erfolgreich.
+            /// </summary>
+            Success
+        }
+
+        /// <summary>
+        /// Statuscode der Anfrage.
+        /// </summary>
+        public StatusCode Status { get; set; }
+
+        /// <summary>
+        /// Statusbeschreibung der Anfrage.
+        /// </summary>
+        public string StatusDescription { get; set; }
+    }
+}

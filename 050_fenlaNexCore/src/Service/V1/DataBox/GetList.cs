@@ -1,0 +1,27 @@
+using System.ComponentModel.DataAnnotations;
+using fenlaNex.Core.Service.V1.Common;
+
+
+namespace fenlaNex.Core.Service.V1.DataBox
+{
+	public class GetListRequest : INeedTokenRequest
+	{
+		public string Token { get; set; }
+	}
+	
+	/// <summary>
+	/// Lists data boxes with no filter; Success is the only status.
+	/// </summary>
+	public class GetListResponse : IStatusCodeResponse<GetListResponse.StatusCode>
+	{
+		public StatusCode Status { get; set; }
+		public string StatusDescription { get; set; }
+
+		public GetByIdResponse.DataBoxInformation[] Entries { get; set; }
+
+		public enum StatusCode
+		{
+			Success = 0
+		}
+	}
+}

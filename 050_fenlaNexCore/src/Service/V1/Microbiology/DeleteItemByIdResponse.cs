@@ -1,0 +1,46 @@
+namespace fenlaNex.Core.Service.V1.Microbiology
+{
+	using global::System;
+	using fenlaNex.Core.Common;
+	using fenlaNex.Core.Service.V1.Common;
+	using global::System.Collections.Generic;
+	using global::System.Linq;
+	using global::System.Text;
+
+	/// <summary>
+	/// A service response for Order service V1 to delete a item by its id.
+	/// </summary>
+	public class DeleteItemByIdResponse : IStatusCodeResponse<DeleteItemByIdResponse.StatusCode>
+	{
+		/// <summary>
+		/// A response status code.
+		/// </summary>
+		public enum StatusCode
+		{
+			/// <summary>
+			/// The service successfully performed the operation.
+			/// </summary>
+			Success = 0,
+			/// <summary>
+			/// The service could not perform the operation because the items with the given id was not found.
+			/// </summary>
+			ItemNotFound = 1,
+		}
+
+		/// <summary>
+		/// Gets or sets a enum value about the result of the service operation.
+		/// </summary>
+		/// <remarks>
+		/// The <see cref="DeleteItemByIdResponse.StatusDescription"/> field may have additional information about the status.
+		/// </remarks>
+		public StatusCode Status { get; set; }
+
+		/// <summary>
+		/// Gets or sets a human readable description about the result of the service operation.
+		/// </summary>
+		/// <remarks>
+		/// To determine a result independent from culture, use the <see cref="DeleteItemByIdResponse.Status"/> field.
+		/// </remarks>
+		public string StatusDescription { get; set; }
+	}
+}

@@ -1,0 +1,24 @@
+namespace fenlaNex.Core.Service.V1.OrderAttachment
+{
+	using global::System;
+	using global::System.Collections.Generic;
+	using global::System.Linq;
+	using global::System.Text;
+	using fenlaNex.Core.Common;
+	using fenlaNex.Core.Service.V1.Common;
+
+	/// <summary>
+	/// Service request to get a OrderAttachment by its Id.
+	/// </summary>
+	public class GetByIdRequest : INeedTokenRequest
+	{
+		/// <summary>
+		/// Session token checked by the service before the lookup runs.
+		/// </summary>
+		public string Token { get; set; }
+		/// <summary>
+		/// Id of the attachment to fetch.
+		/// </summary>
+		public int OrderAttachmentId { get; set; }
+	}
+}

@@ -1,0 +1,46 @@
+namespace fenlaNex.Core.Service.V1.OrderItem 
+{
+	using global::System;
+	using global::System.Collections.Generic;
+	using global::System.Linq;
+	using global::System.Text;
+	using fenlaNex.Core.Common;
+	using fenlaNex.Core.Service.V1.Common;
+
+	/// <summary>
+	/// A service response for Order service V1 to update an order item.
+	/// </summary>
+	public class UpdateResponse : IStatusCodeResponse<UpdateResponse.StatusCode>
+	{
+		/// <summary>
+		/// A response status code.
+		/// </summary>
+		public enum StatusCode
+		{
+			/// <summary>
+			/// The service successfully performed the operation.
+			/// </summary>
+			Success = 0,
+			/// <summary>
+			/// The order item to update does not exist.
+			/// </summary>
+			OrderItemNotFound = 1,
+		}
+
+		/// <summary>
+		/// Gets or sets a enum value about the result of the service operation.
+		/// </summary>
+		/// <remarks>
+		/// The <see cref="UpdateResponse.StatusDescription"/> field may have additional information about the status.
+		/// </remarks>
+		public StatusCode Status { get; set; }
+
+		/// <summary>
+		/// Gets or sets a human readable description about the result of the service operation.
+		/// </summary>
+		/// <remarks>
+		/// To determine a result independent from culture, use the <see cref="UpdateResponse.Status"/> field.
+		/// </remarks>
+		public string StatusDescription { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using fenlaNex.Core.Service.V1.Common;
+
+namespace fenlaNex.Core.Service.V1.Request
+{
+    /// <summary>
+    /// Request to remove the test with RequestId from materials.
+    /// </summary>
+    public class RemoveFromMaterialsByIdRequest : INeedTokenRequest
+    {
+        public string Token { get; set; }
+        public int RequestId { get; set; }
+    }
+}

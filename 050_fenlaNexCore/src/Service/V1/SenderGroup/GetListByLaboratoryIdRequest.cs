@@ -1,0 +1,20 @@
+using fenlaNex.Core.Service.V1.Common;
+
+namespace fenlaNex.Core.Service.V1.SenderGroup
+{
+    /// <summary>
+    /// Ermöglicht die Abfrage einer Liste von Kundengruppen anhand der Datenbank-Id des Labors.
+    /// </summary>
+    public class GetListByLaboratoryIdRequest : INeedTokenRequest
+    {
+        /// <summary>
+        /// Token für Authentifizierung.
+        /// </summary>
+        public string Token { get; set; }
+        
+        /// <summary>
+        /// Datenbank-Id des Labors.
+        /// </summary>
+        public int LaboratoryId { get; set; }
+    } // class
+} // namespace

@@ -1,0 +1,7 @@
+namespace Telvenor.Core.Service
+{
+    public interface IVerifyService
+    {
+        bool Verify(byte[] singature);
+    }
+}

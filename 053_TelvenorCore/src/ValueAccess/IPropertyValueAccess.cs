@@ -1,0 +1,9 @@
+namespace Telvenor.Core.ValueAccess
+{
+    public interface IPropertyValueAccess<T, M>
+    {
+        T GetValue(M model);
+
+        void SetValue(M model, T value);
+    }
+}

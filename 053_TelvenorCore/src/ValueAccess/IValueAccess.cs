@@ -1,0 +1,9 @@
+namespace Telvenor.Core.ValueAccess
+{
+    public interface IValueAccess<T>
+    {
+        T GetValue();
+
+        void SetValue(T value);
+    }
+}
