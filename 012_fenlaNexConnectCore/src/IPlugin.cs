@@ -64,7 +64,7 @@ namespace fenlaNex.Connect.Core
     {
         /// <summary>
         /// Flags: each capability owns one bit, so values combine with |. A new member needs the
-        /// next free bit, 1 &lt;&lt; 2.
+        /// next free bit.
         /// </summary>
         None = 0
         // Das Plugin kann konfiguriert werden.
@@ -72,12 +72,28 @@ namespace fenlaNex.Connect.Core
 
         // Das Plugin kann individuelle Menüeinträge bereitstellen.
         , CustomMenuItems = 1 << 1
+
+        // Namen, unter denen die Plugins dieselben Fähigkeiten angeben.
+        , ConfigurationDialog = Configurable
+        , Config = Configurable
+        , MenuItems = CustomMenuItems
+        , GetAllCapabilities = Configurable | CustomMenuItems
+
+        // Die Art der Daten, die das Plugin liefert oder verarbeitet.
+        , Import = 1 << 2
+        , Transform = 1 << 3
+        , TransformOrderImport = 1 << 4
+        , OutputDataProducer = 1 << 5
+        , WritesFile = 1 << 6
+        , SupportsMultipleInstances = 1 << 7
+        , IsCacheable = 1 << 8
     }
 
     public enum PluginMessageType
     {
         Notice
         , Information
+        , Info = Information
         , Warning
         , Error
     }

@@ -13,6 +13,11 @@ namespace Zenlabex.Core
         /// <summary>
         /// Represents a validation based on a user.
         /// </summary>
-        User
+        User,
+
+        /// <summary>
+        /// Represents a license without client or user binding.
+        /// </summary>
+        Unlimited
     }
 }

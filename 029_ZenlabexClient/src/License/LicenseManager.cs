@@ -112,9 +112,9 @@ namespace Zenlabex.Client.License
                 throw new InvalidOperationException("Got error code 'StillValid' from remote server while requesting a new license. This should not be sent back to me because i don't have an existing license file.");
             }
 
-            if (response.ErrorCode != LicenseErrorCodeType.None) {
+            if (response.ErrorCode != LicenseErrorCodeType.Success) {
                 // Error codes absent from the map fall back to the Unknown entry, so every
-                // non-None code ends in a LicenseException.
+                // non-Success code ends in a LicenseException.
                 if (!LicenseErrorCodeException.TryGetValue(response.ErrorCode, out LicenseException exception)) {
                     exception = LicenseErrorCodeException[LicenseErrorCodeType.Unknown];
                 }
@@ -154,7 +154,7 @@ namespace Zenlabex.Client.License
             string productVersion = GetInstalledProductVersion();
 
             V1RemoteFramework remoteFramework = new V1RemoteFramework(server);
-            RefreshLicenseResponseBody response = remoteFramework.License.Refresh(GetPublicKey(), productVersion, license.LicenseId, license.ClientId, license.UserId, RefreshLicenseRequestType.Force, RefreshLicenseClientIdType.MachineName);
+            RefreshLicenseResponseBody response = remoteFramework.License.Refresh(GetPublicKey(), productVersion, license.LicenseId, license.ClientId, license.UserId, RefreshLicenseRequestType.ForceNew, RefreshLicenseClientIdType.MachineName);
             // StillValid means the server sends no new content, so the existing raw content is
             // revalidated and the passed-in license is returned unchanged without touching the
             // file.
@@ -163,7 +163,7 @@ namespace Zenlabex.Client.License
                 return license;
             }
 
-            if (response.ErrorCode == LicenseErrorCodeType.None) {
+            if (response.ErrorCode == LicenseErrorCodeType.Success) {
                 Core.License acceptedLicense = LoadAndAssertValidLicense(response.Content);
 
                 // The file is only overwritten after the new content passed validation.
@@ -649,7 +649,7 @@ namespace Zenlabex.Client.License
                 case LicenseType.Floating:
                     return Core.LicenseType.Floating;
                 default:
-                    return Core.LicenseType.None;
+                    return Core.LicenseType.Unknown;
             }
         }
 

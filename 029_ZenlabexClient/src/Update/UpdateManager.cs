@@ -45,12 +45,12 @@ namespace Zenlabex.Client.Update
                     CurrentVersion);
             switch (response.ResponseType)
             {
-                case CheckForNewVersionResponseType.NewUpdateAvailable:
+                case CheckForNewVersionResponseType.NewVersionAvailable:
                     this.AvailableVersion = response.AvailableVersion;
                     this.NotesForAvailableVersion = response.Notes;
                     return true;
 
-                case CheckForNewVersionResponseType.NoUpdate:
+                case CheckForNewVersionResponseType.NoNewVersionAvailable:
                     this.AvailableVersion = null;
                     this.NotesForAvailableVersion = null;
                     return false;
@@ -93,7 +93,7 @@ namespace Zenlabex.Client.Update
             for (int i = 0; i < filesResponse.Files.Length; i++)
             {
                 var file = filesResponse.Files[i];
-                if (file.FileType == VersionFileType.Directory)
+                if (file.FileType == VersionFileType.Folder)
                 {
                     Directory.CreateDirectory(CombineInsideFolder(downloadPath, file.Filename.TrimStart('\\')));
                 }

@@ -246,7 +246,8 @@ namespace fenlaNex.Core.Rest
                 RemoteImplementationType.Api,
                 2,
                 RemoteControllerName,
-                "GetPasswordRules"
+                "GetPasswordRules",
+                null
             );
         }
 
@@ -465,7 +466,8 @@ namespace fenlaNex.Core.Rest
                 RemoteImplementationType.Api,
                 2,
                 RemoteControllerName,
-                "GetPasswordRules"
+                "GetPasswordRules",
+                null
             );
         }
 

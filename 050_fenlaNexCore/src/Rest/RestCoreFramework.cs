@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Diagnostics;
 
-using fenlaNex.Core.Models.RemoteService;
 
 using Newtonsoft.Json;
 

@@ -31,7 +31,7 @@ namespace fenlaNex.Core.Rest
         {
             // The template travels as it came from GetById, so a block read on one server can be
             // recreated on another. Service interface, version 1.
-            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
+            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlock = formBlock
@@ -45,7 +45,7 @@ namespace fenlaNex.Core.Rest
         {
             // The token is read from the framework on every call rather than cached here, so a
             // renewed token is picked up without rebuilding this client.
-            return await Framework.CallRestFunctionAsync<GetByIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
+            return await Framework.CallRestFunctionAsync<GetByIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockId = id
@@ -57,7 +57,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public async Task<GetListByFormIdResponse> GetListByFormIdAsync(int formId)
         {
-            return await Framework.CallRestFunctionAsync<GetListByFormIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormId", new GetListByFormIdRequest()
+            return await Framework.CallRestFunctionAsync<GetListByFormIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormId", new GetListByFormIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormId = formId
@@ -71,7 +71,7 @@ namespace fenlaNex.Core.Rest
         {
             // The whole id array goes in one request. An empty or null array is passed through
             // unchecked, and the server decides the result.
-            return await Framework.CallRestFunctionAsync<GetListByMultipleFormIdsResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormIds", new GetListByMultipleFormIdsRequest()
+            return await Framework.CallRestFunctionAsync<GetListByMultipleFormIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormIds", new GetListByMultipleFormIdsRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormIds = formIds
@@ -84,7 +84,7 @@ namespace fenlaNex.Core.Rest
         public async Task<GetListByRequestIdResponse> GetListByRequestIdAsync(int requestId)
         {
             // The request id names an order request, not a form, and is used as given.
-            return await Framework.CallRestFunctionAsync<GetListByRequestIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByRequestId", new GetListByRequestIdRequest()
+            return await Framework.CallRestFunctionAsync<GetListByRequestIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByRequestId", new GetListByRequestIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 RequestId = requestId
@@ -97,7 +97,7 @@ namespace fenlaNex.Core.Rest
         {
             // Blocking twin of CreateByTemplateAsync. It must keep the same action name, interface
             // type and version.
-            return Framework.CallRestFunction<CreateByTemplateResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
+            return Framework.CallRestFunction<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlock = formBlock
@@ -109,7 +109,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetByIdResponse GetById(int id)
         {
-            return Framework.CallRestFunction<GetByIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
+            return Framework.CallRestFunction<GetByIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockId = id
@@ -121,7 +121,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetListByFormIdResponse GetListByFormId(int formId)
         {
-            return Framework.CallRestFunction<GetListByFormIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormId", new GetListByFormIdRequest()
+            return Framework.CallRestFunction<GetListByFormIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormId", new GetListByFormIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormId = formId
@@ -133,7 +133,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetListByMultipleFormIdsResponse GetListByMultipleFormIds(int[] formIds)
         {
-            return Framework.CallRestFunction<GetListByMultipleFormIdsResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormIds", new GetListByMultipleFormIdsRequest()
+            return Framework.CallRestFunction<GetListByMultipleFormIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormIds", new GetListByMultipleFormIdsRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormIds = formIds
@@ -145,7 +145,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetListByRequestIdResponse GetListByRequestId(int requestId)
         {
-            return Framework.CallRestFunction<GetListByRequestIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByRequestId", new GetListByRequestIdRequest()
+            return Framework.CallRestFunction<GetListByRequestIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByRequestId", new GetListByRequestIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 RequestId = requestId

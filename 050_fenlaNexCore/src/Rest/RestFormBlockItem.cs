@@ -27,7 +27,7 @@ namespace fenlaNex.Core.Rest
         {
             // Copies a single item from a template taken from GetByIdResponse.FormBlockItemInfo.
             // The block it belongs to is whatever the template carries.
-            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
+            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockItem = formBlockItemTemplate
@@ -39,7 +39,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public async Task<GetByIdResponse> GetByIdAsync(int id)
         {
-            return await Framework.CallRestFunctionAsync<GetByIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
+            return await Framework.CallRestFunctionAsync<GetByIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockItemId = id
@@ -51,7 +51,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public async Task<GetListByFormBlockIdResponse> GetListByFormBlockIdAsync(int formBlockId)
         {
-            return await Framework.CallRestFunctionAsync<GetListByFormBlockIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormBlockId", new GetListByFormBlockIdRequest()
+            return await Framework.CallRestFunctionAsync<GetListByFormBlockIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormBlockId", new GetListByFormBlockIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockId = formBlockId
@@ -65,7 +65,7 @@ namespace fenlaNex.Core.Rest
         {
             // Ids are forwarded without deduplication or an empty check, so duplicates and empty
             // arrays reach the server as they are.
-            return await Framework.CallRestFunctionAsync<GetListByMultipleFormBlockIdsResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormBlockIds", new GetListByMultipleFormBlockIdsRequest()
+            return await Framework.CallRestFunctionAsync<GetListByMultipleFormBlockIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormBlockIds", new GetListByMultipleFormBlockIdsRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockIds = formBlockIds
@@ -77,7 +77,7 @@ namespace fenlaNex.Core.Rest
         public CreateByTemplateResponse CreateByTemplate(GetByIdResponse.FormBlockItemInfo formBlockItemTemplate)
         {
             // Blocking twin of CreateByTemplateAsync. The two must stay in step.
-            return Framework.CallRestFunction<CreateByTemplateResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
+            return Framework.CallRestFunction<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockItem = formBlockItemTemplate
@@ -89,7 +89,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetByIdResponse GetById(int id)
         {
-            return Framework.CallRestFunction<GetByIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
+            return Framework.CallRestFunction<GetByIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetById", new GetByIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockItemId = id
@@ -101,7 +101,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetListByFormBlockIdResponse GetListByFormBlockId(int formBlockId)
         {
-            return Framework.CallRestFunction<GetListByFormBlockIdResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormBlockId", new GetListByFormBlockIdRequest()
+            return Framework.CallRestFunction<GetListByFormBlockIdResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByFormBlockId", new GetListByFormBlockIdRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockId = formBlockId
@@ -113,7 +113,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public GetListByMultipleFormBlockIdsResponse GetListByMultipleFormBlockIds(int[] formBlockIds)
         {
-            return Framework.CallRestFunction<GetListByMultipleFormBlockIdsResponse>(Core.RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormBlockIds", new GetListByMultipleFormBlockIdsRequest()
+            return Framework.CallRestFunction<GetListByMultipleFormBlockIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "GetListByMultipleFormBlockIds", new GetListByMultipleFormBlockIdsRequest()
             {
                 Token = Framework.AuthenticationToken,
                 FormBlockIds = formBlockIds

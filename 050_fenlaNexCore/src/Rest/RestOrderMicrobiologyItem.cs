@@ -1,6 +1,4 @@
 using fenlaNex.Core.Service.V1.OrderMicrobiologyItem;
-using releaseIt;
-using releaseIt.ReleaseItBase;
 using System.Threading.Tasks;
 using fenlaNex.Core.Api;
 

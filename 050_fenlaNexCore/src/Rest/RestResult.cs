@@ -7,10 +7,10 @@ using fenlaNex.Core.Api.V2.Response.Result;
 using fenlaNex.Core.Service.V1.Result;
 using JetBrains.Annotations;
 
-using Common = fenlaNex.Core.Api.V2.Common;
-
 namespace fenlaNex.Core.Rest
 {
+    using Common = fenlaNex.Core.Api.V2.Common;
+
     /// <inheritdoc />
     [PublicAPI]
     public class RestResult : RestBase, Api.IResult

@@ -1,6 +1,5 @@
 using System;
 
-using fenlaNex.Core.Api.V1.ResultDataFeeNumber;
 
 namespace fenlaNex.Core.Rest
 {

@@ -1,6 +1,5 @@
 using System;
 
-using fenlaNex.Core.Api.V1.ResultMaterial;
 
 namespace fenlaNex.Core.Rest
 {

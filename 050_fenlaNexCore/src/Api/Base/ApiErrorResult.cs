@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 
-using ResourceIdent = fenlaNex.Core.Resources.Ident;
 
 namespace fenlaNex.Core.Api.Base
 {

@@ -6,7 +6,6 @@ using fenlaNex.Core.Api.Base.Events;
 using fenlaNex.Core.Api.TransferProvider;
 using Newtonsoft.Json;
 
-using ResourceIdent = fenlaNex.Core.Resources.Ident;
 
 namespace fenlaNex.Core.Api.Base
 {

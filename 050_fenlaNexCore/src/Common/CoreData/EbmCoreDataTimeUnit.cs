@@ -1,5 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using fenlaNex.Web.Resources;
+using fenlaNex.Web;
 
 namespace fenlaNex.Core.Common.CoreData
 {

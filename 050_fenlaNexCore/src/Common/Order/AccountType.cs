@@ -1,5 +1,5 @@
 using System;
-using fenlaNex.Web.Resources;
+using fenlaNex.Web;
 using System.ComponentModel.DataAnnotations;
 
 namespace fenlaNex.Core.Common.Order

@@ -1,4 +1,4 @@
-using fenlaNex.Web.Resources;
+using fenlaNex.Web;
 using System.ComponentModel.DataAnnotations;
 
 namespace fenlaNex.Core.Common.Order

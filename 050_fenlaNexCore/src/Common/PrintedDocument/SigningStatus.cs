@@ -10,7 +10,13 @@ namespace fenlaNex.Core.Common.PrintedDocument
         Unsigned = 1,
         Succeeded = 2,
         Failed = 3,
-        Aborted = 4
+        Aborted = 4,
+        ReceivedOk = 5,
+        SigningNotAllowed = 6,
+        SignedPassed = 7,
+        ReceivedFailed = 8,
+        Started = 9,
+        Finished = 10
     }
     // ReSharper restore UnusedMember.Global
 }

@@ -1,5 +1,4 @@
 using fenlaNex.Core.Components;
-using fenlaNex.Core.Resources;
 using Newtonsoft.Json;
 
 namespace fenlaNex.Core.Api.V2.Common

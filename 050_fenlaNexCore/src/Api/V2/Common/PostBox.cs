@@ -1,4 +1,3 @@
-using fenlaNex.Core.Resources;
 using Newtonsoft.Json;
 
 namespace fenlaNex.Core.Api.V2.Common

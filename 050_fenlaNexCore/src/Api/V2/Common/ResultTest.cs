@@ -1,4 +1,3 @@
-using fenlaNex.Core.Api.V1.Model;
 using Newtonsoft.Json;
 
 namespace fenlaNex.Core.Api.V2.Common

@@ -235,3 +235,20 @@ namespace fenlaNex.Core.Api.V2.Response
         public List<GetResultDetailResponseResultEntry> Results { get; set; }
     }
 }
+
+namespace fenlaNex.Core.Api.V2.Response
+{
+    /// <summary>
+    /// Labor des Ergebnisses.
+    /// </summary>
+    public class GetResultDetailResponseLaboratory
+    {
+    }
+
+    /// <summary>
+    /// Ergebnisdokument.
+    /// </summary>
+    public class GetResultDetailResponseDocument
+    {
+    }
+}

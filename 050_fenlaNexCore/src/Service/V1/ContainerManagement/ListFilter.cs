@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using fenlaNex.Web.Resources.Functions;
 
 namespace fenlaNex.Core.Service.V1.ContainerManagement
 {

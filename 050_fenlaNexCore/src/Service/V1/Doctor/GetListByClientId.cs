@@ -1,8 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using fenlaNex.Core.Service.V1.Common;
-using fenlaNex.Core.Service.V1.Client;
-using fenlaNex.Core.Service.V1.Physician;
-using fenlaNex.Core.Common.Role;
 using fenlaNex.Core.Common.Client;
 
 namespace fenlaNex.Core.Service.V1.Doctor

@@ -1,7 +1,4 @@
 using fenlaNex.Core.Common;
-using fenlaNex.Core.Entities;
-using fenlaNex.Core.Exceptions;
-using fenlaNex.Core.Interface;
 using fenlaNex.Core.Service.V1.Common;
 
 namespace fenlaNex.Core.Service.V1.Localization

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using fenlaNex.Core.Common.Laboratory;
-using fenlaNex.Core.Entities;
-using fenlaNex.Core.Exceptions;
-using fenlaNex.Core.Interface;
 using fenlaNex.Core.Service.V1.Common;
 
 namespace fenlaNex.Core.Service.V1.Material

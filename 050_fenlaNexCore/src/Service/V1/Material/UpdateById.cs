@@ -1,6 +1,3 @@
-using fenlaNex.Core.Entities;
-using fenlaNex.Core.Exceptions;
-using fenlaNex.Core.Interface;
 using fenlaNex.Core.Service.V1.Common;
 
 namespace fenlaNex.Core.Service.V1.Material

@@ -2,7 +2,7 @@ namespace fenlaNex.Core.Service.V1.SenderGroup {
     using System.ComponentModel.DataAnnotations;
 
     using fenlaNex.Core.Service.V1.Common;
-    using fenlaNex.Web.Resources.Validators;
+    using static fenlaNex.Web.Resources.Validators;
 
     /// <summary>
     /// A request message with information about setting the senders assigned to a senderGroup

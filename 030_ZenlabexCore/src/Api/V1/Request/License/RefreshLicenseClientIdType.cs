@@ -6,6 +6,16 @@ namespace Zenlabex.Core.Api.V1.Request.License
     public enum RefreshLicenseClientIdType
     {
         V1,
-        V2
+        V2,
+
+        /// <summary>
+        /// The server chooses the client id type.
+        /// </summary>
+        Auto,
+
+        /// <summary>
+        /// The client id is derived from the machine name.
+        /// </summary>
+        MachineName
     }
 }

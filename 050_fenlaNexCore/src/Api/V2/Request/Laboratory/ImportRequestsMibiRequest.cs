@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using fenlaNex.Core.Api.V2.Request.Authentication;
-using fenlaNex.Core.Service.V2.Common;
-using INeedTokenRequest = fenlaNex.Core.Service.V2.Common.INeedTokenRequest;
 
 namespace fenlaNex.Core.Api.V2.Request.Laboratory
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using fenlaNex.Core.Api.V2.Common;
 using fenlaNex.Core.Api.V2.Request.Authentication;
-using ResourceIdent = fenlaNex.Core.Resources.Ident;
 
 
 namespace fenlaNex.Core.Api.V2.Request.Laboratory

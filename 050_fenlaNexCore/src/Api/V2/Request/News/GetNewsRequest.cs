@@ -1,4 +1,3 @@
-using fenlaNex.Core.Service.V2.Common;
 
 namespace fenlaNex.Core.Api.V2.Request.News
 {

@@ -42,7 +42,7 @@ namespace fenlaNex.Core.Api.V2.Response.Order
             /// <summary>
             /// Signaturstatus des Dokumentes.
             /// </summary>
-            public PrintedDocument.SigningStatus SigningStatus { get; set; }
+            public fenlaNex.Core.Common.PrintedDocument.SigningStatus SigningStatus { get; set; }
         }
 
         /// <summary>

@@ -1,9 +1,9 @@
 using fenlaNex.Core.Api.V2.Common;
 using fenlaNex.Core.Common.Order;
-using fenlaNex.Core.Service.V1.LaboratoryOrder.GetByIdResponse;
-using fenlaNex.Core.Service.V1.OrderRequest.GetByIdResponse;
+using static fenlaNex.Core.Service.V1.LaboratoryOrder.GetByIdResponse;
+using static fenlaNex.Core.Service.V1.OrderRequest.GetByIdResponse;
 using System.Collections.Generic;
-using static fenlaNex.Core.Common.PrintedDocument;
+using fenlaNex.Core.Common.PrintedDocument;
 
 namespace fenlaNex.Core.Api.V2.Response.SignalR
 {

@@ -1,4 +1,4 @@
-using static fenlaNex.Core.Common.PrintedDocument;
+using fenlaNex.Core.Common.PrintedDocument;
 
 namespace fenlaNex.Core.Api.V2.Response.SignalR
 {

@@ -1,11 +1,11 @@
 using fenlaNex.Core.Common.Order;
 using fenlaNex.Core.Service.V1.OrderMicrobiologyItem;
-using fenlaNex.Core.Service.V1.OrderMicrobiologyItem.GetByIdResponse;
-using fenlaNex.Core.Service.V1.OrderRequest.GetByIdResponse;
+using static fenlaNex.Core.Service.V1.OrderMicrobiologyItem.GetByIdResponse;
+using static fenlaNex.Core.Service.V1.OrderRequest.GetByIdResponse;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static fenlaNex.Core.Common.PrintedDocument;
+using fenlaNex.Core.Common.PrintedDocument;
 
 namespace fenlaNex.Core.Api.V2.Response.SignalR
 {

@@ -71,3 +71,13 @@ namespace fenlaNex.Core.Api.V2.Response.Statistic
         public ExportStatisticResultDataForm Form { get; set; }
     }
 }
+
+namespace fenlaNex.Core.Api.V2.Response.Statistic
+{
+    /// <summary>
+    /// Absender.
+    /// </summary>
+    public class ExportStatisticResultDataSender
+    {
+    }
+}

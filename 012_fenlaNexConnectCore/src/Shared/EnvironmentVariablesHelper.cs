@@ -14,7 +14,7 @@ namespace fenlaNex.Connect.Shared
     /// Builds the hint text shown next to path fields, so users know that environment variables in
     /// paths are expanded.
     /// </summary>
-    static class EnvironmentVariablesHelper
+    public static class EnvironmentVariablesHelper
     {
         #region Variable Names
         
@@ -75,7 +75,7 @@ namespace fenlaNex.Connect.Shared
         /// <summary>
         /// Variables that are not defined stay in the result as written.
         /// </summary>
-        public static string ExpandEnvironmentVariables(string name)
+        public static string ExpandEnvironmentVariables(this string name)
         {
             return Environment.ExpandEnvironmentVariables(name);
         }
