@@ -159,14 +159,14 @@ namespace fenlaNex.Connect.Command.BL.Import
 				Order =
 				{
 					FeeRegulations = Enum.TryParse(GetCommandLineDataArgumentValue(commandLineArgs, "Order.FeeRegulation"), out FeeRegulationsCompatibility FeeRegulations) ?
-					FeeRegulations : FeeRegulationsCompatibility.GKV_FeeRegulationsEbmAndGoaInId,
+					FeeRegulations : FeeRegulationsCompatibility.EBM,
 
 					#region Insurance
 
 					Insurance =
 					{
 						AccountType = Enum.TryParse(GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.AccountType"), out OrderPrepareAccountType accountType) ?
-						accountType : OrderPrepareAccountType.Patient,
+						accountType : OrderPrepareAccountType.PrivatePatient,
 						HealthInsuranceName = GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.Name"),
 						HealthInsuranceNumber = GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.Number"),
 						InsurantNumber = GetCommandLineDataArgumentValue(commandLineArgs, "Insurant.Number"),
@@ -174,7 +174,7 @@ namespace fenlaNex.Connect.Command.BL.Import
 						CostCarrierBillingSection = GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.CostCarrierBillingSection"),
 						BillingVKNR = GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.BillingVknr"),
 						InsuranceType = Enum.TryParse(GetCommandLineDataArgumentValue(commandLineArgs, "Insurance.InsuranceType"), out OrderPrepareInsuranceType insuranceType) ?
-						insuranceType : OrderPrepareInsuranceType.GKV
+						insuranceType : OrderPrepareInsuranceType.Member
 					},
 
 					#endregion
@@ -182,7 +182,7 @@ namespace fenlaNex.Connect.Command.BL.Import
 					#region Order
 
 					TreatmentType = Enum.TryParse(GetCommandLineDataArgumentValue(commandLineArgs, "Order.TreatmentType"), out OrderPrepareTreatmentType PrivateOrderType) ?
-					PrivateOrderType : OrderPrepareTreatmentType.Normal
+					PrivateOrderType : OrderPrepareTreatmentType.Curative
 
 					#endregion
 				}
@@ -200,7 +200,7 @@ namespace fenlaNex.Connect.Command.BL.Import
 			// Enum.TryParse is case-sensitive and also accepts numeric strings. A missing or
 			// unknown name falls back to the default given here.
 			orderPrepare.Order.Insurance.PrivateTariff = Enum.TryParse(GetCommandLineDataArgumentValue(commandLineArgs, "Order.Insurance.PrivateTariff"), out OrderPreparePrivateTariffType Private_Tariff) ?
-		Private_Tariff : OrderPreparePrivateTariffType.NoPrivatePatient;
+		Private_Tariff : OrderPreparePrivateTariffType.Unknown;
 
 			#endregion
 

@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using System.IO.MemoryMappedFiles;
+using System.Linq;
 using System.Threading;
 using fenlaNex.Connect.Command.BL;
 using fenlaNex.Connect.Core;
 using fenlaNex.Connect.Core.Import;
+using NetMQ;
+using NetMQ.Sockets;
 using Newtonsoft.Json;
 
 namespace fenlaNex.Connect.Command.Windows.Import
@@ -23,6 +26,11 @@ namespace fenlaNex.Connect.Command.Windows.Import
 		System.Threading.EventWaitHandle signalMutex;
 		static string SignalMutexName { get; set; }
 		static string MemoryMappedFileName { get; set; }
+		// Named events and memory-mapped files do not cross processes under Mono, so the order
+		// travels by NetMQ as in the Mac plugin: topic frame, then the command-line arguments.
+		const string IpcConnectionPrefix = @"ipc://myIpcConnectionFor";
+		const string LocalTriggerEventName = "fenlanex_iconnect_command";
+		static string IpcConnection { get; set; }
 
 		protected virtual void Dispose(bool disposing)
 		{
@@ -95,6 +103,7 @@ namespace fenlaNex.Connect.Command.Windows.Import
 			// separate clients do not share one listener.
 			SignalMutexName = invoker.AppendClientHash(SignalMutexNamePrefix);
 			MemoryMappedFileName = invoker.AppendClientHash(MemoryMappedFileNamePrefix);
+			IpcConnection = invoker.AppendClientHash(IpcConnectionPrefix).Replace(@"-", string.Empty).Replace(@"_", string.Empty);
 		}
 
 		private void TerminateWorkingThread()
@@ -127,29 +136,19 @@ namespace fenlaNex.Connect.Command.Windows.Import
 
 		private void ListenerThread()
 		{
-			while (!this.workingThreadCancellation.IsCancellationRequested)
+			using (var subscriber = new SubscriberSocket())
 			{
-				// Warten bis jemand einen Import macht
-				if (!signalMutex.WaitOne(TimeSpan.FromMilliseconds(250)))
-					continue;
+				subscriber.Connect(IpcConnection);
+				subscriber.Subscribe(LocalTriggerEventName);
 
-				// Reached only after the signal fired, so the sender's mapping is expected to
-				// exist already; if it does not, OpenExisting throws on this thread.
-				using (var CrossProcessMemoryMapping
-					= MemoryMappedFile.OpenExisting(MemoryMappedFileName, MemoryMappedFileRights.Read))
-				using (var viewStream =
-					CrossProcessMemoryMapping.CreateViewStream(0, MMF_VIEW_SIZE,
-					MemoryMappedFileAccess.Read))
+				while (!this.workingThreadCancellation.IsCancellationRequested)
 				{
-					var dataBuffer = new Byte[MMF_VIEW_SIZE];
-					// Reads the whole view, not just the payload, so trailing zero bytes after the
-					// JSON come along into the string.
-					var length = viewStream.Read(dataBuffer, 0, MMF_VIEW_SIZE);
-					var returnedBytes = System.Text.Encoding.UTF8.GetString(dataBuffer, 0, length);
-					OrderPrepareIbsExtended orderData = Newtonsoft.Json.JsonConvert.DeserializeObject<OrderPrepareIbsExtended>(returnedBytes);
-					// Signals the sender before raising the event, so the sender's one-minute wait
-					// ends once parsing is done, not after the import is handled.
-					signalMutex.Set();		// Verarbeitung abgeschlossen!
+					// Warten bis jemand einen Import macht
+					List<string> messages = null;
+					if (!subscriber.TryReceiveMultipartStrings(TimeSpan.FromMilliseconds(250), ref messages))
+						continue;
+
+					OrderPrepareIbsExtended orderData = CreateOrderPrepareFromCommandLineArguments(messages.Skip(1).ToArray());
 					base.RaiseImportDataReadyEvent(orderData);
 				}
 			}
@@ -158,43 +157,31 @@ namespace fenlaNex.Connect.Command.Windows.Import
 		public static bool TrySendCommandLineDataArgumentsToRunningProcess(string[] commandLineArgs, IPluginInvoker invoker)
 		{
 			SetMutexAndFileName(invoker);
-			// ... prüfen ob es schon einen Mutex gibt
-			using (EventWaitHandle signalMutex = new EventWaitHandle(false, EventResetMode.AutoReset, SignalMutexName, out bool isNew))
+			// The running instance's subscriber connects to this address; its subscription tells
+			// the sender that a listener is there.
+			using (var publisher = new XPublisherSocket())
 			{
-				// A new event means no listener created it, so there is no running instance to
-				// hand the data to.
-				if (isNew)
+				publisher.Options.Linger = TimeSpan.FromSeconds(5);
+				publisher.Bind(IpcConnection);
+
+				// No subscription within two seconds means no running instance to hand the data to.
+				if (!publisher.TryReceiveFrameBytes(TimeSpan.FromSeconds(2), out byte[] subscription))
 				{
 					return false;
 				}
 
-				using (var CrossProcessMemoryMapping
-					= MemoryMappedFile.CreateOrOpen(MemoryMappedFileName, MMF_MAX_SIZE, MemoryMappedFileAccess.ReadWrite))
-				using (var viewStream =
-					CrossProcessMemoryMapping.CreateViewStream(0, MMF_VIEW_SIZE,
-					MemoryMappedFileAccess.Write))
+				var message = new NetMQMessage();
+				message.Append(LocalTriggerEventName);
+				foreach (string commandLineArg in commandLineArgs)
 				{
-					var orderData = ImportPlugin.CreateOrderPrepareFromCommandLineArguments(commandLineArgs);
-					var serializedData = Newtonsoft.Json.JsonConvert.SerializeObject(orderData);
-					var serializedDataBytes = System.Text.Encoding.UTF8.GetBytes(serializedData);
-					// Payload must fit in MMF_VIEW_SIZE (10240 bytes); a longer UTF-8 encoding
-					// makes Write throw.
-					viewStream.Write(serializedDataBytes, 0, serializedDataBytes.Length);
-					viewStream.Seek(0, SeekOrigin.Begin);
-
-					// The same auto-reset event carries both directions: the listener consumes
-					// this Set and answers with its own Set, which the WaitOne below then
-					// consumes.
-					signalMutex.Set();      // Event aktivieren, damit der Worker reagiert
-					var ret = signalMutex.WaitOne(TimeSpan.FromMinutes(1));
-
-					if (!ret)
-					{
-						return false;
-					}
-					return true;
+					message.Append(commandLineArg);
 				}
+				publisher.SendMultipartMessage(message);
 			}
+
+			// Waits until the lingering message has left, as this process ends after the hand-off.
+			NetMQConfig.Cleanup(true);
+			return true;
 		}
 	}
 }

@@ -17,6 +17,7 @@ using fenlaNex.Connect.Medistar.Import.Configuration;
 using fenlaNex.Connect.Shared;
 using fenlaNex.Core.Api.V2.Common;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
+using fenlaNex.Core.Common.Order;
 using fenlaNex.Core.Components;
 using log4net;
 
@@ -286,16 +287,16 @@ namespace fenlaNex.Connect.Medistar.Import
 					switch (value)
 					{
 						case "M":
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Fee;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Member;
 							break;
 						case "F":
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Treatment;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.FamilyInsurance;
 							break;
 						case "R":
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.PVS;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Pensioneer;
 							break;
 						default:
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Undefined;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Unknown;
 							break;
 					}
 				}
@@ -335,7 +336,7 @@ namespace fenlaNex.Connect.Medistar.Import
 							order.Patient.Gender = Gender.Female;
 							break;
 						case "X":
-							order.Patient.Gender = Gender.Other;
+							order.Patient.Gender = Gender.Diverse;
 							break;
 						default:
 							order.Patient.Gender = Gender.Undefined;
@@ -460,18 +461,18 @@ namespace fenlaNex.Connect.Medistar.Import
 						// character leaves both unchanged.
 						if (typeId == '1')
 						{
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Fee;
-							order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountCash;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Member;
+							order.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
 						}
 						else if (typeId == '3')
 						{
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Treatment;
-							order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountCash;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.FamilyInsurance;
+							order.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
 						}
 						else if (typeId == '5')
 						{
-							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.PVS;
-							order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountCash;
+							order.Order.Insurance.InsuranceType = OrderPrepareInsuranceType.Pensioneer;
+							order.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
 						}
 
 						// Versichertenstatus DMP-Kennzeichen
@@ -487,10 +488,10 @@ namespace fenlaNex.Connect.Medistar.Import
 
 							if (!InternalDmpIdentifiers.Map.TryGetValue(dmp, out internalDmpIdentifier))
 							{
-								internalDmpIdentifier = InternalDmpIdentifier.NoDmp;
+								internalDmpIdentifier = InternalDmpIdentifier.Unknown;
 							}
 
-							order.Order.DmpIdentifier = internalDmpIdentifier;
+							order.Order.DmpIdentifier = (DmpIdentifier)internalDmpIdentifier;
 						}
 
 						// Krankenversichertennummer (KVK)
@@ -632,21 +633,21 @@ namespace fenlaNex.Connect.Medistar.Import
 
 								// if a Kassenrezept with BillingVKNR = '00000' or '' (which could happen) is scanned
 								// the Insurance type is Privatauftrag. This have to be corrected then.
-								if (order.Order.Insurance.AccountType == OrderPrepareAccountType.Undefined)
+								if (order.Order.Insurance.AccountType == OrderPrepareAccountType.Unknown)
 								{
 									if (order.Order.Insurance.BillingVKNR == "00000" || order.Order.Insurance.BillingVKNR == "")
 									{
-										order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountPrivatePatient;
+										order.Order.Insurance.AccountType = OrderPrepareAccountType.PrivatePatient;
 									}
-									else if (order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Undefined)
+									else if (order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Unknown)
 									{
-										order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountPrivatePatient;
+										order.Order.Insurance.AccountType = OrderPrepareAccountType.PrivatePatient;
 									}
-									else if (order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Fee ||
-										order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Treatment ||
-										order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.PVS)
+									else if (order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Member ||
+										order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.FamilyInsurance ||
+										order.Order.Insurance.InsuranceType == OrderPrepareInsuranceType.Pensioneer)
 									{
-										order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountCash;
+										order.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
 									}
 								}
 
@@ -661,7 +662,7 @@ namespace fenlaNex.Connect.Medistar.Import
 										{
 											Log.Debug("Kassenname enthält 'Heilfürsorge' und Versichertennummer und -ID enthält keinen Buchstaben: Auftrag wird als Kassenauftrag markiert.");
 
-											order.Order.Insurance.AccountType = OrderPrepareAccountType.AccountCash;
+											order.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
 										}
 									}
 								}
