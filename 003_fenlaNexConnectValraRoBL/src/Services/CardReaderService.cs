@@ -49,7 +49,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Services
             {
                 // A single PC/SC manager is created lazily and kept for the lifetime of the
                 // process.
-                pcscManager = pcscManager ?? new SCManager(SCScope.LocalUser);
+                pcscManager = pcscManager ?? new SCManager(SCScope.SCARD_SCOPE_USER);
                 result = pcscManager.GetReader(identifier);
                 // If the first lookup returns null, the reader is requested once more; a second
                 // null is still returned to the caller.
@@ -79,7 +79,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Services
             //  1. PC/SC
             try
             {
-                using (SCManager context = new SCManager(SCScope.LocalUser))
+                using (SCManager context = new SCManager(SCScope.SCARD_SCOPE_USER))
                 {
                     var readerNames = context.ReaderNames;
                     foreach (var readerName in readerNames)

@@ -2,6 +2,7 @@ using fenlaNex.Connect.GDT.BL.Processing;
 using fenlaNex.Core.Api.V2.Common;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace fenlaNex.Connect.GDT.BL.Common
@@ -84,6 +85,15 @@ namespace fenlaNex.Connect.GDT.BL.Common
                 // Body Name wird verwendet, um zu vermeiden, dass zusätzliche Informationen gespeichert werden.
                 Data = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, Encoding.Unicode.GetBytes(encoding.BodyName))
             });
+        }
+
+        /// <summary>
+        /// The encoding stored by AddUsedEncoding, or null when none was stored.
+        /// </summary>
+        public static Encoding GetUsedEncoding(this IEnumerable<OrderAttachment> attachments)
+        {
+            var attachment = attachments.FirstOrDefault(x => x.Name == EncodingAttachmentName);
+            return attachment == null ? null : Encoding.GetEncoding(Encoding.UTF8.GetString(attachment.Data));
         }
 
         public static void AddRawData(this List<OrderAttachment> attachments, byte[] rawBytes)

@@ -81,7 +81,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
                     && orderData.Order.Insurance.InsurantId?.Any(x => char.IsLetter(x)) != true)
                 {
                     Log.Debug("Kassenname enthält 'Heilfürsorge' und Versichertennummer und -ID enthält keinen Buchstaben: Auftrag wird als Kassenauftrag markiert.");
-                    orderData.Order.Insurance.AccountType = fenlaNex.Core.Api.V2.Request.Order.Prepare.OrderPrepareAccountType.Disease; // 1 = Krankheitzsfall
+                    orderData.Order.Insurance.AccountType = fenlaNex.Core.Api.V2.Request.Order.Prepare.OrderPrepareAccountType.PanelPatient; // 1 = Kassenauftrag
                 }
             }
 
@@ -198,9 +198,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
                 {
                     ImportType = ImportType.File;
                 }
-                else if (configuration[ImportTypeKey] == ImportType.Directory.ToString())
+                else if (configuration[ImportTypeKey] == ImportType.Path.ToString())
                 {
-                    ImportType = ImportType.Directory;
+                    ImportType = ImportType.Path;
                 }
             }
 
@@ -217,9 +217,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
                 {
                     ErrorHandling = ErrorHandlingType.Delete;
                 }
-                else if (configuration[ErrorHandlingKey] == ErrorHandlingType.Export.ToString())
+                else if (configuration[ErrorHandlingKey] == ErrorHandlingType.Move.ToString())
                 {
-                    ErrorHandling = ErrorHandlingType.Export;
+                    ErrorHandling = ErrorHandlingType.Move;
                 }
             }
 
@@ -377,7 +377,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
             // Import Pfad ist Datei oder Verzeichnis.
             var importPath = string.IsNullOrWhiteSpace(ImportPath) ? null : EnvironmentVariablesHelper.ExpandEnvironmentVariables(ImportPath);
             // In File mode only a non-empty path is required. The file itself may not exist yet.
-            if (importPath == null || (ImportType == ImportType.Directory && !Directory.Exists(importPath)))
+            if (importPath == null || (ImportType == ImportType.Path && !Directory.Exists(importPath)))
             {
                 PluginInvoker.ShowMessage($"Das angegebene GDT-Import-Verzeichnis {importPath} ist ungültig oder existiert nicht.", PluginMessageType.Error, "fenlaNex");
                 return;
@@ -385,7 +385,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
 
             var errorPath = string.IsNullOrWhiteSpace(ErrorPath) ? null : EnvironmentVariablesHelper.ExpandEnvironmentVariables(ErrorPath);
             // The error folder must exist only when failed files are to be moved there.
-            if (ErrorHandling == ErrorHandlingType.Export && (errorPath == null || !Directory.Exists(errorPath)))
+            if (ErrorHandling == ErrorHandlingType.Move && (errorPath == null || !Directory.Exists(errorPath)))
             {
                 PluginInvoker.ShowMessage($"Das angegebene GDT-Fehlerverzeichnis {errorPath} ist ungültig oder existiert nicht.", PluginMessageType.Error, "fenlaNex");
                 return;
@@ -395,8 +395,8 @@ namespace fenlaNex.Connect.GDT.BL.Import
             // ImportFileExtensions is used as one wildcard pattern, not as a list.
             fileWatcher = new FileSystemWatcher
             {
-                Path = (ImportType == ImportType.Directory) ? importPath : Path.GetDirectoryName(importPath),
-                Filter = (ImportType == ImportType.Directory) ? (string.IsNullOrWhiteSpace(ImportFileExtensions) ? "*.*" : ImportFileExtensions) : Path.GetFileName(importPath),
+                Path = (ImportType == ImportType.Path) ? importPath : Path.GetDirectoryName(importPath),
+                Filter = (ImportType == ImportType.Path) ? (string.IsNullOrWhiteSpace(ImportFileExtensions) ? "*.*" : ImportFileExtensions) : Path.GetFileName(importPath),
                 NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite | NotifyFilters.LastAccess
             };
 
@@ -419,7 +419,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
             {
                 ProcessFileAsync(importPath);
             }
-            else if (ImportType == ImportType.Directory)
+            else if (ImportType == ImportType.Path)
             {
                 foreach (var file in Directory.EnumerateFiles(importPath, string.IsNullOrWhiteSpace(ImportFileExtensions) ? "*.*" : ImportFileExtensions))
                 {
@@ -552,7 +552,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
                             case ErrorHandlingType.Delete:
                                 File.Delete(filePath);
                                 break;
-                            case ErrorHandlingType.Export:
+                            case ErrorHandlingType.Move:
                                 // Turns the local time string into a file-name prefix. Spaces
                                 // become '_', and '.', '/' and ':' become '-'. For example,
                                 // 14:05:09 becomes 14-05-09.
@@ -577,7 +577,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
         }
 
         /// <summary>
-        /// Manually turns on the selection field and Remove strips the diagnoses. UseAll leaves
+        /// PerDialog turns on the selection field and RemoveAll strips the diagnoses. ApplyAll leaves
         /// both off, so diagnoses pass through unchanged.
         /// </summary>
         private ChangeDiagnosisFilter GetChangeDiagnosisFilter()
@@ -585,9 +585,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
             var diagnosisFilter = new ChangeDiagnosisFilter
             {
                 CommaSplitting = ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses,
-                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.Manually,
+                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.PerDialog,
                 DiagnoseWithLongName = true,
-                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.Remove,
+                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAll,
                 FkDiagnosesLongName = ChangeDiagnosesSettings.FkDiagnosesLongName,
                 FkDiagnosesIcd10Code = ChangeDiagnosesSettings.FkDiagnosesIcd10Code
             };

@@ -16,5 +16,6 @@ namespace fenlaNex.Connect.GDT.BL.Processing
         SoftwareVersion,
         DeviceOrProcessSpecificField,
         CommentField,
+        InternalFieldWhichCanBeSetViaConfigurationDialog,
     }
 }

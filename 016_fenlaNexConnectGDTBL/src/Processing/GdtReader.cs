@@ -173,8 +173,8 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				"3108",
 				delegate(string value, GdtReader readerInstance, OrderPrepare data)
 				{
-					// Unknown codes map to Other rather than failing.
-					data.Order.Insurance.InsuranceType = (GdtReader.InsuranceTypes.ContainsKey(value) ? GdtReader.InsuranceTypes[value] : OrderPrepareInsuranceType.Other);
+					// Unknown codes map to Unknown rather than failing.
+					data.Order.Insurance.InsuranceType = (GdtReader.InsuranceTypes.ContainsKey(value) ? GdtReader.InsuranceTypes[value] : OrderPrepareInsuranceType.Unknown);
 				}
 			},
 			{
@@ -193,8 +193,8 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				"3110",
 				delegate(string value, GdtReader readerInstance, OrderPrepare data)
 				{
-					// Unknown gender codes map to Unset.
-					data.Patient.Gender = (GdtReader.GenderTypes.ContainsKey(value) ? GdtReader.GenderTypes[value] : Gender.Unset);
+					// Unknown gender codes map to Unknown.
+					data.Patient.Gender = (GdtReader.GenderTypes.ContainsKey(value) ? GdtReader.GenderTypes[value] : Gender.Unknown);
 				}
 			},
 			{
@@ -254,7 +254,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				"8609",
 				delegate(string value, GdtReader readerInstance, OrderPrepare data)
 				{
-					data.Order.Insurance.AccountType = (GdtReader.AccountTypes.ContainsKey(value) ? GdtReader.AccountTypes[value] : OrderPrepareAccountType.None);
+					data.Order.Insurance.AccountType = (GdtReader.AccountTypes.ContainsKey(value) ? GdtReader.AccountTypes[value] : OrderPrepareAccountType.Unknown);
 				}
 			},
 			{
@@ -271,12 +271,12 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 					if (readerInstance.DateTimeFormatField4110 == GdtDateTimeFormatOfField.YearMonthDay)
 					{
 						GdtReader.Log.Debug("Feld 4110 wird im Format Jahr, Monat, Tag varbeitet.");
-						data.Order.Insurance.InsuranceCoverageEnding = GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.YearMonthDay);
+						data.Order.Insurance.InsuranceCoverageEnding = (DateTime?)GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.YearMonthDay);
 					}
 					else if (readerInstance.DateTimeFormatField4110 == GdtDateTimeFormatOfField.DayMonthYear)
 					{
 						GdtReader.Log.Debug("Feld 4110 wird im Format Tag, Monat, Jahr varbeitet.");
-						data.Order.Insurance.InsuranceCoverageEnding = GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.DayMonthYear);
+						data.Order.Insurance.InsuranceCoverageEnding = (DateTime?)GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.DayMonthYear);
 					}
 					else
 					{
@@ -303,7 +303,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				{
 					// Only the first character is looked up, so "31" maps like "3". Fields 3108
 					// and 4112 both set InsuranceType, and the later line wins.
-					data.Order.Insurance.InsuranceType = (GdtReader.InsuranceTypes.ContainsKey(value.Substring(0, 1)) ? GdtReader.InsuranceTypes[value.Substring(0, 1)] : OrderPrepareInsuranceType.Other);
+					data.Order.Insurance.InsuranceType = (GdtReader.InsuranceTypes.ContainsKey(value.Substring(0, 1)) ? GdtReader.InsuranceTypes[value.Substring(0, 1)] : OrderPrepareInsuranceType.Unknown);
 				}
 			},
 			{
@@ -316,11 +316,11 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 					string text = value.TrimStart(new char[] { '0' });
 					if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4113Bdt)
 					{
-						data.Order.DmpIdentifier = (GdtReader.BdtDmpIdentifierTypes.ContainsKey(text) ? ((DmpIdentifier)GdtReader.BdtDmpIdentifierTypes[text]) : DmpIdentifier.None);
+						data.Order.DmpIdentifier = (GdtReader.BdtDmpIdentifierTypes.ContainsKey(text) ? ((DmpIdentifier)GdtReader.BdtDmpIdentifierTypes[text]) : DmpIdentifier.Unknown);
 					}
 					if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4113Ldt)
 					{
-						data.Order.DmpIdentifier = ((!InternalDmpIdentifiers.Map.ContainsKey(text)) ? DmpIdentifier.None : ((DmpIdentifier)InternalDmpIdentifiers.Map[text]));
+						data.Order.DmpIdentifier = ((!InternalDmpIdentifiers.Map.ContainsKey(text)) ? DmpIdentifier.Unknown : ((DmpIdentifier)InternalDmpIdentifiers.Map[text]));
 					}
 				}
 			},
@@ -422,12 +422,12 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 					if (readerInstance.DateTimeFormatField8512 == GdtDateTimeFormatOfField.YearMonthDay)
 					{
 						GdtReader.Log.Debug("Feld 8512 wird im Format Jahr, Monat, Tag verarbeitet.");
-						data.Order.FirstDayOfLastCycle = GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.YearMonthDay);
+						data.Order.FirstDayOfLastCycle = (DateTime?)GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.YearMonthDay);
 					}
 					else if (readerInstance.DateTimeFormatField8512 == GdtDateTimeFormatOfField.DayMonthYear)
 					{
 						GdtReader.Log.Debug("Feld 8512 wird im Format Tag, Monat, Jahr verarbeitet.");
-						data.Order.FirstDayOfLastCycle = GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.DayMonthYear);
+						data.Order.FirstDayOfLastCycle = (DateTime?)GdtReader.TransformStringToDateZero(value, GdtReader.StringDateFormat.DayMonthYear);
 					}
 					else
 					{
@@ -483,7 +483,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				"4221",
 				delegate(string value, GdtReader readerInstance, OrderPrepare data)
 				{
-					data.Order.TreatmentType = (GdtReader.TreatmentTypes.ContainsKey(value) ? GdtReader.TreatmentTypes[value] : OrderPrepareTreatmentType.Unset);
+					data.Order.TreatmentType = (GdtReader.TreatmentTypes.ContainsKey(value) ? GdtReader.TreatmentTypes[value] : OrderPrepareTreatmentType.Unknown);
 				}
 			},
 			{
@@ -544,7 +544,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				{
 					// Leading zeros are stripped before lookup, and unknown codes give None.
 					string text = value.TrimStart(new char[] { '0' });
-					data.Order.SpecialPersonGroup = (GdtReader.SpecialPersonGroupTypes.ContainsKey(text) ? GdtReader.SpecialPersonGroupTypes[text] : SpecialPersonGroup.None);
+					data.Order.SpecialPersonGroup = (GdtReader.SpecialPersonGroupTypes.ContainsKey(text) ? GdtReader.SpecialPersonGroupTypes[text] : SpecialPersonGroup.Unknown);
 				}
 			},
 			{
@@ -554,11 +554,11 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 					string text = value.TrimStart(new char[] { '0' });
 					if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4132Bdt)
 					{
-						data.Order.DmpIdentifier = (GdtReader.BdtDmpIdentifierTypes.ContainsKey(text) ? ((DmpIdentifier)GdtReader.BdtDmpIdentifierTypes[text]) : DmpIdentifier.None);
+						data.Order.DmpIdentifier = (GdtReader.BdtDmpIdentifierTypes.ContainsKey(text) ? ((DmpIdentifier)GdtReader.BdtDmpIdentifierTypes[text]) : DmpIdentifier.Unknown);
 					}
 					if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4132Ldt)
 					{
-						data.Order.DmpIdentifier = ((!InternalDmpIdentifiers.Map.ContainsKey(text)) ? DmpIdentifier.None : ((DmpIdentifier)InternalDmpIdentifiers.Map[text]));
+						data.Order.DmpIdentifier = ((!InternalDmpIdentifiers.Map.ContainsKey(text)) ? DmpIdentifier.Unknown : ((DmpIdentifier)InternalDmpIdentifiers.Map[text]));
 					}
 				}
 			},
@@ -746,71 +746,71 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 		{
 			{
 				"1",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"4",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"6",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"7",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"8",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"9",
-				InternalDmpIdentifier.DM1
+				InternalDmpIdentifier.Unknown
 			},
 			{
 				"X",
-				InternalDmpIdentifier.DM2
+				InternalDmpIdentifier.DiabetesType2
 			},
 			{
 				"A",
-				InternalDmpIdentifier.DMasthmaBronchiale
+				InternalDmpIdentifier.BreastCancer
 			},
 			{
 				"C",
-				InternalDmpIdentifier.DMasthmaBronchiale
+				InternalDmpIdentifier.BreastCancer
 			},
 			{
 				"K",
-				InternalDmpIdentifier.DMkHK
+				InternalDmpIdentifier.CoronaryHeartDisease
 			},
 			{
 				"L",
-				InternalDmpIdentifier.DMkHK
+				InternalDmpIdentifier.CoronaryHeartDisease
 			},
 			{
 				"E",
-				InternalDmpIdentifier.DMkHS
+				InternalDmpIdentifier.DiabetesType1
 			},
 			{
 				"N",
-				InternalDmpIdentifier.DMkHS
+				InternalDmpIdentifier.DiabetesType1
 			},
 			{
 				"D",
-				InternalDmpIdentifier.DMkHKHS
+				InternalDmpIdentifier.Asthma
 			},
 			{
 				"F",
-				InternalDmpIdentifier.DMkHKHS
+				InternalDmpIdentifier.Asthma
 			},
 			{
 				"S",
-				InternalDmpIdentifier.DMvit
+				InternalDmpIdentifier.Copd
 			},
 			{
 				"P",
-				InternalDmpIdentifier.DMvit
+				InternalDmpIdentifier.Copd
 			}
 		};
 
@@ -818,23 +818,23 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 		{
 			{
 				"4",
-				SpecialPersonGroup.Scholar
+				SpecialPersonGroup.SozialhilfeEmpfaenger
 			},
 			{
 				"6",
-				SpecialPersonGroup.RescueWorker
+				SpecialPersonGroup.Bvg
 			},
 			{
 				"7",
-				SpecialPersonGroup.TBCpatient
+				SpecialPersonGroup.Sva
 			},
 			{
 				"8",
-				SpecialPersonGroup.Asylumseeker
+				SpecialPersonGroup.SvaPauschal
 			},
 			{
 				"9",
-				SpecialPersonGroup.Prisoner
+				SpecialPersonGroup.Asylbewerber
 			}
 		};
 
@@ -842,15 +842,15 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 		{
 			{
 				"1",
-				OrderPrepareInsuranceType.PRIV
+				OrderPrepareInsuranceType.Member
 			},
 			{
 				"3",
-				OrderPrepareInsuranceType.GKV
+				OrderPrepareInsuranceType.FamilyInsurance
 			},
 			{
 				"5",
-				OrderPrepareInsuranceType.BG
+				OrderPrepareInsuranceType.Pensioneer
 			}
 		};
 
@@ -874,15 +874,15 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 			},
 			{
 				"U",
-				Gender.Unset
+				Gender.Unknown
 			},
 			{
 				"X",
-				Gender.Diverse
+				Gender.Undefined
 			},
 			{
 				"D",
-				Gender.AmbiguousOrNotSpecified
+				Gender.Diverse
 			}
 		};
 
@@ -890,19 +890,19 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 		{
 			{
 				"K",
-				OrderPrepareAccountType.Customer
+				OrderPrepareAccountType.PanelPatient
 			},
 			{
 				"P",
-				OrderPrepareAccountType.SinglePatient
+				OrderPrepareAccountType.PrivatePatient
 			},
 			{
 				"X",
-				OrderPrepareAccountType.PREAMED
+				OrderPrepareAccountType.OtherInvoiceRecipient
 			},
 			{
 				"E",
-				OrderPrepareAccountType.SelfPayer
+				OrderPrepareAccountType.Sender
 			}
 		};
 
@@ -910,19 +910,19 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 		{
 			{
 				"1",
-				OrderPrepareTreatmentType.Ambulatory
+				OrderPrepareTreatmentType.Curative
 			},
 			{
 				"2",
-				OrderPrepareTreatmentType.PUC
+				OrderPrepareTreatmentType.Preventive
 			},
 			{
 				"3",
-				OrderPrepareTreatmentType.Inpatient
+				OrderPrepareTreatmentType.Abortion
 			},
 			{
 				"4",
-				OrderPrepareTreatmentType.PreInpatient
+				OrderPrepareTreatmentType.EvidenceMedicalTreatment
 			}
 		};
 

@@ -201,7 +201,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
         {
             // Without a matching SettlementType entry the order number is used unchanged; a None
             // settlement type never gets a prefix or suffix.
-            if (data.Order != null && data.Order.SettlementType != SettlementType.None && settlementTypeInformation.TryGetValue(data.Order.SettlementType, out var infoText))
+            if (data.Order != null && data.Order.SettlementType != SettlementType.Unknown && settlementTypeInformation.TryGetValue(data.Order.SettlementType, out var infoText))
             {
                 // Any extension mode other than Prefix or Suffix throws only when an info text was
                 // found; otherwise the mode is not looked at.
@@ -416,7 +416,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
                         case Gender.Unknown:
                             addGdtLine(new GdtLine("3110", writerInstance.UseLdtGenderValues ? "U" : ""));
                             break;
-                        case Gender.Other:
+                        case Gender.Undefined:
                             addGdtLine(new GdtLine("3110", writerInstance.UseLdtGenderValues ? "X" : ""));
                             break;
                         case Gender.Diverse:
@@ -1049,6 +1049,9 @@ namespace fenlaNex.Connect.GDT.BL.Processing
                                 break;
                             case GdtLineSpecialMeaningType.CommentField:
                                 line.Value = this.CommentField;
+                                break;
+                            case GdtLineSpecialMeaningType.InternalFieldWhichCanBeSetViaConfigurationDialog:
+                                // Static lines from the configuration dialog keep their own value.
                                 break;
                             default:
                                 throw new ArgumentException("Special meaning type not handled!");

@@ -1,6 +1,5 @@
 using fenlaNex.Connect.Core;
 using fenlaNex.Connect.Core.Export;
-using fenlaNex.Connect.Core.Log;
 using fenlaNex.Connect.Core.Transform;
 using fenlaNex.Connect.LDT.BL.Processing;
 using fenlaNex.Core.Common.Request;

@@ -113,8 +113,8 @@ namespace fenlaNex.Connect.LDT.BL.Import
 			// it is empty.
 			fileWatcher = new FileSystemWatcher()
 			{
-				Path = (ImportType == ImportType.Directory) ? importPath : Path.GetDirectoryName(importPath),
-				Filter = (ImportType == ImportType.Directory) ? ((string.IsNullOrWhiteSpace(ImportFileExtensions)) ? "*.*" : ImportFileExtensions) : Path.GetFileName(importPath),
+				Path = (ImportType == ImportType.Path) ? importPath : Path.GetDirectoryName(importPath),
+				Filter = (ImportType == ImportType.Path) ? ((string.IsNullOrWhiteSpace(ImportFileExtensions)) ? "*.*" : ImportFileExtensions) : Path.GetFileName(importPath),
 				NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite | NotifyFilters.LastAccess
 			};
 			fileWatcher.Created += (_, e) =>
@@ -144,7 +144,7 @@ namespace fenlaNex.Connect.LDT.BL.Import
 					ProcessFileAsync(importPath);
 				}
 			}
-			else if (ImportType == ImportType.Directory)
+			else if (ImportType == ImportType.Path)
 			{
 				var files = Directory.EnumerateFiles(importPath, (string.IsNullOrWhiteSpace(ImportFileExtensions)) ? "*.*" : ImportFileExtensions);
 				foreach (var file in files)
@@ -333,7 +333,7 @@ namespace fenlaNex.Connect.LDT.BL.Import
 						{
 							continue;
 						}
-						orderData.Order.Insurance.AccountType = fenlaNex.Core.Api.V2.Request.Order.Prepare.OrderPrepareAccountType.Panel;
+						orderData.Order.Insurance.AccountType = fenlaNex.Core.Api.V2.Request.Order.Prepare.OrderPrepareAccountType.PanelPatient;
 					}
 				}
 			}
@@ -403,9 +403,9 @@ namespace fenlaNex.Connect.LDT.BL.Import
 				{
 					ImportType = ImportType.File;
 				}
-				else if (configuration[ImportTypeKey] == ImportType.Directory.ToString())
+				else if (configuration[ImportTypeKey] == ImportType.Path.ToString())
 				{
-					ImportType = ImportType.Directory;
+					ImportType = ImportType.Path;
 				}
 			}
 			ImportPath = (configuration.ContainsKey(ImportPathKey)) ? configuration[ImportPathKey] : "";
@@ -510,7 +510,7 @@ namespace fenlaNex.Connect.LDT.BL.Import
 			// In File mode only an empty path is rejected. A missing file is left for the watcher
 			// to pick up later.
 			if (importPath == null
-				|| ImportType == ImportType.Directory && !Directory.Exists(importPath))
+				|| ImportType == ImportType.Path && !Directory.Exists(importPath))
 			{
 				pluginInvoker.ShowMessage("Das angegebene LDT-Import-Verzeichnis " + importPath + " ist ungültig oder existiert nicht.", PluginMessageType.Error, "fenlaNex");
 				return;
@@ -543,9 +543,9 @@ namespace fenlaNex.Connect.LDT.BL.Import
 			var changeDiagnosisFilter = new ChangeDiagnosisFilter()
 			{
 				CommaSplitting = ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses,
-				WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.AllOrPartlySelectable,
+				WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.PerDialog,
 				DiagnoseWithLongName = true,
-				RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.Remove,
+				RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAll,
 				FkDiagnosesLongName = ChangeDiagnosesSettings.FkDiagnosesLongName,
 				FkDiagnosesIcd10Code = ChangeDiagnosesSettings.FkDiagnosesIcd10Code
 			};

@@ -1,6 +1,5 @@
 using System;
 
-using fenlaNex.Core.Helper;
 
 namespace fenlaNex.Connect.LDT.BL.Processing {
     public class InvalidLineFormatException : Exception {

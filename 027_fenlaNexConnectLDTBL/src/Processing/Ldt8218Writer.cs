@@ -214,7 +214,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
             else
                 result.Add(new LdtLine("3103", "00000000", true));
 
-            // Gender values without a case here, such as Spiritual, add no 3110 line.
+            // Gender values without a case here, such as Diverse, add no 3110 line.
             switch (packet.Patient.Gender)
             {
                 case fenlaNex.Core.Api.V2.Common.Gender.Male:
@@ -223,7 +223,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                 case fenlaNex.Core.Api.V2.Common.Gender.Female:
                     result.Add(new LdtLine("3110", "W", true));
                     break;
-                case fenlaNex.Core.Api.V2.Common.Gender.Diverse:
+                case fenlaNex.Core.Api.V2.Common.Gender.Unknown:
                     result.Add(new LdtLine("3110", "U", true));
                     break;
                 case fenlaNex.Core.Api.V2.Common.Gender.Undefined:
@@ -333,7 +333,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
         }
 
         /// <summary>
-        /// The extension is applied only when Order is set, SettlementType is not None, and the
+        /// The extension is applied only when Order is set, SettlementType is not Unknown, and the
         /// dictionary has an entry for it; otherwise OrderNo is returned unchanged. For example,
         /// extension "K" with OrderNo "123" gives "K123" as a prefix or "123K" as a suffix. An
         /// unhandled extension type throws only when an entry was found.
@@ -342,7 +342,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
         {
             if (data.Order != null)
             {
-                if (data.Order.SettlementType != SettlementType.None)
+                if (data.Order.SettlementType != SettlementType.Unknown)
                 {
                     if (settlementTypeInformation.TryGetValue(data.Order.SettlementType, out var extension))
                     {

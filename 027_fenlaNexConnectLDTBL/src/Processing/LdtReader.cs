@@ -3,18 +3,15 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
-using fenlaNex.Core.Api.Request.Order;
 using fenlaNex.Core.Common.Order;
 using fenlaNex.Core.Components;
 using fenlaNex.Connect.Core.Structures;
-using fenlaNex.Core.Api.Common;
 using fenlaNex.Core.Api.V2.Common;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
 using fenlaNex.Connect.Core.Utilities;
 using fenlaNex.Connect.Xdt.Infrastructure;
 using fenlaNex.Connect.Xdt.Infrastructure.Filters;
 using fenlaNex.Connect.Xdt.Infrastructure.Services;
-using fenlaNex.Connect.Xdt.Infrastructure.Services.Encoding;
 using log4net;
 using fenlaNex.Connect.Xdt.Infrastructure.Services.Abstraction;
 using fenlaNex.Connect.LDT.BL.Common;
@@ -62,21 +59,21 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 
         /// <summary>
         /// The lookups in these tables are case-sensitive. A code not listed, for example "m" for
-        /// gender, maps to the None, Unknown or Empty value.
+        /// gender, maps to the Unknown value.
         /// </summary>
         private static Dictionary<string, OrderPrepareAccountType> AccountTypes = new Dictionary<string, OrderPrepareAccountType>
         {
-            { "K", OrderPrepareAccountType.Statutory },
-            { "P", OrderPrepareAccountType.Private },
-            { "X", OrderPrepareAccountType.Legacy },
-            { "E", OrderPrepareAccountType.EuropeanHealthInsuranceCard }
+            { "K", OrderPrepareAccountType.PanelPatient },
+            { "P", OrderPrepareAccountType.PrivatePatient },
+            { "X", OrderPrepareAccountType.OtherInvoiceRecipient },
+            { "E", OrderPrepareAccountType.Sender }
         };
 
         private static Dictionary<string, OrderPrepareInsuranceType> InsuranceTypes = new Dictionary<string, OrderPrepareInsuranceType>
         {
-            { "1", OrderPrepareInsuranceType.Punctual },
-            { "3", OrderPrepareInsuranceType.Cyclical },
-            { "5", OrderPrepareInsuranceType.CrossBorder }
+            { "1", OrderPrepareInsuranceType.Member },
+            { "3", OrderPrepareInsuranceType.FamilyInsurance },
+            { "5", OrderPrepareInsuranceType.Pensioneer }
         };
 
         private static Dictionary<string, Gender> GenderTypes = new Dictionary<string, Gender>
@@ -86,43 +83,43 @@ namespace fenlaNex.Connect.LDT.BL.Processing
             { "M", Gender.Male },
             { "W", Gender.Female },
             { "U", Gender.Unknown },
-            { "X", Gender.Intersexual },
+            { "X", Gender.Undefined },
             { "D", Gender.Diverse }
         };
 
         private static Dictionary<string, OrderPrepareTreatmentType> TreatmentTypes = new Dictionary<string, OrderPrepareTreatmentType>
         {
-            { "1", OrderPrepareTreatmentType.HospitalDayTreatment },
-            { "2",  OrderPrepareTreatmentType.TreatmentOrCare },
-            { "3",  OrderPrepareTreatmentType.OutpatientExamination },
-            { "4", OrderPrepareTreatmentType.OnSiteSampling }
+            { "1", OrderPrepareTreatmentType.Curative },
+            { "2",  OrderPrepareTreatmentType.Preventive },
+            { "3",  OrderPrepareTreatmentType.Abortion },
+            { "4", OrderPrepareTreatmentType.EvidenceMedicalTreatment }
         };
 
         private static IReadOnlyDictionary<string, FeeRegulationsCompatibility> FeeRegulationsV2 { get; } = new Dictionary<string, FeeRegulationsCompatibility>
         {
-            {"0", FeeRegulationsCompatibility.Empty},
-            {"1", FeeRegulationsCompatibility.Physician},
-            {"2", FeeRegulationsCompatibility.Lab},
-            {"3",  FeeRegulationsCompatibility.DentistGot_UV},
-            {"4",  FeeRegulationsCompatibility.DentistBEL_II},
-            {"5",  FeeRegulationsCompatibility.DentistGot_UV},
-            {"6",  FeeRegulationsCompatibility.DirectSale_Privat}
+            {"0", FeeRegulationsCompatibility.Unknown},
+            {"1", FeeRegulationsCompatibility.BMAE},
+            {"2", FeeRegulationsCompatibility.EGO},
+            {"3",  FeeRegulationsCompatibility.GOAE},
+            {"4",  FeeRegulationsCompatibility.BG},
+            {"5",  FeeRegulationsCompatibility.GOAE},
+            {"6",  FeeRegulationsCompatibility.Unknown}
         };
 
         private static IReadOnlyDictionary<string, BillingBy> BillingBy { get; } = new Dictionary<string, BillingBy>
         {
-            {"1", fenlaNex.Core.Api.V2.Common.BillingBy.Physician},
-            {"2", fenlaNex.Core.Api.V2.Common.BillingBy.Physician}
+            {"1", fenlaNex.Core.Api.V2.Common.BillingBy.Laboratory},
+            {"2", fenlaNex.Core.Api.V2.Common.BillingBy.Sender}
         };
 
         private static IReadOnlyDictionary<string, SpecialPersonGroup> SpecialPersonGroupTypes { get;} = 
             new Dictionary<string, SpecialPersonGroup>
             {
-                { "4", SpecialPersonGroup.PrisonInmate },
-                { "6", SpecialPersonGroup.AsylumSeeker },
-                { "7", SpecialPersonGroup.TraineeWorker },
-                { "8", SpecialPersonGroup.Astronaut },
-                { "9", SpecialPersonGroup.Refugee }
+                { "4", SpecialPersonGroup.SozialhilfeEmpfaenger },
+                { "6", SpecialPersonGroup.Bvg },
+                { "7", SpecialPersonGroup.Sva },
+                { "8", SpecialPersonGroup.SvaPauschal },
+                { "9", SpecialPersonGroup.Asylbewerber }
             };
 
         /// <summary>
@@ -146,9 +143,9 @@ namespace fenlaNex.Connect.LDT.BL.Processing
             { "3104", (line, reader, result) => result.Patient.Title = line.Value},
             { "3105", (line, reader, result) => result.Order.Insurance.InsurantNumber = line.Value },
             { "3119", (line, reader, result) => result.Order.Insurance.InsurantId = line.Value },
-            { "8609", (line, reader, result) => result.Order.Insurance.AccountType = AccountTypes.ContainsKey(line.Value) ? AccountTypes[line.Value] : OrderPrepareAccountType.None },
+            { "8609", (line, reader, result) => result.Order.Insurance.AccountType = AccountTypes.ContainsKey(line.Value) ? AccountTypes[line.Value] : OrderPrepareAccountType.Unknown },
             { "3107", (line, reader, result) => { if (!string.IsNullOrWhiteSpace(line.Value)) result.Patient.Address.Street = line.Value; } },
-            { "3108", (line, reader, result) => result.Order.Insurance.InsuranceType =(InsuranceTypes.ContainsKey(line.Value) ? InsuranceTypes[line.Value] : OrderPrepareInsuranceType.None) },
+            { "3108", (line, reader, result) => result.Order.Insurance.InsuranceType =(InsuranceTypes.ContainsKey(line.Value) ? InsuranceTypes[line.Value] : OrderPrepareInsuranceType.Unknown) },
             { "3109", (line, reader, result) => { if (!string.IsNullOrWhiteSpace(line.Value)) result.Patient.Address.Number = line.Value; } },
             { "3110", (line, reader, result) => result.Patient.Gender = GenderTypes.ContainsKey(line.Value) ? GenderTypes[line.Value] : Gender.Unknown },
             { "3112", (line, reader, result) =>
@@ -221,7 +218,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                     string trimmedLineValue = line.Value.TrimStart('0');
                     // Trimming leading zeros turns "04" into "4". A value of only zeros becomes
                     // empty and maps to None.
-                    data.Order.SpecialPersonGroup = SpecialPersonGroupTypes.ContainsKey(trimmedLineValue) ? SpecialPersonGroupTypes[trimmedLineValue] : SpecialPersonGroup.None;
+                    data.Order.SpecialPersonGroup = SpecialPersonGroupTypes.ContainsKey(trimmedLineValue) ? SpecialPersonGroupTypes[trimmedLineValue] : SpecialPersonGroup.Unknown;
                 }
             },
             { "4132", (line, readerInstance, data) =>
@@ -250,8 +247,8 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                         }
                     }
                 } },
-            { "8403", (line, reader, result) => result.Order.FeeRegulations = FeeRegulationsV2.TryGetValue(line.Value, out var feeRegulation) ? feeRegulation : FeeRegulationsCompatibility.Empty },
-            { "8614", (line, reader, result) => result.Order.BillingBy = BillingBy.ContainsKey(line.Value) ?  BillingBy[line.Value] : fenlaNex.Core.Api.V2.Common.BillingBy.None },
+            { "8403", (line, reader, result) => result.Order.FeeRegulations = FeeRegulationsV2.TryGetValue(line.Value, out var feeRegulation) ? feeRegulation : FeeRegulationsCompatibility.Unknown },
+            { "8614", (line, reader, result) => result.Order.BillingBy = BillingBy.ContainsKey(line.Value) ?  BillingBy[line.Value] : fenlaNex.Core.Api.V2.Common.BillingBy.Unkown },
 
             // Order
             { "4205", (line, reader, result) => result.Order.Orders.Add(line.Value) },
@@ -294,7 +291,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
             },
 
             // Order Preparation Data
-            { "4221", (line, reader, result) => result.Order.TreatmentType = TreatmentTypes.ContainsKey(line.Value) ? TreatmentTypes[line.Value] : OrderPrepareTreatmentType.None },
+            { "4221", (line, reader, result) => result.Order.TreatmentType = TreatmentTypes.ContainsKey(line.Value) ? TreatmentTypes[line.Value] : OrderPrepareTreatmentType.Unknown },
             { "4229", (line, reader, result) => result.Order.ExclusionNumber = line.Value },
             { "3623", (line, reader, result) => result.Order.PatientWeight = string.IsNullOrWhiteSpace(line.Value) ? result.Order.PatientWeight : line.Value },
             { "3622", (line, reader, result) => result.Order.PatientHeight = string.IsNullOrWhiteSpace(line.Value) ? result.Order.PatientHeight : line.Value },

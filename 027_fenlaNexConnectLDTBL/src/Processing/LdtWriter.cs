@@ -102,7 +102,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                 else
                     lines.Add(new LdtLine("3103", "00000000", true));
 
-                // Here Spiritual maps to "D". Values without a case add no 3110 line.
+                // Here Diverse maps to "D" and Unknown to "U".
                 switch (packet.Patient.Gender)
                 {
                     case fenlaNex.Core.Api.V2.Common.Gender.Male:
@@ -111,13 +111,13 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                     case fenlaNex.Core.Api.V2.Common.Gender.Female:
                         lines.Add(new LdtLine("3110", "W", true));
                         break;
-                    case fenlaNex.Core.Api.V2.Common.Gender.Diverse:
+                    case fenlaNex.Core.Api.V2.Common.Gender.Unknown:
                         lines.Add(new LdtLine("3110", "U", true));
                         break;
                     case fenlaNex.Core.Api.V2.Common.Gender.Undefined:
                         lines.Add(new LdtLine("3110", "X", true));
                         break;
-                    case fenlaNex.Core.Api.V2.Common.Gender.Spiritual:
+                    case fenlaNex.Core.Api.V2.Common.Gender.Diverse:
                         lines.Add(new LdtLine("3110", "D", true));
                         break;
                 }

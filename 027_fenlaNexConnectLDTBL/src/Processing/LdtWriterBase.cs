@@ -163,7 +163,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 
             var fileContent = string.Join("", lines.Select(x => x.ToString()));
 
-            var bytes = Encoding.Default.GetBytes(fileContent);
+            var bytes = GetEncoding().GetBytes(fileContent);
 
             var encoding = GetEncoding();
 

@@ -12,6 +12,10 @@ namespace fenlaNex.Connect.LDT.BL.Processing
         /// <summary>
         /// yyyymmdd
         /// </summary>
-        YearMonthDay
+        YearMonthDay,
+        /// <summary>
+        /// yymm: year first, like YearMonthDay
+        /// </summary>
+        YearMonth = YearMonthDay
     }
 }

@@ -34,14 +34,14 @@ namespace fenlaNex.Connect.GDT.BL.Import.Configuration
         };
 
         /// <summary>
-        /// The chosen action drives GetChangeDiagnosisFilter: Manually shows the dialog, and Remove
+        /// The chosen action drives GetChangeDiagnosisFilter: PerDialog shows the dialog, and RemoveAll
         /// drops all diagnoses.
         /// </summary>
         public static readonly IReadOnlyList<GenericSelection<DiagnosesAction>> DiagnosesActionItems = new List<GenericSelection<DiagnosesAction>>
         {
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.Manually, "Diagnosen per Dialog auswählen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.UseAll, "alle Diagnosen übernehmen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.Remove, "alle Diagnosen entfernen")
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.PerDialog, "Diagnosen per Dialog auswählen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.ApplyAll, "alle Diagnosen übernehmen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.RemoveAll, "alle Diagnosen entfernen")
         };
     }
 }

@@ -12,9 +12,9 @@ namespace fenlaNex.Connect.LDT.BL.Import.Configuration
         public static readonly IReadOnlyList<GenericSelection<DiagnosesAction>> DiagnosesActionItems =
             new List<GenericSelection<DiagnosesAction>>
         {
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.Select, @"Diagnosen per Dialog auswählen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.TakeAll, @"alle Diagnosen übernehmen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.DeleteAll, @"alle Diagnosen entfernen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.PerDialog, @"Diagnosen per Dialog auswählen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.ApplyAll, @"alle Diagnosen übernehmen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.RemoveAll, @"alle Diagnosen entfernen"),
         };
     }
 }

@@ -23,14 +23,14 @@ namespace fenlaNex.Connect.LDT.Import.Configuration
 			{
 				switch (value)
 				{
-					case ImportType.SingleFile:
+					case ImportType.File:
 						// Indexes follow the designer item order "Datei", "Verzeichnis".
 						// GetImportType, the browse handler and comboBox1_SelectedIndexChanged
 						// rely on the same order.
 						ctrlImportType.SelectedIndex = 0;
 						break;
 
-					case ImportType.CompleteDirectory:
+					case ImportType.Path:
 						ctrlImportType.SelectedIndex = 1;
 						break;
 
@@ -45,10 +45,10 @@ namespace fenlaNex.Connect.LDT.Import.Configuration
 			switch (ctrlImportType.SelectedIndex)
 			{
 				case 0:
-					return ImportType.SingleFile;
+					return ImportType.File;
 
 				case 1:
-					return ImportType.CompleteDirectory;
+					return ImportType.Path;
 
 				default:
 					throw new InvalidCastException("Invalid import type (" + ctrlImportType.SelectedIndex.ToString() + ")");
@@ -77,11 +77,11 @@ namespace fenlaNex.Connect.LDT.Import.Configuration
 				{
 					// Index 1 is the option that enables the destination-path controls in
 					// ctrlErrorHandlingType_SelectedIndexChanged.
-					case ErrorHandlingType.DeleteImportFile:
+					case ErrorHandlingType.Delete:
 						ctrlErrorHandlingType.SelectedIndex = 0;
 						break;
 
-					case ErrorHandlingType.MoveImportFile:
+					case ErrorHandlingType.Move:
 						ctrlErrorHandlingType.SelectedIndex = 1;
 						break;
 
@@ -96,10 +96,10 @@ namespace fenlaNex.Connect.LDT.Import.Configuration
 			switch (ctrlErrorHandlingType.SelectedIndex)
 			{
 				case 0:
-					return ErrorHandlingType.DeleteImportFile;
+					return ErrorHandlingType.Delete;
 
 				case 1:
-					return ErrorHandlingType.MoveImportFile;
+					return ErrorHandlingType.Move;
 
 				default:
 					throw new InvalidCastException("Invalid error handling type (" + ctrlErrorHandlingType.SelectedIndex.ToString() + ")");
@@ -260,7 +260,7 @@ namespace fenlaNex.Connect.LDT.Import.Configuration
 				this.actionSelection.Items.Add(item);
             }
 			// Must follow filling the list, because the setter searches Items.
-			this.DiagnosesAction = DiagnosesAction.SQL_JOIN;
+			this.DiagnosesAction = DiagnosesAction.PerDialog;
 
 			this.customizeDiagnoses.CheckedChanged += this.CustomizeDiagnosesCheckedChanged;
 			// CheckedChanged does not fire for the initial state, so this call aligns the enabled

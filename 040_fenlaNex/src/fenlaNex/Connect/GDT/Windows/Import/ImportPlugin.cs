@@ -34,7 +34,9 @@ namespace fenlaNex.Connect.GDT.Windows.Import
                 AutoDetectHeilfuersorgeAsPanelPatient = base.AutoDetectHeilfuersorgeAsPanelPatient,
                 KeepFileAfterRead = base.KeepFileAfterRead,
                 CustomizeDiagnoses = base.ChangeDiagnosesSettings.ApplyChangeDiagnosisFilter,
-                FieldIdentifier = base.ChangeDiagnosesSettings.FieldIdentifier,
+                UseFirstInducer = base.UseFirstInducer,
+                FkDiagnosesLongName = base.ChangeDiagnosesSettings.FkDiagnosesLongName,
+                FkDiagnosesIcd10Code = base.ChangeDiagnosesSettings.FkDiagnosesIcd10Code,
                 DiagnosesAction = base.ChangeDiagnosesSettings.DiagnosesAction,
                 SplitCommaSeparatedDiagnoses = base.ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses,
                 ShowDiagnosesWindowInForeground = base.ChangeDiagnosesSettings.ShowDiagnosesWindowInForeground
@@ -60,7 +62,9 @@ namespace fenlaNex.Connect.GDT.Windows.Import
                     base.AutoDetectHeilfuersorgeAsPanelPatient = frm.AutoDetectHeilfuersorgeAsPanelPatient;
                     base.KeepFileAfterRead = frm.KeepFileAfterRead;
                     base.ChangeDiagnosesSettings.ApplyChangeDiagnosisFilter = frm.CustomizeDiagnoses;
-                    base.ChangeDiagnosesSettings.FieldIdentifier = frm.FieldIdentifier;
+                    base.UseFirstInducer = frm.UseFirstInducer;
+                    base.ChangeDiagnosesSettings.FkDiagnosesLongName = frm.FkDiagnosesLongName;
+                    base.ChangeDiagnosesSettings.FkDiagnosesIcd10Code = frm.FkDiagnosesIcd10Code;
                     base.ChangeDiagnosesSettings.DiagnosesAction = frm.DiagnosesAction;
                     base.ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses = frm.SplitCommaSeparatedDiagnoses;
                     base.ChangeDiagnosesSettings.ShowDiagnosesWindowInForeground = frm.ShowDiagnosesWindowInForeground;
