@@ -814,7 +814,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone.Configuration
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = (ImageListStreamer)resources.GetObject("imageList2.ImageStream");
+            this.imageList2.Images.AddRange(Resources.ButtonImages);
             this.imageList2.TransparentColor = Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "plus-sign.png");
             this.imageList2.Images.SetKeyName(1, "minus-sign.png");
@@ -884,7 +884,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone.Configuration
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = (ImageListStreamer)resources.GetObject("imageList1.ImageStream");
+            this.imageList1.Images.AddRange(Resources.TreeImages);
             this.imageList1.TransparentColor = Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "spinner.gif");
             this.imageList1.Images.SetKeyName(1, "start.png");

@@ -377,10 +377,14 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Standalone
                         DeviceModel, string.IsNullOrEmpty(server.Workstation) ? DeviceName : server.Workstation);
                     if (authenticateResponse.RequiresSecondFactor)
                     {
+                        // The prompt runs on the main thread; the check is awaited so the data
+                        // box calls start only after the second factor was accepted.
+                        Task secondFactor = null;
                         PluginInvoker.InvokeOnMainThread(() =>
                         {
-                            Authenticate2F(core);
+                            secondFactor = Authenticate2F(core);
                         });
+                        await secondFactor;
                     }
 
                     // Credentials differ only after the user entered new ones in the prompt. They
@@ -412,9 +416,9 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Standalone
                         apiError = JsonConvert.DeserializeObject<ApiErrorResult>(sr.ReadToEnd());
                     }
 
-                    // Only InvalidCallParameters leads to a credential prompt. If the user
+                    // Only InvalidUsernameOrPassword leads to a credential prompt. If the user
                     // cancels, the original WebException is rethrown to the per-server handler.
-                    if (apiError != null && apiError.ErrorCode == ApiErrorCode.InvalidCallParameters &&
+                    if (apiError != null && apiError.ErrorCode == ApiErrorCode.InvalidUsernameOrPassword &&
                         AskUserForUsernameAndPasswordForServer(server, out username, out password,
                             out storePersistent))
                     {

@@ -1,7 +1,7 @@
 namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files;
 
-using fenlaNex.Connect.LDT.BL.Processing;
-using fenlaNex.Connect.Xdt.Infrastructure;
+using global::fenlaNex.Connect.LDT.BL.Processing;
+using global::fenlaNex.Connect.Xdt.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -48,9 +48,9 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files
 
             // Only the first 8220 or 8230 record of each side is compared. It is cloned so that
             // removing ignored lines leaves the stored records untouched.
-            XdtRecord data1 = Records.FirstOrDefault(record => new[] { "8220", "8230" }
+            XdtRecord data1 = (XdtRecord)Records.FirstOrDefault(record => new[] { "8220", "8230" }
                                                                          .Contains(record.Satzart))?.Clone();
-            XdtRecord data2 = recordsToMerge.FirstOrDefault(record => new[] { "8220", "8230" }
+            XdtRecord data2 = (XdtRecord)recordsToMerge.FirstOrDefault(record => new[] { "8220", "8230" }
                                                                           .Contains(record.Satzart))?.Clone();
             // If either side has no 8220 or 8230 record, the files are never mergeable.
             if (data1 != null && data2 != null)
@@ -79,7 +79,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files
             System.Collections.Generic.List<XdtRecord> mergedRecords = new System.Collections.Generic.List<XdtRecord>(data1.Length);
             foreach (XdtRecord record in data1)
             {
-                mergedRecords.Add(record.Clone());
+                mergedRecords.Add((XdtRecord)record.Clone());
             }
 
             // Determine index of definition record 8221 ...
@@ -117,12 +117,12 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files
                 if (!index.HasValue)
                 {
                     // No 8221 record present: append the record.
-                    mergedRecords.Add(entry.Clone());
+                    mergedRecords.Add((XdtRecord)entry.Clone());
                 }
                 else
                 {
                     // Insert the record before the first 8221 record ...
-                    mergedRecords.Insert(index.Value, entry.Clone());
+                    mergedRecords.Insert(index.Value, (XdtRecord)entry.Clone());
                 }
             }
             return mergedRecords.ToArray();

@@ -1,7 +1,7 @@
 namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files;
 
-using fenlaNex.Connect.LDT.BL.Processing;
-using fenlaNex.Connect.Xdt.Infrastructure;
+using global::fenlaNex.Connect.LDT.BL.Processing;
+using global::fenlaNex.Connect.Xdt.Infrastructure;
 using System;
 using System.Linq;
 using System.Text;
@@ -61,9 +61,11 @@ public abstract class LdtDataboxMessageContent : IDataboxMessageContent
         }
 
         // The date is patched before the size, so the size covers the new date values.
+        PatchLdt3HeaderFreetext(Records.FirstOrDefault(), recordsToMerge.FirstOrDefault());
         Records = Merge(Records, recordsToMerge);
 
         PatchCreationDate();
+        PatchLdt3HeaderTimeStamp(DateTimeOffset.Now);
         PatchTotalSize();
     }
 
@@ -125,6 +127,16 @@ public abstract class LdtDataboxMessageContent : IDataboxMessageContent
     }
 
     protected abstract void PatchCreationDate(XdtRecord record, DateTime creationDate);
+
+    /// <summary>
+    /// LDT3 only (7278/7279/7273 of the file header); LDT2 files have no such fields.
+    /// </summary>
+    protected virtual void PatchLdt3HeaderTimeStamp(DateTimeOffset creationDate) { }
+
+    /// <summary>
+    /// LDT3 only (7272 free text of the file header, before merging).
+    /// </summary>
+    protected virtual void PatchLdt3HeaderFreetext(XdtRecord data1, XdtRecord data2) { }
 
     protected void PatchTotalSize()
     {

@@ -10,8 +10,8 @@ public interface IAuthentication
 {
     Task<LoginResponse> LoginAsync(
         string username, string password, string deviceKey, string operatingSystem, string operatingSystemVersion,
-        string deviceModel, string deviceName, string additionalInformation,
-        LayoutEngine layoutEngine = LayoutEngine.Auto, string? userAgent = null);
+        string deviceModel, string deviceName, string additionalInformation = null,
+        LayoutEngine layoutEngine = LayoutEngine.None, string? userAgent = null);
 
     /// <summary>
     /// markDeviceAsTrusted asks the server to remember this device.

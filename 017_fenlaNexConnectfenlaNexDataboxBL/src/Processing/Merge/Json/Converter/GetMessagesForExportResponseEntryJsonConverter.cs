@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
-using fenlaNex.Core.Api.V2.Response.DataBox.GetMessagesForExportResponse;
+using static fenlaNex.Core.Api.V2.Response.DataBox.GetMessagesForExportResponse;
 
 namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Merge.Json.Converter;
 /// <summary>

@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+
+namespace fenlaNex.Connect.Core.Forms
+{
+    /// <summary>
+    /// Asks for username and password. DialogResult.OK only with both fields filled.
+    /// </summary>
+    public class EnterUsernameAndPasswordForm : Form
+    {
+        private readonly TextBox tb_username = new TextBox { Left = 110, Top = 12, Width = 200 };
+        private readonly TextBox tb_password = new TextBox { Left = 110, Top = 40, Width = 200, UseSystemPasswordChar = true };
+
+        public EnterUsernameAndPasswordForm()
+        {
+            Text = "Anmeldung";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MaximizeBox = MinimizeBox = false;
+            ClientSize = new System.Drawing.Size(324, 106);
+            var ok = new Button { Text = "OK", Left = 154, Top = 72 };
+            var cancel = new Button { Text = "Abbrechen", Left = 235, Top = 72, DialogResult = DialogResult.Cancel };
+            ok.Click += (s, e) =>
+            {
+                // Blank usernames are rejected, but a password made only of spaces is accepted.
+                if (string.IsNullOrWhiteSpace(Username) || string.IsNullOrEmpty(Password))
+                    MessageBox.Show(this, "Benutzername bzw. Passwort dürfen nicht leer sein.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else
+                    DialogResult = DialogResult.OK;
+            };
+            Controls.AddRange(new Control[]
+            {
+                new Label { Text = "Benutzername:", Left = 12, Top = 15, AutoSize = true }, tb_username,
+                new Label { Text = "Passwort:", Left = 12, Top = 43, AutoSize = true }, tb_password, ok, cancel
+            });
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        /// <summary>
+        /// Holt bzw setzt den Benutzernamen.
+        /// </summary>
+        public string Username
+        {
+            get => tb_username.Text;
+            set => tb_username.Text = value;
+        }
+
+        /// <summary>
+        /// Holt bzw setzt das Passwort.
+        /// </summary>
+        public string Password
+        {
+            get => tb_password.Text;
+            set => tb_password.Text = value;
+        }
+    }
+}
