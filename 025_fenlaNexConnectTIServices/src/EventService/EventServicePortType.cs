@@ -84,47 +84,6 @@ namespace fenlaNex.Connect.TI.Services.EventService
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3-preview3.21351.2")]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="EventService.EventServicePortType")]
-    public interface EventServicePortType
-    {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#Subscribe", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="SubscribeResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.SubscribeResponse1> SubscribeAsync(fenlaNex.Connect.TI.Services.EventService.SubscribeRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#Unsubscribe", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="UnsubscribeResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.UnsubscribeResponse1> UnsubscribeAsync(fenlaNex.Connect.TI.Services.EventService.UnsubscribeRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetSubscription", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="GetSubscriptionResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.GetSubscriptionResponse1> GetSubscriptionAsync(fenlaNex.Connect.TI.Services.EventService.GetSubscriptionRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetResourceInformation", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="GetResourceInformationResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.GetResourceInformationResponse1> GetResourceInformationAsync(fenlaNex.Connect.TI.Services.EventService.GetResourceInformationRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetCardTerminals", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="GetCardTerminalsResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.GetCardTerminalsResponse1> GetCardTerminalsAsync(fenlaNex.Connect.TI.Services.EventService.GetCardTerminalsRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetCards", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="GetCardsResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.GetCardsResponse1> GetCardsAsync(fenlaNex.Connect.TI.Services.EventService.GetCardsRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#RenewSubscriptions", ReplyAction="*")]
-        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="RenewSubscriptionsResponse")]
-        System.Threading.Tasks.Task<fenlaNex.Connect.TI.Services.EventService.RenewSubscriptionsResponse1> RenewSubscriptionsAsync(fenlaNex.Connect.TI.Services.EventService.RenewSubscriptionsRequest request);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3-preview3.21351.2")]
     public interface EventServicePortTypeChannel : fenlaNex.Connect.TI.Services.EventService.EventServicePortType, System.ServiceModel.IClientChannel
     {
     }

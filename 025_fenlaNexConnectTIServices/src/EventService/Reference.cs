@@ -11,42 +11,49 @@ namespace fenlaNex.Connect.TI.Services.EventService
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#Subscribe", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#Subscribe", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<SubscribeResponse1> SubscribeAsync(SubscribeRequest request);
         
         // CODEGEN: Generating message contract since the operation Unsubscribe is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#Unsubscribe", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#Unsubscribe", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<UnsubscribeResponse1> UnsubscribeAsync(UnsubscribeRequest request);
         
         // CODEGEN: Generating message contract since the operation GetSubscription is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetSubscription", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#GetSubscription", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<GetSubscriptionResponse1> GetSubscriptionAsync(GetSubscriptionRequest request);
         
         // CODEGEN: Generating message contract since the operation GetResourceInformation is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetResourceInformation", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#GetResourceInformation", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<GetResourceInformationResponse1> GetResourceInformationAsync(GetResourceInformationRequest request);
         
         // CODEGEN: Generating message contract since the operation GetCardTerminals is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetCardTerminals", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#GetCardTerminals", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<GetCardTerminalsResponse1> GetCardTerminalsAsync(GetCardTerminalsRequest request);
         
         // CODEGEN: Generating message contract since the operation GetCards is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#GetCards", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#GetCards", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<GetCardsResponse1> GetCardsAsync(GetCardsRequest request);
         
         // CODEGEN: Generating message contract since the operation RenewSubscriptions is neither RPC nor document wrapped.
         [System.ServiceModel.OperationContractAttribute(Action="http://ws.gematik.de/conn/EventService/v7.2#RenewSubscriptions", ReplyAction="*")]
         [System.ServiceModel.FaultContractAttribute(typeof(Error), Action="http://ws.gematik.de/conn/EventService/v7.2#RenewSubscriptions", Name="Error", Namespace="http://ws.gematik.de/tel/error/v2.0")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardInfoErrType))]
         System.Threading.Tasks.Task<RenewSubscriptionsResponse1> RenewSubscriptionsAsync(RenewSubscriptionsRequest request);
     }
 
@@ -69,6 +76,9 @@ namespace fenlaNex.Connect.TI.Services.EventService
         
         [StringValue("CT/DISCONNECTED")]
         CtDisconnected,
+
+        [StringValue("CT/CONNECTED")]
+        CtConnected,
         
         [StringValue("BOOTUP/BOOTUP_COMPLETE")]
         BootupComplete,

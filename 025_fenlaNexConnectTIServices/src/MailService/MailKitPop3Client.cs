@@ -12,7 +12,7 @@ namespace fenlaNex.Connect.TI.Services.MailService
     /// <summary>
     /// Email client implementation based on MailKit that supports POP3 services.
     /// </summary>
-    public class MailKitPop3Client
+    public class MailKitPop3Client : IMailKitPop3Client
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(MailKitPop3Client));
         private const int DefaultTimeoutMilliseconds = 60000;
@@ -28,7 +28,7 @@ namespace fenlaNex.Connect.TI.Services.MailService
         /// </summary>
         public int MessageCount => client?.Count ?? 0;
 
-        public MailKitPop3Client(string host, int port, X509Certificate2 clientCertificate)
+        public MailKitPop3Client(string host, int port, X509Certificate2 clientCertificate = null)
         {
             _host = host;
             _port = port;
@@ -192,6 +192,48 @@ namespace fenlaNex.Connect.TI.Services.MailService
             DownloadEmailProgess?.Invoke(this, eventArgs);
 
             return filePath;
+        }
+
+        /// <summary>
+        /// As DownloadMessageAsync above, but the progress event reports the caller's counts
+        /// (the n-th of the messages it chose to fetch) instead of the server index.
+        /// </summary>
+        public async Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder, int progressCurrent, int progressTotal)
+        {
+            AssertIsInitialized();
+            AssertIsConnected();
+            AssertIsAuthenticated();
+            AssertExistingDownloadFolder(downloadFolder);
+
+            var totalCount = client.Count;
+
+            if (totalCount <= messageIndex)
+            {
+                throw new InvalidOperationException($"Email kann nicht heruntergeladen werden. Nachrichtenindex {messageIndex} bei insgesamt {totalCount} nicht verfügbar.");
+            }
+
+            var message = await client.GetMessageAsync(messageIndex);
+            var filePath = Path.Combine(downloadFolder, GetMessageFileName(message));
+            await message.WriteToAsync(filePath);
+
+            DownloadEmailProgess?.Invoke(this, new DownloadEmailProgessEventArgs() { TotalCount = progressTotal, CurrentCount = progressCurrent });
+
+            return filePath;
+        }
+
+        /// <summary>
+        /// Reads only the headers (POP3 TOP) and returns the Message-ID in the form used for the
+        /// file name of a downloaded mail, without ".eml".
+        /// </summary>
+        public async Task<string> LoadMessageIdAsync(int messageIndex)
+        {
+            AssertIsInitialized();
+            AssertIsConnected();
+            AssertIsAuthenticated();
+
+            var headers = await client.GetMessageHeadersAsync(messageIndex);
+            var fileName = GetMessageFileName(new MimeMessage(headers));
+            return fileName.Substring(0, fileName.Length - ".eml".Length);
         }
 
         /// <summary>

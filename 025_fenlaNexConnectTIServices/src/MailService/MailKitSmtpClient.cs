@@ -11,6 +11,7 @@ using MailKit;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
+using MimeKit.Text;
 using Exception = System.Exception;
 
 namespace fenlaNex.Connect.TI.Services.MailService
@@ -132,7 +133,9 @@ namespace fenlaNex.Connect.TI.Services.MailService
         {
             try
             {
-                await client.SendAsync(message);
+                // Sent through the same round trip as SendMessage, so the placeholder prefix is
+                // stripped from the attachment names here too.
+                await client.SendAsync(MimeKitHelper.CreateMessage(MimeKitHelper.ToByteArray(message)));
             }
             catch (Exception exception)
             {
@@ -146,8 +149,7 @@ namespace fenlaNex.Connect.TI.Services.MailService
             try
             {
                 // The message is written out and parsed again so the placeholder prefix on
-                // attachment names is stripped from the raw text before sending; SendMessageAsync
-                // skips this, so names keep the prefix there.
+                // attachment names is stripped from the raw text before sending.
                 var msgByte = MimeKitHelper.ToByteArray(message);
                 var newMessage = MimeKitHelper.CreateMessage(msgByte);
                 client.Send(newMessage);

@@ -1,0 +1,122 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using KimMail;
+using Konnektor;
+
+namespace fenlaNex.Connect.TI.Tests
+{
+    /// <summary>
+    /// Starts the stand-ins once for all tests, on free loopback ports: a test PKI made with
+    /// openssl (its CA trusted for the current user, as the mail clients accept no policy error),
+    /// the Konnektor and KIM mail stand-ins in-process, and Debian's slapd as a process.
+    /// </summary>
+    public class TiStandIns : IDisposable
+    {
+        public const string Password = "test";
+
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ti-tests-" + Guid.NewGuid().ToString("N"));
+        public readonly KonnektorServer Konnektor;
+        public readonly KimMailServer Kim;
+        public readonly X509Certificate2 ServerCertificate;
+        public readonly int SmtpPort = FreePort(), Pop3Port = FreePort(), LdapPort = FreePort(), LdapsPort = FreePort();
+        private readonly string[] addedTrustFiles;
+        private readonly Process slapd;
+
+        public TiStandIns()
+        {
+            Directory.CreateDirectory(Dir);
+            File.WriteAllText(Path.Combine(Dir, "san.cnf"), "subjectAltName=IP:127.0.0.1,DNS:127.0.0.1,DNS:localhost\n");
+            Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=fenlaNex-TI-Test-CA -keyout ca.key -out ca.crt");
+            Run("openssl", "req -newkey rsa:2048 -nodes -subj /CN=127.0.0.1 -keyout server.key -out server.csr");
+            Run("openssl", "x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 2 -extfile san.cnf -out server.crt");
+            // Mono reads only the legacy PKCS#12 encryption.
+            Run("openssl", $"pkcs12 -export -in server.crt -inkey server.key -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:{Password} -out server.p12");
+
+            // Mono's TLS reads trusted roots from the user's store in both its formats, which
+            // cert-sync writes; the files it adds are removed again in Dispose.
+            var before = TrustFiles();
+            Run("cert-sync", "--quiet --user ca.crt");
+            addedTrustFiles = TrustFiles().Except(before).ToArray();
+            ServerCertificate = new X509Certificate2(Path.Combine(Dir, "server.p12"), Password);
+
+            Konnektor = new KonnektorServer(FreePort(), "123456");
+            Konnektor.Start();
+            Kim = new KimMailServer(SmtpPort, Pop3Port, Path.Combine(Dir, "mailboxes"), ServerCertificate);
+            Kim.Start();
+            slapd = StartSlapd();
+        }
+
+        public string SdsUrl => Konnektor.BaseUrl + "/connector.sds";
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Control(string command) => new WebClient().DownloadString(Konnektor.BaseUrl + "/control/" + command);
+
+        private Process StartSlapd()
+        {
+            var db = Path.Combine(Dir, "ldap");
+            Directory.CreateDirectory(db);
+            File.WriteAllText(Path.Combine(Dir, "slapd.conf"), string.Join("\n",
+                "include /etc/ldap/schema/core.schema", "include /etc/ldap/schema/cosine.schema", "include /etc/ldap/schema/inetorgperson.schema",
+                "modulepath /usr/lib/ldap", "moduleload back_mdb", $"pidfile {Dir}/slapd.pid",
+                $"TLSCACertificateFile {Dir}/ca.crt", $"TLSCertificateFile {Dir}/server.crt", $"TLSCertificateKeyFile {Dir}/server.key",
+                "database mdb", "suffix \"dc=data,dc=vzd\"", "rootdn \"cn=admin,dc=data,dc=vzd\"", $"directory {db}", "access to * by * read", ""));
+            File.WriteAllText(Path.Combine(Dir, "vzd.ldif"), string.Join("\n",
+                "dn: dc=data,dc=vzd", "objectClass: dcObject", "objectClass: organization", "dc: data", "o: VZD", "",
+                "dn: uid=erika,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: erika", "cn: Erika Mustermann", "givenName: Erika", "sn: Mustermann",
+                "mail: erika.mustermann@praxis.kim.telematik", "mail: praxis.mustermann@praxis.kim.telematik", "",
+                "dn: uid=max,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: max", "cn: Max Beispiel", "givenName: Max", "sn: Beispiel",
+                "mail: max.beispiel@labor.kim.telematik", ""));
+            Run("/usr/sbin/slapadd", "-f slapd.conf -l vzd.ldif");
+            // -d keeps slapd in the foreground, so it ends with this process handle.
+            var process = Process.Start(new ProcessStartInfo("/usr/sbin/slapd",
+                $"-f slapd.conf -h \"ldap://127.0.0.1:{LdapPort}/ ldaps://127.0.0.1:{LdapsPort}/\" -d 0")
+            { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
+            process.BeginErrorReadLine();
+            process.BeginOutputReadLine();
+            for (var i = 0; i < 100; i++)
+            {
+                try { new TcpClient("127.0.0.1", LdapsPort).Close(); return process; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new InvalidOperationException("slapd did not start");
+        }
+
+        private void Run(string file, string arguments)
+        {
+            var process = Process.Start(new ProcessStartInfo(file, arguments) { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true });
+            var error = process.StandardError.ReadToEnd();
+            process.WaitForExit();
+            if (process.ExitCode != 0) throw new InvalidOperationException($"{file} {arguments}: {error}");
+        }
+
+        private static string[] TrustFiles()
+        {
+            var mono = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+            return new[] { "certs", "new-certs" }.Select(d => Path.Combine(mono, d, "Trust")).Where(Directory.Exists)
+                .SelectMany(Directory.GetFiles).ToArray();
+        }
+
+        public void Dispose()
+        {
+            try { if (!slapd.HasExited) slapd.Kill(); } catch (Exception) { }
+            Kim.Dispose();
+            Konnektor.Dispose();
+            foreach (var file in addedTrustFiles) File.Delete(file);
+            try { Directory.Delete(Dir, true); } catch (Exception) { }
+        }
+    }
+}

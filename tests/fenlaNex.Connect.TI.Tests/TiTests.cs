@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Text;
+using System.Threading.Tasks;
+using fenlaNex.Connect.TI.Infrastructure.Kim;
+using fenlaNex.Connect.TI.Services;
+using fenlaNex.Connect.TI.Services.CardService;
+using fenlaNex.Connect.TI.Services.ConnectorCommon;
+using fenlaNex.Connect.TI.Services.EventService;
+using fenlaNex.Connect.TI.Services.EventService.Messages;
+using fenlaNex.Connect.TI.Services.Ldap;
+using fenlaNex.Connect.TI.Services.MailService;
+using fenlaNex.Connect.TI.Services.Soap;
+using fenlaNex.Connect.TI.Services.Soap.SignatureService;
+using Xunit;
+
+namespace fenlaNex.Connect.TI.Tests
+{
+    /// <summary>
+    /// The TI jobs through 025's own classes (and 048's where the program goes through it),
+    /// against the stand-ins, the way the TI plugins join them: service directory, then the
+    /// endpoints it names.
+    /// </summary>
+    public class TiTests : IClassFixture<TiStandIns>
+    {
+        private readonly TiStandIns standIns;
+
+        public TiTests(TiStandIns standIns)
+        {
+            this.standIns = standIns;
+        }
+
+        private async Task<string> EndpointAsync(string service)
+        {
+            await ServiceDirectoryCache.Instance.RefreshAsync(standIns.SdsUrl);
+            return ServiceDirectoryCache.Instance.GetServiceVersion(service, ConnectorDefaults.GetSupportedServiceVersion(service)).EndpointHttp;
+        }
+
+        private async Task<CardTerminalHandlerSoap> CardTerminalHandlerAsync() =>
+            new CardTerminalHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.CardServiceName),
+                Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
+
+        private async Task<string> CardHandleAsync(string cardType)
+        {
+            var handler = await CardTerminalHandlerAsync();
+            return (await handler.GetCardsAsync("CT_ID_0001", cardType, default)).First().CardHandle;
+        }
+
+        [Fact]
+        public async Task ListsTerminalsAndCards()
+        {
+            var handler = await CardTerminalHandlerAsync();
+
+            var terminal = (await handler.GetCardTerminalsAsync()).Single();
+            var cards = await handler.GetCardsAsync(terminal.CtId);
+            var report = await handler.BuildCardTerminalAndCardsInfoAsync(terminal, cards);
+
+            Assert.Equal("CT_ID_0001", terminal.CtId);
+            Assert.Contains(cards, c => c.CardType == "HBA" && c.CardHolderName == "Dr. Erika Mustermann");
+            Assert.Contains(cards, c => c.CardType == "SMC-B");
+            Assert.Contains("verbunden: Ja", report);
+            Assert.Contains("PinStatus: PIN.QES:", report);
+            Assert.DoesNotContain("PIN.SMC", report.Split(new[] { "Typ: SMC-B" }, StringSplitOptions.None)[0]);
+        }
+
+        [Fact]
+        public async Task WrongPinIsRejectedThenRightPinVerifies()
+        {
+            var handler = await CardTerminalHandlerAsync();
+            var hba = await CardHandleAsync("HBA");
+
+            standIns.Control("pinpad?pin=000000");
+            var rejected = await handler.TryVerifyPinAsync(hba, "PIN.CH");
+            standIns.Control("pinpad?pin=123456");
+            var verified = await handler.TryVerifyPinAsync(hba, "PIN.CH");
+            var status = await handler.TryGetPinStatusAsync(hba, "PIN.CH");
+
+            Assert.Equal(PinResultEnum.REJECTED, rejected.Result);
+            Assert.Equal(2, rejected.TriesLeft);
+            Assert.Equal(PinResultEnum.OK, verified.Result);
+            Assert.Equal(PinStatusEnum.VERIFIED, status.Status);
+            Assert.Null(await handler.TryGetPinStatusAsync(hba, "PIN.SMC"));
+        }
+
+        [Fact]
+        public async Task SignsPdfWithTheHba()
+        {
+            var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),
+                Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
+            var unsigned = Path.Combine(standIns.Dir, "brief.pdf");
+            File.WriteAllBytes(unsigned, MinimalPdf("Muster 6"));
+            var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(File.ReadAllBytes(unsigned)) } };
+
+            var jobNumber = await signer.GetJobNumberAsync();
+            var response = await signer.SignDocumentsAsync(jobNumber, await CardHandleAsync("HBA"), new List<SignRequest> { signer.CreateSignRequestObject(document, "Doc1") });
+            var signed = Path.Combine(standIns.Dir, "brief-signiert.pdf");
+            File.WriteAllBytes(signed, Convert.FromBase64String(response.SignResponse.Single().SignatureObject.Base64Signature.Text));
+
+            Assert.Equal("Doc1", response.SignResponse.Single().RequestID);
+            Assert.Equal("OK", response.SignResponse.Single().Status.Result);
+            Assert.False(PdfInformationProvider.IsSignedPdf(unsigned));
+            Assert.True(PdfInformationProvider.IsSignedPdf(signed));
+            Assert.Equal("Muster06", PdfInformationProvider.GetKbvMappedTitle(File.ReadAllBytes(signed)));
+        }
+
+        [Fact]
+        public async Task SigningWithACardThatIsNoHbaFailsWithTheKonnektorsFault()
+        {
+            var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),
+                Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
+            var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(MinimalPdf("x")) } };
+
+            var smcb = await CardHandleAsync("SMC-B");
+            var fault = await Assert.ThrowsAsync<FaultException<System.Net.WebException>>(() =>
+                signer.SignDocumentsAsync("FNX-001", smcb, new List<SignRequest> { signer.CreateSignRequestObject(document, "Doc1") }));
+
+            Assert.Contains("kein HBA", fault.Message);
+        }
+
+        [Fact]
+        public async Task SendsKimMailAndFetchesItBackWithAttachments()
+        {
+            var files = Path.Combine(standIns.Dir, "send");
+            var inbox = Path.Combine(standIns.Dir, "inbox");
+            Directory.CreateDirectory(files);
+            Directory.CreateDirectory(inbox);
+            var pdf = new KbvAttachment { FilePath = Path.Combine(files, "brief.pdf"), FileName = "brief.pdf" };
+            var xml = new KbvAttachment { FilePath = Path.Combine(files, "brief.xml"), FileName = "brief.xml" };
+            File.WriteAllBytes(pdf.FilePath, MinimalPdf("Arztbrief"));
+            File.WriteAllText(xml.FilePath, "<ClinicalDocument/>");
+            new KbvAttachmentProvider(pdf).ProvideDataForEarztbriefUnsignedPdf();
+            new KbvAttachmentProvider(xml).ProvideDataForEarztbriefXml();
+
+            var smtp = new MailKitSmtpClient("127.0.0.1", standIns.SmtpPort, null);
+            await smtp.ConnectAsync();
+            await smtp.AuthenticateAsync("praxis@sender.kim.telematik#127.0.0.1:" + standIns.SmtpPort, "geheim");
+            foreach (var message in smtp.CreatePlainMessages("praxis@sender.kim.telematik", "labor@empfaenger.kim.telematik", "eArztbrief", "Text",
+                new List<KbvAttachment> { pdf, xml }, KimConstants.KimServiceIdentifier_eArztBrief, true))
+            {
+                await smtp.SendMessageAsync(message);
+            }
+            await smtp.DisconnectAsync();
+
+            var downloaded = new List<string>();
+            var manager = new EmailDownloadManager(inbox);
+            var pop3 = new MailKitPop3Client("127.0.0.1", standIns.Pop3Port);
+            await manager.DownloadEmailsFromServerAsync(downloaded, pop3, "labor@empfaenger.kim.telematik#127.0.0.1:" + standIns.Pop3Port, "geheim");
+            await pop3.DisconnectAsync();
+            var again = new List<string>();
+            await manager.DownloadEmailsFromServerAsync(again, pop3, "labor@empfaenger.kim.telematik#x", "geheim");
+            await pop3.DisconnectAsync();
+
+            var mail = EmailShortInfoProvider.GetEmailShortInfos(inbox, "*.eml").Single();
+            Assert.Single(downloaded);
+            Assert.Empty(again);
+            Assert.Equal(KimConstants.KimServiceIdentifier_eArztBrief, mail.ServiceIdentifier);
+            Assert.Equal(new[] { "brief.pdf", "brief.xml" }, mail.Attachments.OrderBy(a => a));
+        }
+
+        [Fact]
+        public void FindsKimAddressInTheDirectory()
+        {
+            using (var ldap = new LdapClient("127.0.0.1", standIns.LdapsPort, true))
+            {
+                var accounts = ldap.FindAccountListByName("Erika", "Muster");
+
+                Assert.Equal(new[] { "erika.mustermann@praxis.kim.telematik", "praxis.mustermann@praxis.kim.telematik" }, accounts.Select(a => a.MailAddress).OrderBy(m => m));
+                Assert.All(accounts, a => Assert.Equal("Mustermann", a.Lastname));
+            }
+        }
+
+        [Fact]
+        public async Task ReceivesPushedCardInsertedEvent()
+        {
+            var port = TiStandIns.FreePort();
+            var received = new TaskCompletionSource<EventMessageReceivedArgs>();
+            // The event server disposes the certificate it is given, so it gets its own copy.
+            using (var eventServer = new ConnectorEventSslServer(port, new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(standIns.Dir, "server.p12"), TiStandIns.Password)))
+            {
+                eventServer.OnMessageReceived += (s, e) => received.TrySetResult(e);
+                var _ = eventServer.StartAsync();
+                var eventService = await EndpointAsync(ConnectorDefaults.EventServiceName);
+                var subscribe = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><Subscribe xmlns=\"http://ws.gematik.de/conn/EventService/v7.2\">" +
+                    $"<Subscription><EventTo>cetp://127.0.0.1:{port}</EventTo><Topic>CARD</Topic></Subscription></Subscribe></s:Body></s:Envelope>";
+                await new SoapRequester(eventService, eventService + "/Subscribe", subscribe, null).RequestAsync();
+
+                standIns.Control("insert?ctid=CT_ID_0001&slot=3&type=HBA");
+                var completed = await Task.WhenAny(received.Task, Task.Delay(10000));
+                eventServer.Stop();
+
+                Assert.Same(received.Task, completed);
+                var pushed = (await received.Task).EventMessage;
+                Assert.Equal(EventTopic.CardInserted, pushed.Topic);
+                Assert.Contains(pushed.Parameters, p => p.Key == "CardHandle" && p.Value.StartsWith("HBA-"));
+            }
+        }
+
+        /// <summary>
+        /// A one-page PDF with the given title, its cross-reference offsets counted here.
+        /// </summary>
+        private static byte[] MinimalPdf(string title)
+        {
+            var objects = new[]
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] >>",
+                $"<< /Title ({title}) >>"
+            };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (var i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+            }
+            var xref = pdf.Length;
+            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
+            offsets.ForEach(o => pdf.Append($"{o:0000000000} 00000 n \n"));
+            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R /Info 4 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+    }
+}
