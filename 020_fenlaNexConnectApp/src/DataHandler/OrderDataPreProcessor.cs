@@ -1,7 +1,6 @@
 using log4net;
 using fenlaNex.Connect.App.Configuration;
 using fenlaNex.Connect.App.InsuranceData;
-using fenlaNex.Core.Api.V1.Request.Order;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
 using fenlaNex.Core.Metadata.Data;
 using System.Linq;
@@ -149,8 +148,8 @@ namespace fenlaNex.Connect.App.DataHandler
         }
 
         /// <summary>
-        /// Example: "A123456789" gives SocialInsurance, "1234567890" or any length other than 10
-        /// gives Private, and a 10-character ID with two letters gives Unknown.
+        /// Example: "A123456789" gives PanelPatient, "1234567890" or any length other than 10
+        /// gives PrivatePatient, and a 10-character ID with two letters gives Unknown.
         /// </summary>
         private static OrderPrepareAccountType DetectAccountTypeFromInsurantId(string insurantId)
         {
@@ -160,11 +159,11 @@ namespace fenlaNex.Connect.App.DataHandler
                 if ((char.IsLetter(insurantId[0]) && insurantId.Substring(1).All(x => char.IsNumber(x)) && insurantId.Length == InsurantIdLength) ||
                     (insurantId.Count(x => char.IsLetter(x)) == 1 && insurantId.Count(x => char.IsNumber(x)) == insurantId.Length - 1 && insurantId.Length == InsurantIdLength))
                 {
-                    return OrderPrepareAccountType.SocialInsurance;
+                    return OrderPrepareAccountType.PanelPatient;
                 }
                 else if (insurantId.All(x => char.IsNumber(x)) || insurantId.Length != InsurantIdLength)
                 {
-                    return OrderPrepareAccountType.Private;
+                    return OrderPrepareAccountType.PrivatePatient;
                 }
             }
 

@@ -1,6 +1,4 @@
 using System;
-using fenlaNex.Core.Proxy.Settings;
-using fenlaNex.Core.Proxy.Settings.Types;
 
 namespace fenlaNex.Connect.App.Proxy
 {

@@ -1,0 +1,214 @@
+using fenlaNex.Connect.App.DataHandler;
+using fenlaNex.Connect.App.InsuranceData;
+using fenlaNex.Connect.App.Licensing;
+using fenlaNex.Connect.Core;
+using fenlaNex.Connect.Core.Export;
+using fenlaNex.Connect.Core.Import;
+using fenlaNex.Connect.Core.Transform;
+using fenlaNex.Core.Api.V2.Request.Order.Prepare;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Reflection.Emit;
+using Xunit;
+using Zenlabex.Client.License;
+using Zenlabex.Core;
+
+namespace fenlaNex.Connect.App.Tests
+{
+    public class AppTests
+    {
+        private static readonly string TestFolder = Path.GetDirectoryName(new Uri(typeof(AppTests).Assembly.CodeBase).LocalPath);
+
+        [Fact]
+        public void LicenceRefusedByTheServerLoadsNoPlugin()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener server = LicenseServer.Program.Start(port);
+            var console = new StringWriter();
+            TextWriter stdout = Console.Out;
+            Console.SetOut(console);
+            try
+            {
+                Assert.Equal("False 0", RunInProgram($"http://127.0.0.1:{port}/"));
+                Assert.Contains("GetByIdentifier -> licence not found", console.ToString());
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void LoaderKeepsExactlyThePluginsWhoseKeysTheLicenceHolds()
+        {
+            StartBehindTheCheck("gdt_import", "fenlanex");
+
+            Assert.Equal(new[] { nameof(DefaultImportPlugin), nameof(LicensedImport) }, AppData.ImportPlugins.Select(x => x.GetType().Name).OrderBy(x => x));
+            Assert.Equal(new[] { nameof(TestTransform) }, AppData.TransformPlugins.Select(x => x.GetType().Name));
+            Assert.Equal(new[] { nameof(DefaultExportPlugin) }, AppData.ExportPlugins.Select(x => x.GetType().Name));
+            Assert.IsType<DefaultImportPlugin>(AppData.CurrentImportPlugin);
+            Assert.True(AppData.CurrentImportPlugin.IsRunning);
+        }
+
+        [Fact]
+        public void ImportPassesThroughTheCurrentTransformToTheExportPlugin()
+        {
+            AppData.Set(Configuration.ConfigurationKey.ImportPlugin, typeof(LicensedImport).FullName);
+            AppData.Set(Configuration.ConfigurationKey.TransformPlugin, typeof(TestTransform).FullName);
+            AppData.Set(Configuration.ConfigurationKey.ExportPlugin, typeof(TestExport).FullName);
+            AppData.ExtendInsuranceDataMode = ExtendInsuranceDataMode.Never;
+            StartBehindTheCheck("gdt_import", "fenlanex", "ldt_export");
+
+            var order = new OrderPrepare();
+            order.Patient.Lastname = "Muster";
+            ((LicensedImport)AppData.CurrentImportPlugin).Raise(order);
+
+            Assert.Same(order, ((TestTransform)AppData.CurrentTransformPlugin).Received.Single());
+            Assert.Equal("Muster", ((TestExport)AppData.CurrentExportPlugin).Received.Single().Patient.Lastname);
+        }
+
+        [Fact]
+        public void AccountTypeRulesOfThePreProcessor()
+        {
+            AppData.ExtendInsuranceDataMode = ExtendInsuranceDataMode.Never;
+            AppData.AccountType = OrderPrepareAccountType.OtherInvoiceRecipient;
+            AppData.AccountTypeHandling = AccountTypeHandlingMode.Automatic;
+            Assert.Equal(OrderPrepareAccountType.PanelPatient, PreProcess("A123456789", OrderPrepareAccountType.Unknown));
+            Assert.Equal(OrderPrepareAccountType.PrivatePatient, PreProcess("1234567890", OrderPrepareAccountType.Unknown));
+            // Two letters: no type can be told, so the configured substitute is taken.
+            Assert.Equal(OrderPrepareAccountType.OtherInvoiceRecipient, PreProcess("AB12345678", OrderPrepareAccountType.Unknown));
+            // A type the source sent is kept.
+            Assert.Equal(OrderPrepareAccountType.PrivatePatient, PreProcess("A123456789", OrderPrepareAccountType.PrivatePatient));
+
+            AppData.AccountTypeHandling = AccountTypeHandlingMode.Overwrite;
+            Assert.Equal(OrderPrepareAccountType.OtherInvoiceRecipient, PreProcess("A123456789", OrderPrepareAccountType.PanelPatient));
+
+            AppData.AccountTypeHandling = AccountTypeHandlingMode.Keep;
+            Assert.Equal(OrderPrepareAccountType.Unknown, PreProcess("A123456789", OrderPrepareAccountType.Unknown));
+        }
+
+        private static OrderPrepareAccountType PreProcess(string insurantId, OrderPrepareAccountType accountType)
+        {
+            var order = new OrderPrepare();
+            order.Order.Insurance.InsurantId = insurantId;
+            order.Order.Insurance.AccountType = accountType;
+            Assert.True(OrderDataPreProcessor.PreProcessOrderData(order, null));
+            return order.Order.Insurance.AccountType;
+        }
+
+        /// <summary>Starts the program behind the licence check with a licence holding the given keys.</summary>
+        private static void StartBehindTheCheck(params string[] components)
+        {
+            AppData.ImportPlugins.Clear();
+            AppData.TransformPlugins.Clear();
+            AppData.ExportPlugins.Clear();
+            AppData.StandalonePlugins.Clear();
+            Environment.CurrentDirectory = TestFolder;
+            new PluginHost(new PluginInvoker(), null).Start(new License { Components = components.ToList() });
+        }
+
+        /// <summary>
+        /// Runs RefusedLicenceJob in an AppDomain whose entry assembly is a program exe made here with
+        /// [LicenseKey] and a company: LicenseManager reads key, product and version from the entry
+        /// assembly, as in the real program.
+        /// </summary>
+        private static string RunInProgram(string server)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            AssemblyBuilder program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("LicensedProgram"), AssemblyBuilderAccess.Save, dir);
+            program.DefineVersionInfoResource("TestProduct", "1.0.0", "TestClient", "", "");
+            program.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyCompanyAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "TestClient" }));
+            TypeBuilder type = program.DefineDynamicModule("LicensedProgram", "LicensedProgram.exe").DefineType("Program", TypeAttributes.Public);
+            type.SetCustomAttribute(new CustomAttributeBuilder(typeof(LicenseKeyAttribute).GetConstructor(new[] { typeof(string), typeof(string) }), new object[] { "TestProduct", ConnectLicenseManager.PublisherPublicKey }));
+            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(OpCodes.Call, typeof(RefusedLicenceJob).GetMethod(nameof(RefusedLicenceJob.Run)));
+            main.GetILGenerator().Emit(OpCodes.Ret);
+            type.CreateType();
+            program.SetEntryPoint(main);
+            program.Save("LicensedProgram.exe");
+
+            AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = TestFolder });
+            try
+            {
+                domain.SetData("server", server);
+                domain.ExecuteAssembly(Path.Combine(dir, "LicensedProgram.exe"));
+                return (string)domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    /// <summary>The program's side: a licence id sent to the server that refuses it.</summary>
+    public static class RefusedLicenceJob
+    {
+        public static void Run()
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            bool granted = new PluginHost(new PluginInvoker(), null).ActivateLicense(new ConnectLicenseManager(), new Uri((string)domain.GetData("server")), Guid.NewGuid());
+            domain.SetData("result", $"{granted} {AppData.AllPlugins.Count()}");
+        }
+    }
+
+    public abstract class TestPlugin : IPluginCommon
+    {
+        public string Vendor => "Test";
+        public string Name => GetType().Name;
+        public bool IsRunning { get; private set; }
+        public PluginCapabilityMask Capabilities => PluginCapabilityMask.None;
+        public bool ShowConfigureDialog() => throw new NotSupportedException();
+        public void SetConfiguration(IDictionary<string, string> configuration) { }
+        public IDictionary<string, string> GetConfiguration() => null;
+        public IEnumerable<PluginMenuItem> GetMenuItems() => null;
+        public void Start(IPluginInvoker invoker) => IsRunning = true;
+        public void Shutdown() => IsRunning = false;
+        public void Dispose() { }
+    }
+
+    [Export(typeof(IImportPlugin)), Component("gdt_import")]
+    public class LicensedImport : TestPlugin, IImportPlugin
+    {
+        public event ImportDataReadyEvent ImportDataReady;
+        public void Raise(params OrderPrepare[] data) => ImportDataReady?.Invoke(this, new ImportDataReadyEventArgs(data));
+    }
+
+    [Export(typeof(IImportPlugin)), Component("medistar_import")]
+    public class UnlicensedImport : TestPlugin, IImportPlugin
+    {
+        public event ImportDataReadyEvent ImportDataReady;
+    }
+
+    [Export(typeof(ITransformPlugin)), Component("fenlanex")]
+    public class TestTransform : TestPlugin, ITransformPlugin
+    {
+        public event TransformDataReadyEvent TransformDataReady;
+        public OrderPrepare[] Received { get; private set; }
+
+        public void HandleImportData(OrderPrepare[] data, string transformerCommand = "")
+        {
+            Received = data;
+            TransformDataReady?.Invoke(this, new TransformDataReadyEventArgs(new TransformData { Patient = { Lastname = data[0].Patient.Lastname } }));
+        }
+    }
+
+    [Export(typeof(IExportPlugin)), Component("ldt_export")]
+    public class TestExport : TestPlugin, IExportPlugin
+    {
+        public TransformData[] Received { get; private set; }
+        public void HandleTransformData(params TransformData[] data) => Received = data;
+    }
+}
