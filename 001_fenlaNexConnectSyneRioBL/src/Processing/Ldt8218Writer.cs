@@ -24,16 +24,16 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
             // file is never returned.
             switch (this.CharacterSet)
             {
-                case LdtCharacterSet.Ibm437:
+                case LdtCharacterSet.Ascii:
                     ldtLines.Add(new LdtLine("9106", "1", true));
                     break;
-                case LdtCharacterSet.Ascii:
+                case LdtCharacterSet.Ibm:
                     ldtLines.Add(new LdtLine("9106", "2", true));
                     break;
-                case LdtCharacterSet.Utf8:
+                case LdtCharacterSet.Iso8859_1:
                     ldtLines.Add(new LdtLine("9106", "3", true));
                     break;
-                case LdtCharacterSet.Iso8859_1:
+                case LdtCharacterSet.Iso8859_15:
                     ldtLines.Add(new LdtLine("9106", "4", true));
                     break;
                 default:
@@ -128,13 +128,13 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                     // Insurance types outside these three cases write no 3108 line.
                     switch (orderPrepare.Order.Insurance.InsuranceType)
                     {
-                        case OrderPrepareInsuranceType.Public:
+                        case OrderPrepareInsuranceType.Member:
                             ldtLines.Add(new LdtLine("3108", "1", true));
                             break;
-                        case OrderPrepareInsuranceType.Private:
+                        case OrderPrepareInsuranceType.FamilyInsurance:
                             ldtLines.Add(new LdtLine("3108", "2", true));
                             break;
-                        case OrderPrepareInsuranceType.Ambulance:
+                        case OrderPrepareInsuranceType.Pensioneer:
                             ldtLines.Add(new LdtLine("3108", "5", true));
                             break;
                     }
@@ -172,7 +172,7 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                     case Gender.Unknown:
                         ldtLines.Add(new LdtLine("3110", "U", true)); //gender code
                         break;
-                    case Gender.Other:
+                    case Gender.Undefined:
                         ldtLines.Add(new LdtLine("3110", "X", true)); //gender code
                         break;
                 }
@@ -187,17 +187,17 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                     // listed here write neither line.
                     switch (orderPrepare.Order.Insurance.AccountType)
                     {
-                        case OrderPrepareAccountType.Catalog:
+                        case OrderPrepareAccountType.PanelPatient:
                             ldtLines.Add(new LdtLine("8609", "K", true)); //type of account statutory insurance (blue card)
                             ldtLines.Add(new LdtLine("4239", "28", true));//type of account statutory insurance (blue card)
                             break;
-                        case OrderPrepareAccountType.SelfPayer:
+                        case OrderPrepareAccountType.PrivatePatient:
                             ldtLines.Add(new LdtLine("8609", "P", true)); //type of account self-payer patient 
                             break;
-                        case OrderPrepareAccountType.PrivatePatient:
+                        case OrderPrepareAccountType.OtherInvoiceRecipient:
                             ldtLines.Add(new LdtLine("8609", "X", true)); //type of account private patient
                             break;
-                        case OrderPrepareAccountType.AnotherInsurance:
+                        case OrderPrepareAccountType.Sender:
                             ldtLines.Add(new LdtLine("8609", "E", true)); //type of account another insurance
                             break;
                     }
@@ -212,11 +212,11 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 }
                 else
                 {
-                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.Catalog && !string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.HealthInsuranceName) && orderPrepare.Order.Insurance.HealthInsuranceName.Contains("SVA"))
+                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient && !string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.HealthInsuranceName) && orderPrepare.Order.Insurance.HealthInsuranceName.Contains("SVA"))
                     {
                         ldtLines.Add(new LdtLine("4106", "01", true));
                     }
-                    else if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.Catalog)
+                    else if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient)
                     {
                         ldtLines.Add(new LdtLine("4106", "00", true));
                     }
@@ -226,19 +226,19 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 // nothing.
                 switch (orderPrepare.Order.SpecialPersonGroup)
                 {
-                    case SpecialPersonGroup.BlackcardA:
+                    case SpecialPersonGroup.SozialhilfeEmpfaenger:
                         ldtLines.Add(new LdtLine("4131", "4", true));
                         break;
-                    case SpecialPersonGroup.BlackcardA8:
+                    case SpecialPersonGroup.Bvg:
                         ldtLines.Add(new LdtLine("4131", "6", true));
                         break;
-                    case SpecialPersonGroup.BlackcardA14:
+                    case SpecialPersonGroup.Sva:
                         ldtLines.Add(new LdtLine("4131", "7", true));
                         break;
-                    case SpecialPersonGroup.BlackcardA15:
+                    case SpecialPersonGroup.SvaPauschal:
                         ldtLines.Add(new LdtLine("4131", "8", true));
                         break;
-                    case SpecialPersonGroup.BlackcardA16:
+                    case SpecialPersonGroup.Asylbewerber:
                         ldtLines.Add(new LdtLine("4131", "9", true));
                         break;
                 }
@@ -248,7 +248,7 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
 
                 // Self-payers get no billing VKNR line; every other account type gets 4104, even
                 // when the value is empty.
-                if (orderPrepare.Order.Insurance.AccountType != OrderPrepareAccountType.SelfPayer)
+                if (orderPrepare.Order.Insurance.AccountType != OrderPrepareAccountType.PrivatePatient)
                 {
                     ldtLines.Add(new LdtLine("4104", orderPrepare.Order.Insurance.BillingVKNR, true)); //VKNR from billing cost carrier
                 }
@@ -261,7 +261,7 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 {
                     // The "00" 3116 line is a default for Catalog accounts with no WOP; when WOP
                     // is set, it is written later as its own 3116 line instead.
-                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.Catalog && string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.Wop))
+                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient && string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.Wop))
                     {
                         ldtLines.Add(new LdtLine("3116", "00", true));
                     }
@@ -270,7 +270,7 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 }
                 else if (orderPrepare.Order.Insurance?.HealthInsuranceNumber?.Length >= 5)
                 {
-                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.Catalog && string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.Wop))
+                    if (orderPrepare.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient && string.IsNullOrWhiteSpace(orderPrepare.Order.Insurance.Wop))
                     {
                         ldtLines.Add(new LdtLine("3116", "00", true));
                     }
@@ -285,22 +285,22 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 // DMP values outside these six cases write no 4132 line.
                 switch (orderPrepare.Order.DmpIdentifier)
                 {
-                    case DmpIdentifier.BreastCancer:
+                    case DmpIdentifier.DiabetesType2:
                         ldtLines.Add(new LdtLine("4132", "1", true));
                         break;
-                    case DmpIdentifier.Diabetes:
+                    case DmpIdentifier.BreastCancer:
                         ldtLines.Add(new LdtLine("4132", "2", true));
                         break;
-                    case DmpIdentifier.Asthma:
+                    case DmpIdentifier.CoronaryHeartDisease:
                         ldtLines.Add(new LdtLine("4132", "3", true));
                         break;
-                    case DmpIdentifier.ChronicObstructiveLungDisease:
+                    case DmpIdentifier.DiabetesType1:
                         ldtLines.Add(new LdtLine("4132", "4", true));
                         break;
-                    case DmpIdentifier.CoronaryHeartDisease:
+                    case DmpIdentifier.Asthma:
                         ldtLines.Add(new LdtLine("4132", "5", true));
                         break;
-                    case DmpIdentifier.ColoRectalCancer:
+                    case DmpIdentifier.Copd:
                         ldtLines.Add(new LdtLine("4132", "6", true));
                         break;
                 }
@@ -331,16 +331,16 @@ namespace fenlaNex.Connect.SyneRio.BL.Processing
                 // Treatment types outside these four cases write no 4221 line.
                 switch (orderPrepare.Order.TreatmentType)
                 {
-                    case OrderPrepareTreatmentType.TreatmentWithoutBillingNumber:
+                    case OrderPrepareTreatmentType.Curative:
                         ldtLines.Add(new LdtLine("4221", "1", true));
                         break;
-                    case OrderPrepareTreatmentType.InsurancePaymentBill:
+                    case OrderPrepareTreatmentType.Preventive:
                         ldtLines.Add(new LdtLine("4221", "2", true));
                         break;
-                    case OrderPrepareTreatmentType.EstimateProcedureForPrivatePatients:
+                    case OrderPrepareTreatmentType.Abortion:
                         ldtLines.Add(new LdtLine("4221", "3", true));
                         break;
-                    case OrderPrepareTreatmentType.MaterialCostStatement:
+                    case OrderPrepareTreatmentType.EvidenceMedicalTreatment:
                         ldtLines.Add(new LdtLine("4221", "4", true));
                         break;
 

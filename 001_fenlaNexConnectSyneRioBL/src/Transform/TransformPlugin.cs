@@ -455,9 +455,9 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform
 
             // The same orders are written in ISO-8859-15 to every resolved output path. The
             // executable is started once, after all files are written.
-            Ldt8218Writer writer = new Ldt8218Writer()
+            Processing.Ldt8218Writer writer = new Processing.Ldt8218Writer()
             {
-                CharacterSet = LdtCharacterSet.Iso_8859_15
+                CharacterSet = LdtCharacterSet.Iso8859_15
             };
 
             foreach ( string path in GetAbsoluteFilePathFromOutputFilePath( OutputFilePath ) )

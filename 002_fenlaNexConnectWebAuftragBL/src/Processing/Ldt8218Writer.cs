@@ -31,19 +31,19 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
             // here, so no lines are returned.
             switch (CharacterSet)
             {
-                case LdtCharacterSet.ASCII:
+                case LdtCharacterSet.Ascii:
                     lines.Add(new LdtLine("9106", "1", true));
                     break;
 
-                case LdtCharacterSet.CP437:
+                case LdtCharacterSet.Ibm:
                     lines.Add(new LdtLine("9106", "2", true));
                     break;
 
-                case LdtCharacterSet.IBM850:
+                case LdtCharacterSet.Iso8859_1:
                     lines.Add(new LdtLine("9106", "3", true));
                     break;
 
-                case LdtCharacterSet.IBM858:
+                case LdtCharacterSet.Iso8859_15:
                     lines.Add(new LdtLine("9106", "4", true));
                     break;
 
@@ -127,15 +127,15 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 {
                     switch (order.Order.Insurance.InsuranceType)
                     {
-                        case OrderPrepareInsuranceType.PublicHealthInsurance:
+                        case OrderPrepareInsuranceType.Member:
                             lines.Add(new LdtLine("3108", "1", true));
                             break;
 
-                        case OrderPrepareInsuranceType.PrivateHealthInsurance:
+                        case OrderPrepareInsuranceType.FamilyInsurance:
                             lines.Add(new LdtLine("3108", "3", true));
                             break;
 
-                        case OrderPrepareInsuranceType.RingDispute:
+                        case OrderPrepareInsuranceType.Pensioneer:
                             lines.Add(new LdtLine("3108", "5", true));
                             break;
                     }
@@ -192,20 +192,20 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                     switch (order.Order.Insurance.AccountType)
                     {
                         // Public insurance also writes 4239 "28".
-                        case OrderPrepareAccountType.PublicHealthInsurance:
+                        case OrderPrepareAccountType.PanelPatient:
                             lines.Add(new LdtLine("8609", "K", true));
                             lines.Add(new LdtLine("4239", "28", true));
                             break;
 
-                        case OrderPrepareAccountType.PrivateHealthInsurance:
+                        case OrderPrepareAccountType.PrivatePatient:
                             lines.Add(new LdtLine("8609", "P", true));
                             break;
                         
-                        case OrderPrepareAccountType.KFO:
+                        case OrderPrepareAccountType.OtherInvoiceRecipient:
                             lines.Add(new LdtLine("8609", "X", true));
                             break;
                         
-                        case OrderPrepareAccountType.Self:
+                        case OrderPrepareAccountType.Sender:
                             lines.Add(new LdtLine("8609", "E", true));
                             break;
                     }
@@ -219,38 +219,38 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 {
                     lines.Add(new LdtLine("4106", order.Order.Insurance.CostCarrierBillingSection, true));
                 }
-                else if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PublicHealthInsurance &&
+                else if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient &&
                     !String.IsNullOrWhiteSpace(order.Order.Insurance.HealthInsuranceName) &&
                     order.Order.Insurance.HealthInsuranceName.Contains("SVA"))
                 {
                     lines.Add(new LdtLine("4106", "01", true));
                 }
-                else if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PublicHealthInsurance)
+                else if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient)
                 {
                     lines.Add(new LdtLine("4106", "00", true));
                 }
                 // Groups without a case here, and NONE, write no 4131.
-                if (order.Order.SpecialPersonGroup != SpecialPersonGroup.NONE)
+                if (order.Order.SpecialPersonGroup != SpecialPersonGroup.Unknown)
                 {
                     switch (order.Order.SpecialPersonGroup)
                     {
-                        case SpecialPersonGroup.BVG_OPFER:
+                        case SpecialPersonGroup.SozialhilfeEmpfaenger:
                             lines.Add(new LdtLine("4131", "4", true));
                             break;
 
-                        case SpecialPersonGroup.KfH:
+                        case SpecialPersonGroup.Bvg:
                             lines.Add(new LdtLine("4131", "6", true));
                             break;
 
-                        case SpecialPersonGroup.TBC:
+                        case SpecialPersonGroup.Sva:
                             lines.Add(new LdtLine("4131", "7", true));
                             break;
 
-                        case SpecialPersonGroup.STD:
+                        case SpecialPersonGroup.SvaPauschal:
                             lines.Add(new LdtLine("4131", "8", true));
                             break;
 
-                        case SpecialPersonGroup.Strahlenschutzvorsorge:
+                        case SpecialPersonGroup.Asylbewerber:
                             lines.Add(new LdtLine("4131", "9", true));
                             break;
                     }
@@ -260,7 +260,7 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 lines.Add(new LdtLine("2002", order.Order.Insurance.HealthInsuranceName, true));
                 
                 // Every account type except private writes the billing VKNR.
-                if (order.Order.Insurance.AccountType != OrderPrepareAccountType.PrivateHealthInsurance)
+                if (order.Order.Insurance.AccountType != OrderPrepareAccountType.PrivatePatient)
                 {
                     lines.Add(new LdtLine("4104", order.Order.Insurance.BillingVKNR, true));
                 }
@@ -273,7 +273,7 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 // A null number fails both length checks.
                 if (order.Order.Insurance?.HealthInsuranceNumber?.Length == 7)
                 {
-                    if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PublicHealthInsurance &&
+                    if (order.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient &&
                         String.IsNullOrWhiteSpace(order.Order.Insurance.Wop))
                     {
                         lines.Add(new LdtLine("3116", "00", true));
@@ -284,7 +284,7 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 else
                 {
                     if (order.Order.Insurance?.HealthInsuranceNumber?.Length >= 5 &&
-                        order.Order.Insurance.AccountType == OrderPrepareAccountType.PublicHealthInsurance &&
+                        order.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient &&
                         String.IsNullOrWhiteSpace(order.Order.Insurance.Wop))
                     {
                         lines.Add(new LdtLine("3116", "00", true));
@@ -295,23 +295,23 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
 
                 switch (order.Order.DmpIdentifier)
                 {
-                    case DmpIdentifier.BronchialAsthma:
+                    case DmpIdentifier.DiabetesType2:
                         lines.Add(new LdtLine("4132", "1", true));
                         break;
 
-                    case DmpIdentifier.Coronaryheartdisease:
+                    case DmpIdentifier.BreastCancer:
                         lines.Add(new LdtLine("4132", "2", true));
                         break;
 
-                    case DmpIdentifier.Diabetes:
+                    case DmpIdentifier.CoronaryHeartDisease:
                         lines.Add(new LdtLine("4132", "3", true));
                         break;
 
-                    case DmpIdentifier.BreastCancer:
+                    case DmpIdentifier.DiabetesType1:
                         lines.Add(new LdtLine("4132", "4", true));
                         break;
 
-                    case DmpIdentifier.Depredation:
+                    case DmpIdentifier.Asthma:
                         lines.Add(new LdtLine("4132", "5", true));
                         break;
 
@@ -345,19 +345,19 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Processing
                 // Treatment types without a case here write no 4221.
                 switch (order.Order.TreatmentType)
                 {
-                    case OrderPrepareTreatmentType.General:
+                    case OrderPrepareTreatmentType.Curative:
                         lines.Add(new LdtLine("4221", "1", true));
                         break;
 
-                    case OrderPrepareTreatmentType.HospitalComprehensiveTreatment:
+                    case OrderPrepareTreatmentType.Preventive:
                         lines.Add(new LdtLine("4221", "2", true));
                         break;
 
-                    case OrderPrepareTreatmentType.Normal:
+                    case OrderPrepareTreatmentType.Abortion:
                         lines.Add(new LdtLine("4221", "3", true));
                         break;
 
-                    case OrderPrepareTreatmentType.PhysiciansHomeVisit:
+                    case OrderPrepareTreatmentType.EvidenceMedicalTreatment:
                         lines.Add(new LdtLine("4221", "4", true));
                         break;
                 }

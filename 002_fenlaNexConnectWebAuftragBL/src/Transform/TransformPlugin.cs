@@ -208,9 +208,9 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
                 return;
             }
 
-            Ldt8218Writer writer = new Ldt8218Writer()
+            Processing.Ldt8218Writer writer = new Processing.Ldt8218Writer()
             {
-                CharacterSet = LdtCharacterSet.CP860
+                CharacterSet = LdtCharacterSet.Ibm
             };
 
             writer.SaveToFile(this.DestinationFilePath, data);

@@ -18,7 +18,7 @@ namespace fenlaNex.Connect.Ibs.BL.Primitives
         /// Serialized as xsi:noNamespaceSchemaLocation, which names the schema file for the client.
         /// </summary>
         [XmlAttribute("noNamespaceSchemaLocation", Namespace = "http://www.w3.org/2001/XMLSchema-instance")]
-        public readonly string attr = "order-entry.xsd";
+        public string attr = "order-entry.xsd";
 
         /// <summary>
         /// The parameterless constructors are there for XmlSerializer.

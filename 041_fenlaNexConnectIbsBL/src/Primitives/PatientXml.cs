@@ -104,39 +104,39 @@ namespace fenlaNex.Connect.Ibs.BL.Primitives
             // The insurant ID is used when present; otherwise the insurant number, and empty if
             // neither is set.
             this.InsuringNumber = (string.IsNullOrEmpty(data.Order?.Insurance?.InsurantId) ? data.Order?.Insurance?.InsurantNumber : data.Order.Insurance.InsurantId) ?? "";
-            // GKV gives "1", PKV "3" and Beihilfe "5"; any other type or a missing type gives an
+            // Member gives "1", FamilyInsurance "3" and Pensioneer "5"; any other type or a missing type gives an
             // empty string.
-            this.InsuringKind = data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.GKV ?
-                "1" : (data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.PKV ? "3" : data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.Beihilfe ? "5" : "");
+            this.InsuringKind = data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.Member ?
+                "1" : (data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.FamilyInsurance ? "3" : data.Order?.Insurance?.InsuranceType == OrderPrepareInsuranceType.Pensioneer ? "5" : "");
             // Groups that are not listed and a missing order fall back to "00".
-            this.SpezialPeopleGroup = data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.Bma ? "04"
-                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.Polyzitämie ? "06"
-                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.BvMz ? "07"
-                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.BvPax ? "08"
-                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.BvTtp ? "09" : "00"
+            this.SpezialPeopleGroup = data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.SozialhilfeEmpfaenger ? "04"
+                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.Bvg ? "06"
+                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.Sva ? "07"
+                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.SvaPauschal ? "08"
+                : (data.Order?.SpecialPersonGroup == fenlaNex.Core.Common.Order.SpecialPersonGroup.Asylbewerber ? "09" : "00"
             ))));
             // Codes run from "01" to "11" in the order shown, with "00" for none or unknown.
             this.Dmp = data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Asthma ? "01"
                     : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Copd ? "02"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes ? "03"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes2 ? "04"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes3 ? "05"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes4 ? "06"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes5 ? "07"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Diabetes6 ? "08"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Osteoporose ? "09"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Kvg ? "10"
-                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.KHK ? "11" : "00"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.DiabetesType1 ? "03"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.DiabetesType2 ? "04"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.BreastCancer ? "05"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.ChronicHeartInsufficiency ? "06"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Depression ? "07"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.BackPain ? "08"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Osteoporosis ? "09"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.Rheumatism ? "10"
+                    : (data.Order?.DmpIdentifier == fenlaNex.Core.Common.Order.DmpIdentifier.CoronaryHeartDisease ? "11" : "00"
                     ))))))))));
             // Always "00", whatever the order contains.
             this.LegalBase = "00";
-            // Unknown maps to "U" and UnknownAgain to "D"; an unmapped or missing gender gives an
+            // Unknown maps to "U" and Undefined to "D"; an unmapped or missing gender gives an
             // empty string.
             this.Gender = data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.Male ? "M"
                         : (data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.Female ? "W"
                         : (data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.Diverse ? "X"
                         : (data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.Unknown ? "U"
-                        : (data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.UnknownAgain ? "D" : "")
+                        : (data.Patient?.Gender == fenlaNex.Core.Api.V2.Common.Gender.Undefined ? "D" : "")
                         )));
             this.LocalPatientNumber = data.Patient?.ExternalPatientId ?? "";
         }

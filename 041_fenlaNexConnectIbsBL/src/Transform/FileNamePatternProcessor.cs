@@ -47,7 +47,7 @@ namespace fenlaNex.Connect.Ibs.BL.Transform
         {
             { "{vorname}", x => x.Patient.Firstname },
             { "{nachname}", x => x.Patient.Lastname },
-            { "{geb}", x => x.Patient.DateOfBirth },
+            { "{geb}", x => (DateTime?)x.Patient.DateOfBirth },
             { "{id}", x => x.Patient.ExternalPatientId },
             { "{nr}", x => random.Next() }
         };
