@@ -41,8 +41,8 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
             new Dictionary<string, OrderPrepareInsuranceType>()
             {
                 { "1", OrderPrepareInsuranceType.Member },
-                { "3", OrderPrepareInsuranceType.FamilyMember },
-                { "5", OrderPrepareInsuranceType.Pensioner }
+                { "3", OrderPrepareInsuranceType.FamilyInsurance },
+                { "5", OrderPrepareInsuranceType.Pensioneer }
             };
 
         private static readonly Dictionary<string, Gender> GenderTypes =
@@ -53,7 +53,7 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
                 { "M", Gender.Male },
                 { "W", Gender.Female },
                 { "U", Gender.Unknown },
-                { "X", Gender.Indeterminate },
+                { "X", Gender.Undefined },
                 { "D", Gender.Diverse }
             };
 
@@ -71,11 +71,11 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
         private static readonly Dictionary<string, SpecialPersonGroup> SpecialPersonGroups =
             new Dictionary<string, SpecialPersonGroup>()
             {
-                { "4", SpecialPersonGroup.Bshg },
+                { "4", SpecialPersonGroup.SozialhilfeEmpfaenger },
                 { "6", SpecialPersonGroup.Bvg },
                 { "7", SpecialPersonGroup.Sva },
-                { "8", SpecialPersonGroup.SvaFlatRate },
-                { "9", SpecialPersonGroup.AsylumSeeker }
+                { "8", SpecialPersonGroup.SvaPauschal },
+                { "9", SpecialPersonGroup.Asylbewerber }
             };
         
         private const bool DefaultDoCollectBillingInformation = true;
@@ -321,16 +321,16 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
             {
                 foreach (var order in orderPrepare)
                 {
-                    // Without billing collection, every order is forced to Screening. The check
-                    // below then keeps its invoice recipient.
+                    // Without billing collection, every order is a screening order, billed to another
+                    // invoice recipient. The check below then keeps its invoice recipient.
                     if (!DoCollectBillingInformation)
                     {
-                        order.Order.Insurance.AccountType = OrderPrepareAccountType.Screening;
+                        order.Order.Insurance.AccountType = OrderPrepareAccountType.OtherInvoiceRecipient;
                     }
                 
-                    // Invoice recipient details are only sent with Screening orders and are
-                    // cleared for every other account type.
-                    if (order.Order.Insurance.AccountType != OrderPrepareAccountType.Screening)
+                    // Invoice recipient details are only sent with orders for another invoice
+                    // recipient and are cleared for every other account type.
+                    if (order.Order.Insurance.AccountType != OrderPrepareAccountType.OtherInvoiceRecipient)
                     {
                         order.Order.InvoiceRecipient.Title = String.Empty;
                         order.Order.InvoiceRecipient.Name = String.Empty;
@@ -399,10 +399,10 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
                                 {
                                     // When the caller keeps the account type, the stored or
                                     // selected type stays. Otherwise reading a health card always
-                                    // switches the order to PatientBill.
+                                    // switches the order to PanelPatient.
                                     if (!keepAccountType)
                                     {
-                                        orderPrepare.Order.Insurance.AccountType = OrderPrepareAccountType.PatientBill;
+                                        orderPrepare.Order.Insurance.AccountType = OrderPrepareAccountType.PanelPatient;
                                     }
                                     
                                     // Card dates use the compact form yyyyMMdd, e.g. "19800215"
