@@ -29,7 +29,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
                 throw new ArgumentNullException(nameof(pluginInvoker));
 
             // Standard Eigenschaften
-            CloseReason = FormCloseType.ByUser;
+            CloseReason = FormCloseType.AskAndHide;
 
 
             InitializeComponent();
@@ -63,13 +63,13 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
                                 e.Continue = false;
                                 // BeginInvoke defers Close until this handler has returned, so the
                                 // cancelled load is settled before FormClosing runs.
-                                BeginInvoke(new MethodInvoker(() => Close(FormCloseType.ByFunction)));
+                                BeginInvoke(new MethodInvoker(() => Close(FormCloseType.ForceClose)));
                                 break;
                             case "session-expired/":
                             case "session-expired":
                                 e.Continue = false; // cancel loading page
                                 MessageBox.Show("Ihre Sitzung ist abgelaufen.", null, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                BeginInvoke(new MethodInvoker(() => Close(FormCloseType.ByFunction)));
+                                BeginInvoke(new MethodInvoker(() => Close(FormCloseType.ForceClose)));
                                 break;
                             default:
                                 MessageBox.Show("Unknown internal url: " + e.Request.Url);
@@ -82,7 +82,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
             this.browser.Close += (_, e) =>
             {
                 e.Result = true;
-                this.Close(FormCloseType.ByFunction);
+                this.Close(FormCloseType.ForceClose);
             };
 
             this.browser.TextChanged += delegate { Text = this.browser.Text; };
@@ -194,7 +194,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
             // Hide the form on Windows Shutdown/Close
             if (e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown || e.CloseReason == System.Windows.Forms.CloseReason.ApplicationExitCall)
             {
-                CloseReason = FormCloseType.ByFunction;
+                CloseReason = FormCloseType.ForceClose;
                 // Shutdown and Application.Exit are not cancelled; the form is only hidden so the
                 // close can finish without a prompt.
                 this.Hide();
@@ -203,12 +203,12 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
 
             switch (CloseReason)
             {
-                case FormCloseType.ByUser:
+                case FormCloseType.AskAndHide:
                     // The default button is No, so pressing Enter keeps the window and its order.
                     if (MessageBox.Show("Ihr Auftrag wird nicht gespeichert. Sind Sie sich sicher, dass Sie dieses Fenster schließen möchten?", "fenlaNex", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         // das Hide wird aufgerufen um das Formular später wieder zu verwenden.
-                        NavigateTo(new Uri("about:blank"), FormCloseType.ByFunction);
+                        NavigateTo(new Uri("about:blank"), FormCloseType.ForceClose);
                         // Closing is cancelled and the form hidden so the same instance can be
                         // reused; the blank page drops the unsaved order first.
                         e.Cancel = true;
@@ -221,9 +221,9 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
                     }
                     break;
 
-                case FormCloseType.ByFunction:
+                case FormCloseType.ForceClose:
                     // Ohne Nachfrage beim Nutzer schließen
-                    NavigateTo(new Uri("about:blank"), FormCloseType.ByFunction);
+                    NavigateTo(new Uri("about:blank"), FormCloseType.ForceClose);
                     e.Cancel = true;
                     this.Hide();
                     break;

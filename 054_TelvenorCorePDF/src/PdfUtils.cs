@@ -20,9 +20,8 @@ using iText.Kernel.Geom;
 using System.Reflection;
 using iText.IO.Image;
 using iText.Kernel.Font;
-using iText.Kernel.XMP.Options;
 using Org.BouncyCastle.Cms;
-using Org.BouncyCastle.X509.Store;
+using Org.BouncyCastle.Utilities.Collections;
 
 namespace Telvenor.Core.PDF
 {
@@ -334,13 +333,13 @@ namespace Telvenor.Core.PDF
         private static bool VerifySignatures ( CmsSignedDataParser sp )
          {
             bool result = false;
-             IX509Store x509s = sp.GetCertificates( "Collection" );
+             IStore<Org.BouncyCastle.X509.X509Certificate> x509s = sp.GetCertificates();
              SignerInformationStore  signers = sp.GetSignerInfos(); 
 
              foreach (SignerInformation signer in signers.GetSigners())
              {
-                 System.Collections.ICollection matches = x509s.GetMatches(signer.SignerID);
-                 System.Collections.IEnumerator enumerator = matches.GetEnumerator();
+                 var matches = x509s.EnumerateMatches(signer.SignerID);
+                 var enumerator = matches.GetEnumerator();
                  enumerator.MoveNext();
                  
                  Org.BouncyCastle.X509.X509Certificate  cert = (Org.BouncyCastle.X509.X509Certificate)enumerator.Current;

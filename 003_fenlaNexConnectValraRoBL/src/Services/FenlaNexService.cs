@@ -53,7 +53,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Services
             get
             {
                 try { _Core.Authentication.Ping(false); }
-                catch (Exception) { _Core.Authentication.Login(Username, Password, DeviceKey, OperatingSystem, OperatingSystemVersion, DeviceModel, DeviceName); }
+                catch (Exception) { _Core.Authentication.Login(Username, Password, DeviceKey, OperatingSystem, OperatingSystemVersion, DeviceModel, DeviceName, ""); }
                 return _Core;
             }
         }
@@ -87,7 +87,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Services
             {
                 // Reading Core may itself log in first; the session from this explicit login is
                 // closed right away, so this only checks the credentials.
-                LoginResponse login = Core.Authentication.Login(Username, Password, DeviceKey, OperatingSystem, OperatingSystemVersion, DeviceModel, DeviceName);
+                LoginResponse login = Core.Authentication.Login(Username, Password, DeviceKey, OperatingSystem, OperatingSystemVersion, DeviceModel, DeviceName, "");
                 Core.Authentication.Logout();
                 // Fails on an expired password, an empty token or a required second factor.
                 return (login.PasswordExpired == false && login.Token != "" && login.RequiresSecondFactor == false);

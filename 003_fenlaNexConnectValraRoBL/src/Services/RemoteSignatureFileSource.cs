@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using fenlaNex.Core.Api.V2.Request.Order.SoldaviaDocumentSigningFeedbackRequest;
+using DocumentFeedbackInfo = fenlaNex.Core.Api.V2.Request.Order.SoldaviaDocumentSigningFeedbackRequest.DocumentFeedbackInfo;
 using fenlaNex.Core.Common.PrintedDocument;
 using fenlaNex.Core.Rest;
 
@@ -18,11 +18,11 @@ namespace fenlaNex.Connect.ValraRo.BL.Services
         public string KimAddress { get; set; }
         RestCoreFramework Core { get; }
 
-        public RemoteSignatureFileSource(RestCoreFramework core, int id, string name)
+        public RemoteSignatureFileSource(RestCoreFramework core, int id, string fileName)
         {
             this.Core = core ?? throw new ArgumentNullException(nameof(core));
             Id = id;
-            Name = name ?? throw new ArgumentNullException(nameof(name));
+            Name = Path.GetFileNameWithoutExtension(fileName ?? throw new ArgumentNullException(nameof(fileName)));
         }
 
 

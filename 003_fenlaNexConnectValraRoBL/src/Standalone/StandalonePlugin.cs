@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
+using fenlaNex.Connect.CardReader.Infrastructure;
 using fenlaNex.Connect.Core;
 using fenlaNex.Connect.Core.Standalone;
 using fenlaNex.Connect.ValraRo.BL.Configuration;
@@ -391,13 +393,90 @@ namespace fenlaNex.Connect.ValraRo.BL.Standalone
                 return;
             }
 
-            // The reader is created before the sign form opens and disposed as soon as the form
-            // returns.
-            using (this.GetCurrentSmartCardReader())
+            // The reader is created before the sign form opens and disposed once the documents are
+            // signed.
+            using (var reader = this.GetCurrentSmartCardReader())
             {
                 if (!this.ShowSignForm(out var filesToProcess, out var deleteFilesAfterSign, out var reason, out var location, out var locationCaption, out var signatureGraphicFilePath))
                 {
                     return;
+                }
+
+                // As 035's sign window does: connect the card with its QES app, then the worker
+                // signs the documents into the signed folder.
+                ISCard card = null;
+                while (card == null)
+                {
+                    try
+                    {
+                        reader.Connect();
+                        card = reader.GetCard();
+                    }
+                    catch (Exception exception)
+                    {
+                        var message = CardReaderUserMessages.GetErrorMessageOnCardCheck(reader, exception);
+                        if (message != CardReaderUserMessages.CardIsMissing)
+                        {
+                            this.PluginInvoker?.ShowMessage(message, PluginMessageType.Error);
+                            return;
+                        }
+                    }
+
+                    if (card == null)
+                    {
+                        if (!this.ShowPleaseInsertCard())
+                        {
+                            return;
+                        }
+                    }
+                    else if (!card.IsQESAppAvailable())
+                    {
+                        card = null;
+                        reader.Disconnect();
+                        if (!this.ShowNoHbaAppFoundOnCardInsertCorrectCard())
+                        {
+                            return;
+                        }
+                    }
+                }
+
+                if (!this.ShowPleaseEnterPin(out var pin))
+                {
+                    return;
+                }
+
+                var worker = this.GetSignProcessWorker(card);
+                worker.SourceFiles = filesToProcess;
+                worker.DeleteAfterSign = deleteFilesAfterSign;
+                worker.DestinationPath = this.PathOfSignedFiles;
+                worker.Reader = reader.ReaderName;
+                worker.CardPin = pin;
+                worker.Reason = reason;
+                worker.Location = location;
+                worker.LocationCaption = locationCaption;
+                // Without a chosen picture the worker signs without a signature graphic.
+                if (!string.IsNullOrWhiteSpace(signatureGraphicFilePath))
+                {
+                    worker.SignatureGraphicFileName = signatureGraphicFilePath;
+                }
+
+                var completed = new TaskCompletionSource<RunWorkerCompletedEventArgs>();
+                worker.RunWorkerCompleted += (sender, e) => completed.TrySetResult(e);
+                this.OnSignProcessWorkerStarting(worker);
+                worker.RunWorkerAsync();
+                this.OnSignProcessWorkerStarted(worker);
+                var result = await completed.Task;
+
+                this.ChangeRecentReason(this, reason);
+                this.ChangeRecentLocation(this, location);
+
+                if (result.Error != null)
+                {
+                    this.PluginInvoker?.ShowMessage(CardReaderUserMessages.GetErrorMessageOnSignProcess(result.Error), PluginMessageType.Error);
+                }
+                else if (!string.IsNullOrWhiteSpace(worker.PopupMessage))
+                {
+                    this.PluginInvoker?.ShowMessage(worker.PopupMessage, PluginMessageType.Warning);
                 }
             }
         }
@@ -499,7 +578,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Standalone
                         apiErrorResult = JsonConvert.DeserializeObject<ApiErrorResult>(stream.ReadToEnd());
                     }
 
-                    if (apiErrorResult != null && apiErrorResult.ErrorCode == ApiErrorCode.Unauthenticated)
+                    if (apiErrorResult != null && apiErrorResult.ErrorCode == ApiErrorCode.InvalidUsernameOrPassword)
                     {
                         if (AskUserForUsernameAndPasswordForServer(server, out username, out password, out storePersistant) == true)
                         {

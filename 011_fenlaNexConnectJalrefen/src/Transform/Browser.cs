@@ -29,7 +29,9 @@ namespace fenlaNex.Connect.Jalrefen.Transform
 			// An empty path lets the shell open the URL with its default handler.
 			if (ExePath.Length == 0)
 			{
-				process = Process.Start(url);
+				// Mono on Linux never reaches its xdg-open fallback for Process.Start(url), so the
+				// URL is handed to xdg-open there directly.
+				process = Environment.OSVersion.Platform == PlatformID.Unix ? Process.Start("xdg-open", "\"" + url + "\"") : Process.Start(url);
 			}
 			else
 			{

@@ -10,6 +10,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
     {
         SingleOrder = 0,
         SeriesOrder = 1,
-        PatientOverview = 2
+        PatientOverview = 2,
+        UnknownAddressee = 3
     }
 }

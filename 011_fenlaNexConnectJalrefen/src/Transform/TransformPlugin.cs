@@ -32,7 +32,7 @@ using OrderPrepare = fenlaNex.Core.Api.V2.Request.Order.Prepare.OrderPrepare;
 namespace fenlaNex.Connect.Jalrefen.Transform
 {
     [Export(typeof(ITransformPlugin))]
-    [Component("channel")]
+    [@Component("channel")]
     public partial class TransformPlugin : ITransformPlugin
     {
         /// <summary>
@@ -201,7 +201,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
 
         public IEnumerable<PluginMenuItem> GetMenuItems()
         {
-            throw new NotImplementedException();
+            throw new NotSupportedException();
         }
 
         public ExtendedPatientInformationMask ExtendedPatientInformation { get; set; }
@@ -1202,6 +1202,8 @@ namespace fenlaNex.Connect.Jalrefen.Transform
             var order = new MOrder
             {
                 Token = authentication.Token, // Token QUINCY channel
+                DoctorLanr = preSelectedDoctor.Lanr,
+                DoctorBsnr = preSelectedDoctor.Bsnr,
                 InitialContent = ldtContent,
                 Patient = new MPatient
                 {
@@ -1454,15 +1456,15 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                     // type and treatment type below.
                     switch (data.Order.Insurance.InsuranceType)
                     {
-                        case OrderPrepareInsuranceType.Public:
+                        case OrderPrepareInsuranceType.Member:
                             Writer.Write(CreateLine(3108, "1"));
                             break;
 
-                        case OrderPrepareInsuranceType.Private:
+                        case OrderPrepareInsuranceType.FamilyInsurance:
                             Writer.Write(CreateLine(3108, "3"));
                             break;
 
-                        case OrderPrepareInsuranceType.SelfPaying:
+                        case OrderPrepareInsuranceType.Pensioneer:
                             Writer.Write(CreateLine(3108, "5"));
                             break;
                     }
@@ -1489,25 +1491,25 @@ namespace fenlaNex.Connect.Jalrefen.Transform
 
                     switch (data.Order.Insurance.AccountType)
                     {
-                        case OrderPrepareAccountType.GKV:
+                        case OrderPrepareAccountType.PanelPatient:
                             Writer.Write(CreateLine(8609, "K"));
                             break;
 
-                        case OrderPrepareAccountType.PKV:
+                        case OrderPrepareAccountType.PrivatePatient:
                             Writer.Write(CreateLine(8609, "P"));
                             break;
 
-                        case OrderPrepareAccountType.Non:
+                        case OrderPrepareAccountType.OtherInvoiceRecipient:
                             Writer.Write(CreateLine(8609, "X"));
                             break;
                         
-                        case OrderPrepareAccountType.IGeL:
+                        case OrderPrepareAccountType.Sender:
                             Writer.Write(CreateLine(8609, "E"));
                             break;
                     }
 
                     // 4239 "28" is written only for GKV.
-                    if (data.Order.Insurance.AccountType == OrderPrepareAccountType.GKV)
+                    if (data.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient)
                     {
                         Writer.Write(CreateLine(4239, "28"));
                     }
@@ -1515,7 +1517,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                     Writer.Write(CreateLine(2002, data.Order.Insurance.HealthInsuranceName));
 
                     // 4104 is written for every account type except PKV.
-                    if (data.Order.Insurance.AccountType != OrderPrepareAccountType.PKV)
+                    if (data.Order.Insurance.AccountType != OrderPrepareAccountType.PrivatePatient)
                     {
                         Writer.Write(CreateLine(4104, data.Order.Insurance.BillingVKNR));
                     }
@@ -1529,7 +1531,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                     // 3116 "00" comes first.
                     if (data.Order.Insurance.HealthInsuranceNumber != null && data.Order.Insurance.HealthInsuranceNumber.Length == 7)
                     {
-                        if (data.Order.Insurance.AccountType == OrderPrepareAccountType.GKV)
+                        if (data.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient)
                         {
                             Writer.Write(CreateLine(3116, "00"));
                         }
@@ -1540,7 +1542,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                         // For any other number, 3116 "00" is added only for GKV with at least five
                         // characters. 4111 then carries the number as given, and a null number
                         // writes no line.
-                        if (data.Order.Insurance.HealthInsuranceNumber != null && data.Order.Insurance.HealthInsuranceNumber.Length >= 5 && data.Order.Insurance.AccountType == OrderPrepareAccountType.GKV)
+                        if (data.Order.Insurance.HealthInsuranceNumber != null && data.Order.Insurance.HealthInsuranceNumber.Length >= 5 && data.Order.Insurance.AccountType == OrderPrepareAccountType.PanelPatient)
                         {
                             // Direkteinweisung
                             Writer.Write(CreateLine(3116, "00"));
@@ -1568,19 +1570,19 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                         case OrderPrepareTreatmentType.Unknown:
                             break;
 
-                        case OrderPrepareTreatmentType.ResultNote:
+                        case OrderPrepareTreatmentType.Curative:
                             Writer.Write(CreateLine(4221, "1"));
                             break;
 
-                        case OrderPrepareTreatmentType.TreatmentByDoctor:
+                        case OrderPrepareTreatmentType.Preventive:
                             Writer.Write(CreateLine(4221, "2"));
                             break;
 
-                        case OrderPrepareTreatmentType.Emergency:
+                        case OrderPrepareTreatmentType.Abortion:
                             Writer.Write(CreateLine(4221, "3"));
                             break;
 
-                        case OrderPrepareTreatmentType.Premature:
+                        case OrderPrepareTreatmentType.EvidenceMedicalTreatment:
                             Writer.Write(CreateLine(4221, "4"));
                             break;
                     }
@@ -1602,12 +1604,12 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                     Writer.Write(CreateLine(4229, data.Order.ExclusionNumber));
 
                     // for GKV patients we may also have entered special person groups
-                    if (data.Order.SpecialPersonGroup != SpecialPersonGroup.None)
+                    if (data.Order.SpecialPersonGroup != SpecialPersonGroup.Unknown)
                     {
                         // The enum's numeric value is written, so a member with value 4 gives "4".
                         Writer.Write(CreateLine(4131, $"{(int)data.Order.SpecialPersonGroup}"));
                     }
-                    if (data.Order.DmpIdentifier != DmpIdentifier.None)
+                    if (data.Order.DmpIdentifier != DmpIdentifier.Unknown)
                     {
                         Writer.Write(CreateLine(4132, $"{(int)data.Order.DmpIdentifier}"));
                     }

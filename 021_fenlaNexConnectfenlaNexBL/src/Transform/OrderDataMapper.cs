@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
-using fenlaNex.Core.Api.V2.Response.RepetitionDate;
-using fenlaNex.Core.Api.V2.Response.Tube;
 using fenlaNex.Connect.fenlaNex.BL.Services;
+using OrderPrepareOrder = fenlaNex.Connect.fenlaNex.BL.Services.OrderPrepareOrder;
 
 namespace fenlaNex.Connect.fenlaNex.BL.Transform
 {
@@ -69,7 +68,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
                 InsurantId = insurance.InsurantId,
                 InsurantNumber = insurance.InsurantNumber,
                 LastReadTimeOfInsuranceCard = insurance.LastReadTimeOfInsuranceCard,
-                PrivateTariff = insurance.PrivateTariff == OrderPreparePrivateTariffType.PostlerRate ? OrderPrepareInsuranceInfoPrivateTariff.Post : MapEnumByName<OrderPrepareInsuranceInfoPrivateTariff>(insurance.PrivateTariff),
+                PrivateTariff = insurance.PrivateTariff == OrderPreparePrivateTariffType.PostB ? OrderPrepareInsuranceInfoPrivateTariff.Post : MapEnumByName<OrderPrepareInsuranceInfoPrivateTariff>(insurance.PrivateTariff),
                 Wop = insurance.Wop
             };
         }

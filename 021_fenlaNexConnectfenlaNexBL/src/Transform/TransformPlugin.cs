@@ -18,6 +18,7 @@ using fenlaNex.Core.Api.V2.Response.SignalR;
 using fenlaNex.Core.Components;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
+using OrderPrepareOrder = fenlaNex.Connect.fenlaNex.BL.Services.OrderPrepareOrder;
 
 namespace fenlaNex.Connect.fenlaNex.BL.Transform
 {
@@ -510,7 +511,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             {
                 Trace.WriteLine($"SignalR: Received document ({document.Type} - {document.Usage})");
                 // Only documents meant for printing are handled; the others are skipped.
-                if (document.Usage != RequestDocumentUsage.Print)
+                if (document.Usage != RequestDocumentUsage.ForPrinting)
                 {
                     continue;
                 }
@@ -583,7 +584,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
                     foreach (RequestDocument document in result.Requests[i].Documents)
                     {
                         Trace.WriteLine($"SignalR: Received document ({document.Type} - {document.Usage})");
-                        if (document.Usage != RequestDocumentUsage.Print)
+                        if (document.Usage != RequestDocumentUsage.ForPrinting)
                         {
                             continue;
                         }
@@ -668,7 +669,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             {
                 case IdDocumentType.IdCard: return ScreeningPrepareItemIdType.IdCard;
                 case IdDocumentType.Passport: return ScreeningPrepareItemIdType.Passport;
-                case IdDocumentType.CompanyIDCard: return ScreeningPrepareItemIdType.CompanyCard;
+                case IdDocumentType.CompanyCard: return ScreeningPrepareItemIdType.CompanyCard;
                 default:
                     Debug.Assert(idDocumentType == IdDocumentType.Unknown);
                     return ScreeningPrepareItemIdType.Unknown;
@@ -746,7 +747,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
                             RequestUrlForViewPatientInformation patientFilter = null;
                             if (data != null && data.Patient != null)
                             {
-                                FenlaNexServiceV2OrderModelCommonGenderCategory genderOriginal = data.Patient.Gender;
+                                Gender genderOriginal = data.Patient.Gender;
                                 if (!Enum.TryParse(genderOriginal.ToString(), out RequestUrlForViewPatientInformationGender gender))
                                 {
                                     gender = RequestUrlForViewPatientInformationGender.Unknown;
@@ -996,7 +997,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
         {
             bool hasLastname = !string.IsNullOrWhiteSpace(patient.Lastname);
             bool hasFirstname = !string.IsNullOrWhiteSpace(patient.Firstname);
-            bool hasDateOfBirthWithContent = (patient.DateOfBirth != DateZero.Default);
+            bool hasDateOfBirthWithContent = (patient.DateOfBirth != null);
             bool hasExternalPatientId = !string.IsNullOrWhiteSpace(patient.ExternalPatientId);
             if (hasLastname && hasFirstname && hasDateOfBirthWithContent)
             {
@@ -1038,7 +1039,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
 
         /// <summary>
         /// Returns true only when the response body could be read and parsed as ApiErrorResult.
-        /// Without a response, or on any read or parse error, the result is a generic ServerError
+        /// Without a response, or on any read or parse error, the result is a generic Unknown error
         /// with an empty message.
         /// </summary>
         protected static bool TryGetApiExceptionFromWebException(WebException exception, out ApiErrorResult apiErrorResult)
@@ -1049,7 +1050,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             }
             if (exception.Response == null)
             {
-                apiErrorResult = new ApiErrorResult(ApiErrorCode.ServerError, "");
+                apiErrorResult = new ApiErrorResult(ApiErrorCode.Unknown, "");
                 return false;
             }
             try
@@ -1063,7 +1064,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             }
             catch
             {
-                apiErrorResult = new ApiErrorResult(ApiErrorCode.ServerError, "");
+                apiErrorResult = new ApiErrorResult(ApiErrorCode.Unknown, "");
                 return false;
             }
         }
@@ -1385,7 +1386,7 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
         /// </summary>
         protected virtual PaperFormat GetDefaultPaperFormatForDocumentType(RequestDocumentType type)
         {
-            if (type == RequestDocumentType.Document)
+            if (type == RequestDocumentType.Formular)
             {
                 return this.DefaultPrinterPaperFormat;
             }

@@ -1,29 +1,37 @@
 using System.Data.Entity;
 using System.Data.SQLite;
 using System.IO;
-using fenlaNex.Connect.Jalrefen.Migrations;
+using System.Linq;
 
 namespace fenlaNex.Connect.Jalrefen.Transform.Storage
 {
     /// <summary>
-    /// Builds the legacy tables when the SQLite file is new, then always lets EF migrations bring
-    /// the schema up to the latest version.
+    /// Builds the legacy tables when the SQLite file is new, then always brings the schema up to
+    /// the latest version. The EF6 migrations need a SQLite migration SQL generator that is not to
+    /// be had, so the later schema is added by SQL here (see MigrateToLatestVersion).
     /// </summary>
-    internal class CreateOrMigrateLegacyDatabaseToLatestVersion : MigrateDatabaseToLatestVersion<DataContext, Configuration>
+    internal class CreateOrMigrateLegacyDatabaseToLatestVersion : IDatabaseInitializer<DataContext>
     {
-
         /// <summary>
-        /// true makes the migrator use the context's own connection instead of one built from the
-        /// config file.
+        /// What the models gained after the legacy schema: table, column (null for a new table)
+        /// and the SQL that adds it. Each step runs only where its table or column is missing.
         /// </summary>
-        public CreateOrMigrateLegacyDatabaseToLatestVersion() : base(true)
+        private static readonly string[][] LatestVersionSteps =
         {
-        }
+            new[] { "MPatients", "DateOfBirth_Year", "ALTER TABLE `MPatients` ADD COLUMN `DateOfBirth_Year` int" },
+            new[] { "MPatients", "DateOfBirth_Month", "ALTER TABLE `MPatients` ADD COLUMN `DateOfBirth_Month` int" },
+            new[] { "MPatients", "DateOfBirth_Day", "ALTER TABLE `MPatients` ADD COLUMN `DateOfBirth_Day` int" },
+            new[] { "MPatients", "Title", "ALTER TABLE `MPatients` ADD COLUMN `Title` nvarchar(2147483647)" },
+            new[] { "MOrders", "Status", "ALTER TABLE `MOrders` ADD COLUMN `Status` int NOT NULL DEFAULT 0" },
+            new[] { "MOrders", "InitialContent", "ALTER TABLE `MOrders` ADD COLUMN `InitialContent` nvarchar(2147483647)" },
+            new[] { "MOrderAttachments", null, "CREATE TABLE `MOrderAttachments` (`Id` integer PRIMARY KEY AUTOINCREMENT, `Name` nvarchar(255), `Data` blob, `MOrder_Id` integer); CREATE INDEX IX_MOrderAttachment_MOrder_Id ON MOrderAttachments(MOrder_Id)" },
+            new[] { "MOrderLogData", null, "CREATE TABLE `MOrderLogData` (`Id` integer PRIMARY KEY AUTOINCREMENT, `DateTime` datetime(7) NOT NULL, `Text` nvarchar(2147483647), `MOrder_Id` integer); CREATE INDEX IX_MOrderLogData_MOrder_Id ON MOrderLogData(MOrder_Id)" },
+        };
 
-        public override void InitializeDatabase(DataContext context)
+        public void InitializeDatabase(DataContext context)
         {
             // Only SQLite connections can get the legacy tables. Any other connection goes
-            // straight to the migrations.
+            // straight to MigrateToLatestVersion.
             if (context.Database.Connection is SQLiteConnection connection)
             {
                 connection.Open();
@@ -100,8 +108,23 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage
                 connection.Close();
             }
 
-            // Runs for both new and existing files, so both reach the latest migration.
-            base.InitializeDatabase(context);
+            // Runs for both new and existing files, so both reach the latest version.
+            MigrateToLatestVersion(context);
+        }
+
+        private static void MigrateToLatestVersion(DataContext context)
+        {
+            foreach (var step in LatestVersionSteps)
+            {
+                var exists = step[1] == null
+                    ? context.Database.SqlQuery<long>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @p0", step[0]).Single()
+                    : context.Database.SqlQuery<long>("SELECT COUNT(*) FROM pragma_table_info(@p0) WHERE name = @p1", step[0], step[1]).Single();
+                if (exists == 0)
+                {
+                    context.Database.ExecuteSqlCommand(step[2]);
+                }
+            }
+            new Migrations.Configuration().SeedDatabase(context);
         }
     }
 }

@@ -8,10 +8,10 @@ namespace fenlaNex.Connect.fenlaNex.BL.InsuranceData.Types
         /// value to its German label.
         /// </summary>
         public static AccountTypeSelectionItem[] AccountTypes = {
-            new AccountTypeSelectionItem(OrderPrepareAccountType.Insurance, "Kassenpatient"),
-            new AccountTypeSelectionItem(OrderPrepareAccountType.Private, "Privatpatient"),
-            new AccountTypeSelectionItem(OrderPrepareAccountType.Institution, "andere Rechnungsempfänger, z.B. BG"),
-            new AccountTypeSelectionItem(OrderPrepareAccountType.Collator, "Einsender (persönlich)"),
+            new AccountTypeSelectionItem(OrderPrepareAccountType.PanelPatient, "Kassenpatient"),
+            new AccountTypeSelectionItem(OrderPrepareAccountType.PrivatePatient, "Privatpatient"),
+            new AccountTypeSelectionItem(OrderPrepareAccountType.OtherInvoiceRecipient, "andere Rechnungsempfänger, z.B. BG"),
+            new AccountTypeSelectionItem(OrderPrepareAccountType.Sender, "Einsender (persönlich)"),
         };
         
         /// <summary>
@@ -19,8 +19,8 @@ namespace fenlaNex.Connect.fenlaNex.BL.InsuranceData.Types
         /// </summary>
         public static InsuranceTypeSelectionItem[] InsuranceTypes = {
             new InsuranceTypeSelectionItem(OrderPrepareInsuranceType.Member, "Mitglied"),
-            new InsuranceTypeSelectionItem(OrderPrepareInsuranceType.Familiar, "Familienversichert"),
-            new InsuranceTypeSelectionItem(OrderPrepareInsuranceType.Pensioner, "Rentner"),
+            new InsuranceTypeSelectionItem(OrderPrepareInsuranceType.FamilyInsurance, "Familienversichert"),
+            new InsuranceTypeSelectionItem(OrderPrepareInsuranceType.Pensioneer, "Rentner"),
         };
 
         /// <summary>

@@ -43,10 +43,14 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage.Models
             set => Diagnosis = string.Join("|", value); }
 
         /// <summary>
-        /// Display only, not stored. For example, "A|B" reads as "A, B".
+        /// Display only, not stored. For example, "A|B" reads as "A, B"; setting "A,B" stores "A|B".
         /// </summary>
         [NotMapped]
-        public string DiagnosisAsCommaList => (Diagnosis ?? "").Replace("|", ", ");
+        public string DiagnosisAsCommaList
+        {
+            get => (Diagnosis ?? "").Replace("|", ", ");
+            set => Diagnosis = value?.Replace(",", "|");
+        }
         public string Diagnosis { get; set; }
         /// <summary>
         /// Uses the same '|' packing as DiagnosisAsList, with the same empty and null behaviour.
@@ -58,10 +62,16 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage.Models
         }
         public string Icd10Codes { get; set; }
         public bool AdditionalRequestAvailable { get; set; }
+        public OrderStatus Status { get; set; }
+        /// <summary>
+        /// The LDT text sent to the CHANNEL when the order was created.
+        /// </summary>
+        public string InitialContent { get; set; }
 
         public virtual MPatient Patient { get; set; }
         public virtual IList<MOrderResult> Results { get; set; }
         public virtual IList<MOrderAttachment> Attachments { get; set; } = new List<MOrderAttachment>();
+        public virtual IList<MOrderLogData> LogData { get; set; } = new List<MOrderLogData>();
 
         /// <summary>
         /// A new order starts with an empty patient and an empty result list, so these navigation

@@ -28,6 +28,17 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage.Models
             }
         }
 
+        /// <summary>
+        /// The birth date as ddMMyyyy text over the same three columns: "07031984" is 7 March 1984,
+        /// "00001984" the year alone. Unknown reads as "", and text of another length clears it.
+        /// </summary>
+        [NotMapped]
+        public string BirthDateText
+        {
+            get => DateOfBirth?.ToString("ddMMyyyy") ?? "";
+            set => DateOfBirth = value?.Length == 8 ? new DateZero(int.Parse(value.Substring(4, 4)), int.Parse(value.Substring(2, 2)), int.Parse(value.Substring(0, 2))) : null;
+        }
+
         public int? DateOfBirth_Year { get; set; }
         public int? DateOfBirth_Month { get; set; }
         public int? DateOfBirth_Day { get; set; }

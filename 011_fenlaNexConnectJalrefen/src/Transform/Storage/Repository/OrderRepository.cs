@@ -103,6 +103,17 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage.Repository
             Token = token,
         });
 
+        /// <summary>
+        /// Stores the order at once. Like the orders of AddOrderForDoctor it starts with
+        /// AdditionalRequestAvailable set, so polling picks it up.
+        /// </summary>
+        public void AddOrder(MOrder order)
+        {
+            order.AdditionalRequestAvailable = true;
+            context.Orders.Add(order);
+            context.SaveChanges();
+        }
+
         public void SaveChanges() => context.SaveChanges();
 
         #region IDisposable Support
