@@ -46,7 +46,7 @@ namespace fenlaNex.Connect.EArzt.BL.Standalone
 		/// Gets the component configutation as collection of key/value pairs. 
 		/// </summary>
 		/// <returns>Collection of key/value pairs.</returns>
-		public IDictionary<string, string> GetConfiguration()
+		public override IDictionary<string, string> GetConfiguration()
 		{
 			// Each Add throws on a duplicate key, so no two helpers may emit the same key; the
 			// helpers run in a fixed order and each adds its keys only once.
@@ -74,7 +74,7 @@ namespace fenlaNex.Connect.EArzt.BL.Standalone
 		#endregion
 
 		#region Menu Items
-		public IEnumerable<PluginMenuItem> GetMenuItems()
+		public override IEnumerable<PluginMenuItem> GetMenuItems()
 		{
 		    // A single parent entry named after the component; the three actions hang beneath it
 		    // as sub-items.

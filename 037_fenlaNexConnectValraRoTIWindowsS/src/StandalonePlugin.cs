@@ -25,6 +25,9 @@ using fenlaNex.Connect.Core.Standalone;
 using fenlaNex.Connect.TI.Services;
 using fenlaNex.Connect.TI.Services.EventService;
 using fenlaNex.Connect.TI.Services.MailService;
+using fenlaNex.Connect.TI.Infrastructure.Kim;
+using fenlaNex.Connect.TI.Infrastructure.SignatureService;
+using fenlaNex.Connect.TI.Infrastructure.Windows.Forms;
 using Result = fenlaNex.Connect.TI.Services.SignatureService.Result1;
 
 namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
@@ -542,7 +545,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
 
                 // Counts per-document results. Example: 5 results with 3 Ok shows "3/5
                 // erfolgreich".
-                var countSuccess = result.Results.Count(r => r.ResultState == Result.Ok);
+                var countSuccess = result.Results.Count(r => r.ResultState == Result.OK);
                 MessageBox.Show($"Signiervorgang durchgeführt: {countSuccess}/{result.Results.Count} erfolgreich.", "Signatur",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -553,7 +556,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
                 {
                     if (selectedFiles.Any(x => x is LocalSignatureFileSource))
                     {
-                        if (result.Results.Any(r => r.ResultState == Result.Ok))
+                        if (result.Results.Any(r => r.ResultState == Result.OK))
                         {
                             DeleteLocalSrcFiles(signForm.SelectedFiles(), result.Results);
                         }
@@ -778,7 +781,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
             {
                 try
                 {
-                    List<CardInfoType> cards;
+                    List<global::fenlaNex.Connect.TI.Services.Soap.EventService.Card> cards;
                     using (var waitForm = new ProcessWaitForm(
                         "Die Abfrage nach verfügbaren HBA-Karten am Konnektor läuft...", "Bitte warten..."))
                     {
@@ -818,7 +821,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
                 if (srcFile is LocalSignatureFileSource localSrcFile)
                 {
                     var signResult = signResults.FirstOrDefault(r => r.FileName.Equals(srcFile.Name));
-                    if (signResult != null && signResult.ResultState == Result.Ok)
+                    if (signResult != null && signResult.ResultState == Result.OK)
                     {
                         if (File.Exists(localSrcFile.FilePath))
                         {
@@ -1412,7 +1415,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
             _Trace("Externer Trigger '" + name + "' wird gestartet.");
             bool createdNew;
             using (var waitHandle =
-                new EventWaitHandle(false, EventResetMode.AutoReset, "Local\\" + name, out createdNew))
+                new ExternalTriggerHandle(name, out createdNew))
             {
                 if (!createdNew)
                 {

@@ -26,6 +26,9 @@ using fenlaNex.Connect.TI.Services.EventService;
 using fenlaNex.Connect.TI.Services.EventService.Messages;
 using fenlaNex.Connect.TI.Services.MailService;
 using fenlaNex.Connect.TI.Services.SignatureService;
+using fenlaNex.Connect.TI.Infrastructure.Kim;
+using fenlaNex.Connect.TI.Infrastructure.SignatureService;
+using fenlaNex.Connect.TI.Infrastructure.Windows.Forms;
 using log4net;
 using log4net.Appender;
 
@@ -77,8 +80,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone
         protected virtual void RunExternalTriggerHandler(string name, CancellationToken cancellationToken)
         {
             _Trace($"Externer Trigger '{name}' wird gestartet.");
-            var eventName = @"Local\" + name;
-            using var waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, eventName, out var createdNew);
+            using var waitHandle = new ExternalTriggerHandle(name, out var createdNew);
             if (!createdNew)
             {
                 _Trace($"Externer Trigger '{name}' existiert bereits! Externer Trigger wird nicht weiter überwacht.");

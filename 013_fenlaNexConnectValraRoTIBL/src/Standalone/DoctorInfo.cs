@@ -1,6 +1,4 @@
 using fenlaNex.Connect.ValraRo.BL.Services;
-using fenlaNex.Connect.Serialization;
-using fenlaNex.Connect.TI.Services.ContactDirectory;
 using Newtonsoft.Json;
 using System.Net.Http;
 

@@ -13,6 +13,7 @@ using fenlaNex.Connect.TI.Services.EventService;
 using fenlaNex.Connect.TI.Services.EventService.Messages;
 using fenlaNex.Connect.TI.Services.EventService.Messages.Models;
 using fenlaNex.Connect.TI.Services.CardService;
+using fenlaNex.Connect.TI.Infrastructure.Windows.Forms;
 
 namespace fenlaNex.Connect.EArzt.Windows.Standalone.Process
 {
@@ -533,19 +534,18 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Process
         private void HandleEventMessage(EventMessage eventMessage)
         {
             // Registration events are neither logged nor acted on.
-            if (eventMessage.Topic != EventTopic.RegisterEvent)
+            if (eventMessage.Topic != EventTopic.Unknown)
             {
                 _log.Info(string.Format("Connector-Event Received: {0}", eventMessage));
                 // Terminal, card, PIN and context events all trigger a full card refresh. Other
                 // topics are only logged.
                 switch (eventMessage.Topic)
                 {
-                    case EventTopic.TerminalAdd:
-                    case EventTopic.TerminalRemove:
-                    case EventTopic.CardInsert:
-                    case EventTopic.CardRemove:
-                    case EventTopic.PinEvent:
-                    case EventTopic.StandardConetxtEvent:
+                    case EventTopic.CtConnected:
+                    case EventTopic.CtDisconnected:
+                    case EventTopic.CardInserted:
+                    case EventTopic.CardRemoved:
+                    case EventTopic.CardPinVerifyFinished:
                         //Action
                         OnRefreshCards();
                         break;
