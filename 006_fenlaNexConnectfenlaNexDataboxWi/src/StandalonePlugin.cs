@@ -385,7 +385,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone
             // "Local\" puts the event in the current session's namespace, so only programs in the
             // same session can signal it. With AutoReset, one signal releases one wait and then
             // resets the event.
-            using (var handle = new ExternalTriggerHandle(name, out var created))
+            using (var handle = new global::fenlaNex.Connect.Core.Utilities.ExternalTriggerHandle(name, out var created))
             {
                 // If another handle already created this named event, this task returns at once
                 // and never watches the trigger. Signals then go to the existing owner. Two

@@ -1415,7 +1415,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
             _Trace("Externer Trigger '" + name + "' wird gestartet.");
             bool createdNew;
             using (var waitHandle =
-                new ExternalTriggerHandle(name, out createdNew))
+                new global::fenlaNex.Connect.Core.Utilities.ExternalTriggerHandle(name, out createdNew))
             {
                 if (!createdNew)
                 {

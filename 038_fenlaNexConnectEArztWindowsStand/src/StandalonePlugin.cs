@@ -80,7 +80,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone
         protected virtual void RunExternalTriggerHandler(string name, CancellationToken cancellationToken)
         {
             _Trace($"Externer Trigger '{name}' wird gestartet.");
-            using var waitHandle = new ExternalTriggerHandle(name, out var createdNew);
+            using var waitHandle = new global::fenlaNex.Connect.Core.Utilities.ExternalTriggerHandle(name, out var createdNew);
             if (!createdNew)
             {
                 _Trace($"Externer Trigger '{name}' existiert bereits! Externer Trigger wird nicht weiter überwacht.");

@@ -3,15 +3,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 
-namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone
+namespace fenlaNex.Connect.Core.Utilities
 {
     /// <summary>
-    /// The named auto-reset trigger of an external data box retrieval. On Windows it is the event
-    /// "Local\{name}" that another program sets. Mono keeps named events inside one process, so
-    /// there the trigger is the file {name} in the temp folder: another program creates it (for
-    /// example with touch) and a successful wait deletes it.
+    /// The named auto-reset trigger that another program sets to start a plugin's job (a data box
+    /// retrieval, a sign window). On Windows it is the event "Local\{name}". Mono keeps named
+    /// events inside one process, so there the trigger is the file {name} in the temp folder:
+    /// another program creates it (for example with touch) and a successful wait deletes it.
     /// </summary>
-    internal sealed class ExternalTriggerHandle : IDisposable
+    public sealed class ExternalTriggerHandle : IDisposable
     {
         private readonly EventWaitHandle handle;
         private readonly string triggerFile;
@@ -52,6 +52,21 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone
             }
             Thread.Sleep(timeout);
             return false;
+        }
+
+        /// <summary>
+        /// Drops a trigger that arrived while the window was being brought up.
+        /// </summary>
+        public void Reset()
+        {
+            if (handle != null)
+            {
+                handle.Reset();
+            }
+            else if (File.Exists(triggerFile))
+            {
+                File.Delete(triggerFile);
+            }
         }
 
         public void Dispose()
