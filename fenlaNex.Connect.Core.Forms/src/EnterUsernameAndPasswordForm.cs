@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 
 namespace fenlaNex.Connect.Core.Forms
 {
@@ -13,28 +14,16 @@ namespace fenlaNex.Connect.Core.Forms
 
         public EnterUsernameAndPasswordForm()
         {
-            Text = "Anmeldung";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = false;
+            this.MakeFixedDialog("Anmeldung");
             ClientSize = new System.Drawing.Size(324, 106);
-            var ok = new Button { Text = "OK", Left = 154, Top = 72 };
-            var cancel = new Button { Text = "Abbrechen", Left = 235, Top = 72, DialogResult = DialogResult.Cancel };
-            ok.Click += (s, e) =>
-            {
-                // Blank usernames are rejected, but a password made only of spaces is accepted.
-                if (string.IsNullOrWhiteSpace(Username) || string.IsNullOrEmpty(Password))
-                    MessageBox.Show(this, "Benutzername bzw. Passwort dürfen nicht leer sein.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                else
-                    DialogResult = DialogResult.OK;
-            };
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Benutzername:", Left = 12, Top = 15, AutoSize = true }, tb_username,
-                new Label { Text = "Passwort:", Left = 12, Top = 43, AutoSize = true }, tb_password, ok, cancel
+                new Label { Text = "Passwort:", Left = 12, Top = 43, AutoSize = true }, tb_password
             });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            // Blank usernames are rejected, but a password made only of spaces is accepted.
+            this.AddCheckedOkCancel(72, () => string.IsNullOrWhiteSpace(Username) || string.IsNullOrEmpty(Password)
+                ? "Benutzername bzw. Passwort dürfen nicht leer sein." : null);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 
 namespace fenlaNex.Connect.Core.Forms
 {
@@ -13,27 +14,14 @@ namespace fenlaNex.Connect.Core.Forms
 
         public TwoFactorForm()
         {
-            Text = "Zwei-Faktor-Authentifizierung";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = false;
+            this.MakeFixedDialog("Zwei-Faktor-Authentifizierung");
             ClientSize = new System.Drawing.Size(324, 122);
-            var ok = new Button { Text = "OK", Left = 154, Top = 88 };
-            var cancel = new Button { Text = "Abbrechen", Left = 235, Top = 88, DialogResult = DialogResult.Cancel };
-            ok.Click += (s, e) =>
-            {
-                if (string.IsNullOrEmpty(TwoFactorCode))
-                    MessageBox.Show(this, "Der Code für den zweiten Faktor darf nicht leer sein.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                else
-                    DialogResult = DialogResult.OK;
-            };
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Code für den zweiten Faktor:", Left = 12, Top = 12, AutoSize = true },
-                txt_twoFactorCode, chb_deviceIsTrusted, ok, cancel
+                txt_twoFactorCode, chb_deviceIsTrusted
             });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            this.AddCheckedOkCancel(88, () => string.IsNullOrEmpty(TwoFactorCode) ? "Der Code für den zweiten Faktor darf nicht leer sein." : null);
         }
 
         public string TwoFactorCode

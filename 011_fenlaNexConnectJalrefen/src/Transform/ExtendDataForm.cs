@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
 
 namespace fenlaNex.Connect.Jalrefen.Transform
@@ -39,13 +40,9 @@ namespace fenlaNex.Connect.Jalrefen.Transform
 
         public ExtendDataForm()
         {
-            Text = "Auftrag an CGM CHANNEL übermitteln";
+            this.MakeFixedDialog("Auftrag an CGM CHANNEL übermitteln");
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
 
             var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
             void AddRow(string label, Control control)
@@ -64,15 +61,12 @@ namespace fenlaNex.Connect.Jalrefen.Transform
             AddRow("Schwangerschaftstag:", pregnancyCycleInput);
             AddRow("Ausschlussnummer:", exclusionNumberComboBox);
 
-            var cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
-            buttons.Controls.Add(cancelButton);
-            buttons.Controls.Add(okButton);
+            var buttons = this.NewOkCancelBar(okButton);
+            buttons.AutoSize = true;
+            buttons.Dock = DockStyle.Fill;
             table.Controls.Add(buttons);
             table.SetColumnSpan(buttons, 2);
             Controls.Add(table);
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
 
             doctorComboBox.SelectedIndexChanged += (sender, e) => okButton.Enabled = doctorComboBox.SelectedItem != null;
             treatmentTypeComboBox.DataSource = Enum.GetValues(typeof(OrderPrepareTreatmentType));

@@ -59,13 +59,9 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Configuration
 
         public TransformConfigurationForm()
         {
-            Text = "CGM CHANNEL konfigurieren";
+            this.MakeFixedDialog("CGM CHANNEL konfigurieren");
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
 
             var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
             void AddRow(string label, Control control)
@@ -105,16 +101,12 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Configuration
             AddRow("ICD-10-Codes:", icd10CodesTextBox);
             AddRow("Ausschlussnummern:", Flow(exclusionNumbersTextBox, defaultExclusionNumbersButton, importExclusionNumbersButton));
 
-            var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
-            buttons.Controls.Add(cancelButton);
-            buttons.Controls.Add(okButton);
+            var buttons = this.NewOkCancelBar();
+            buttons.AutoSize = true;
+            buttons.Dock = DockStyle.Fill;
             table.Controls.Add(buttons);
             table.SetColumnSpan(buttons, 2);
             Controls.Add(table);
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
 
             workingModeComboBox.Items.AddRange(Enum.GetValues(typeof(WorkingModeMask)).Cast<object>().ToArray());
             workingModeComboBox.Format += (sender, e) => e.Value = typeof(WorkingModeMask).GetField(e.ListItem.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).Cast<DisplayAttribute>().First().Name;

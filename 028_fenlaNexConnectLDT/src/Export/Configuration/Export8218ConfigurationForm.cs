@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.LDT.BL.Export;
 using fenlaNex.Connect.LDT.BL.Processing;
 using fenlaNex.Connect.Xdt.Infrastructure.Configuration;
@@ -35,13 +36,13 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 			var settlement = AddPage("Abrechnungsart");
 			var handling = new FlowLayoutPanel { AutoSize = true };
 			handling.Controls.AddRange(new Control[] { prefix, suffix });
-			AddRow(settlement, "Kennung an Auftragsnummer:", handling);
+			settlement.AddRow("Kennung an Auftragsnummer:", handling);
 			foreach (SettlementType settlementType in Enum.GetValues(typeof(SettlementType)))
 			{
 				if (settlementType != SettlementType.Unknown)
 				{
 					settlementTypeInformation.TryGetValue(settlementType, out var text);
-					extensions[settlementType] = AddRow(settlement, settlementType.ToString(), new TextBox { MaxLength = 5, Text = text ?? "" });
+					extensions[settlementType] = settlement.AddRow(settlementType.ToString(), new TextBox { MaxLength = 5, Text = text ?? "" });
 				}
 			}
 

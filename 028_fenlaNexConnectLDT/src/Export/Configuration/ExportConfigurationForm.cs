@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.LDT.BL.Processing;
 
 namespace fenlaNex.Connect.LDT.Export.Configuration
@@ -16,10 +17,10 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 		public ExportConfigurationForm() : base("LDT-Befundexport konfigurieren")
 		{
 			befundtyp = AddCombo(extendedPage, "Befundtyp:", ExportSelectionListItems.BefundtypItems);
-			ergebniswert = AddText(extendedPage, "Ergebniswert (FK 8420):");
-			ergebnistext = AddText(extendedPage, "Ergebnistext (FK 8480):");
+			ergebniswert = extendedPage.AddText("Ergebniswert (FK 8420):");
+			ergebnistext = extendedPage.AddText("Ergebnistext (FK 8480):");
 			testStatusField = AddCombo(extendedPage, "Teststatus:", ExportSelectionListItems.TestStatusFieldItems);
-			orderNoField = AddText(extendedPage, "FK Auftragsnummer:");
+			orderNoField = extendedPage.AddText("FK Auftragsnummer:");
 			mediaInformation = AddCombo(extendedPage, "Medienstatus (0020/0021):", ExportSelectionListItems.BinaryItems);
 		}
 

@@ -34,7 +34,7 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 			var folderExtras = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
 			folderExtras.Controls.Add(browse);
 			folderExtras.Controls.Add(Notice(Shared.EnvironmentVariablesHelper.GetUserHelpTextForEnvironmentVariablesUsage()));
-			outputFolder = AddText(general, "Export-Verzeichnis:", folderExtras);
+			outputFolder = general.AddText("Export-Verzeichnis:", folderExtras);
 			browse.Click += (_, __) =>
 			{
 				using (var dialog = new FolderBrowserDialog { SelectedPath = outputFolder.Text })
@@ -45,40 +45,33 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 					}
 				}
 			};
-			outputFileName = AddText(general, "Export-Dateiname:",
+			outputFileName = general.AddText("Export-Dateiname:",
 				Notice("Leer: Name nach LDT-Vorgabe. Platzhalter: {vorname}, {nachname}, {geb}, {id}, {nr}"));
 			characterSet = AddCombo(general, "Zeichensatz:", ExportSelectionListItems.EncodingListItems);
 			writeBackFileOptions = AddCombo(general, "Dateien:", ExportSelectionListItems.WriteBackOptionItems);
 
 			var practice = AddPage("Praxis");
-			bsnr = AddText(practice, "BSNR:");
-			bsnrBezeichnung = AddText(practice, "Bezeichnung:");
-			bsnrStrasse = AddText(practice, "Straße:");
-			bsnrPostleitzahl = AddText(practice, "PLZ:");
-			bsnrOrt = AddText(practice, "Ort:");
-			lanr = AddText(practice, "LANR:");
-			arztname = AddText(practice, "Arztname:");
-			arztnummer = AddText(practice, "Arztnummer:");
-			kbvPruefnummer = AddText(practice, "KBV-Prüfnummer:");
+			bsnr = practice.AddText("BSNR:");
+			bsnrBezeichnung = practice.AddText("Bezeichnung:");
+			bsnrStrasse = practice.AddText("Straße:");
+			bsnrPostleitzahl = practice.AddText("PLZ:");
+			bsnrOrt = practice.AddText("Ort:");
+			lanr = practice.AddText("LANR:");
+			arztname = practice.AddText("Arztname:");
+			arztnummer = practice.AddText("Arztnummer:");
+			kbvPruefnummer = practice.AddText("KBV-Prüfnummer:");
 
 			var laboratory = AddPage("Labor");
-			labor = AddText(laboratory, "Labor:");
-			laborname = AddText(laboratory, "Laborname:");
-			laborStrasse = AddText(laboratory, "Straße:");
-			laborPostleitzahl = AddText(laboratory, "PLZ:");
-			laborOrt = AddText(laboratory, "Ort:");
+			labor = laboratory.AddText("Labor:");
+			laborname = laboratory.AddText("Laborname:");
+			laborStrasse = laboratory.AddText("Straße:");
+			laborPostleitzahl = laboratory.AddText("PLZ:");
+			laborOrt = laboratory.AddText("Ort:");
 
 			extendedPage = AddPage("Erweitert");
 			diagnosisField = AddCombo(extendedPage, "Diagnose:", ExportSelectionListItems.DiagnosisFieldItems);
 
-			var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right };
-			var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-			buttons.Controls.AddRange(new Control[] { cancel, ok });
-			AcceptButton = ok;
-			CancelButton = cancel;
-			Controls.Add(tabs);
-			Controls.Add(buttons);
+			this.AddOkCancel(tabs);
 		}
 
 		public string OutputFolder { get => outputFolder.Text; set => outputFolder.Text = value; }
@@ -115,9 +108,8 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 
 		protected TableLayoutPanel AddPage(string title)
 		{
-			var page = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 3, Padding = new Padding(6) };
-			page.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170));
-			page.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+			var page = DialogLayout.NewTable(170);
+			page.ColumnCount = 3;
 			page.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
 			var tab = new TabPage(title) { AutoScroll = true };
 			tab.Controls.Add(page);
@@ -125,29 +117,9 @@ namespace fenlaNex.Connect.LDT.Export.Configuration
 			return page;
 		}
 
-		/// <summary>
-		/// Adds one row: label, control and an optional extra control (button or notice).
-		/// </summary>
-		protected static T AddRow<T>(TableLayoutPanel page, string label, T control, Control extra = null) where T : Control
-		{
-			control.Dock = DockStyle.Fill;
-			page.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			page.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, page.RowCount);
-			page.Controls.Add(control, 1, page.RowCount);
-			if (extra != null)
-			{
-				page.Controls.Add(extra, 2, page.RowCount);
-			}
-			page.RowCount++;
-			return control;
-		}
-
-		protected static TextBox AddText(TableLayoutPanel page, string label, Control extra = null)
-			=> AddRow(page, label, new TextBox(), extra);
-
 		protected static ComboBox AddCombo<T>(TableLayoutPanel page, string label, IEnumerable<T> items)
 		{
-			var combo = AddRow(page, label, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+			var combo = page.AddRow(label, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
 			combo.Items.AddRange(items.Cast<object>().ToArray());
 			combo.SelectedIndex = 0;
 			return combo;

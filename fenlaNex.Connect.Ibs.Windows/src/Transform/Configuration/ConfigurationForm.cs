@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 
 namespace fenlaNex.Connect.Ibs.Windows.Transform.Configuration
 {
@@ -9,7 +10,6 @@ namespace fenlaNex.Connect.Ibs.Windows.Transform.Configuration
     /// </summary>
     public class ConfigurationForm : Form
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(6) };
         private readonly TextBox destinationPath, destinationFileName, senderLoginname;
 
         public ConfigurationForm()
@@ -17,34 +17,15 @@ namespace fenlaNex.Connect.Ibs.Windows.Transform.Configuration
             Text = "IBS - Einstellungen";
             ClientSize = new Size(520, 150);
             StartPosition = FormStartPosition.CenterParent;
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            destinationPath = AddRow("Zielverzeichnis:");
-            destinationFileName = AddRow("Ziel-Dateiname:");
-            senderLoginname = AddRow("Anmeldekennung:");
-
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
-            Controls.Add(buttons);
+            var table = DialogLayout.NewTable(150);
+            destinationPath = table.AddText("Zielverzeichnis:");
+            destinationFileName = table.AddText("Ziel-Dateiname:");
+            senderLoginname = table.AddText("Anmeldekennung:");
+            this.AddOkCancel(table);
         }
 
         public string DestinationPath { get => destinationPath.Text; set => destinationPath.Text = value; }
         public string DestinationFileName { get => destinationFileName.Text; set => destinationFileName.Text = value; }
         public string SenderLoginname { get => senderLoginname.Text; set => senderLoginname.Text = value; }
-
-        private TextBox AddRow(string label)
-        {
-            var textBox = new TextBox { Dock = DockStyle.Fill };
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, table.RowCount);
-            table.Controls.Add(textBox, 1, table.RowCount);
-            table.RowCount++;
-            return textBox;
-        }
     }
 }

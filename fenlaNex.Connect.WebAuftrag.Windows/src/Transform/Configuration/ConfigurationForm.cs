@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 
 namespace fenlaNex.Connect.WebAuftrag.Windows.Transform.Configuration
 {
@@ -9,7 +10,6 @@ namespace fenlaNex.Connect.WebAuftrag.Windows.Transform.Configuration
     /// </summary>
     public class ConfigurationForm : Form
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(6) };
         private readonly TextBox destinationFilePath, sourceFilePath, url;
 
         public ConfigurationForm()
@@ -17,34 +17,15 @@ namespace fenlaNex.Connect.WebAuftrag.Windows.Transform.Configuration
             Text = "WebAuftrag - Einstellungen";
             ClientSize = new Size(520, 150);
             StartPosition = FormStartPosition.CenterParent;
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            destinationFilePath = AddRow("Zieldatei (LDT 8218):");
-            sourceFilePath = AddRow("Quelldatei(en) (LDT):");
-            url = AddRow("WebAuftrag-Adresse:");
-
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
-            Controls.Add(buttons);
+            var table = DialogLayout.NewTable(150);
+            destinationFilePath = table.AddText("Zieldatei (LDT 8218):");
+            sourceFilePath = table.AddText("Quelldatei(en) (LDT):");
+            url = table.AddText("WebAuftrag-Adresse:");
+            this.AddOkCancel(table);
         }
 
         public string DestinationFilePath { get => destinationFilePath.Text; set => destinationFilePath.Text = value; }
         public string SourceFilePath { get => sourceFilePath.Text; set => sourceFilePath.Text = value; }
         public string Url { get => url.Text; set => url.Text = value; }
-
-        private TextBox AddRow(string label)
-        {
-            var textBox = new TextBox { Dock = DockStyle.Fill };
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, table.RowCount);
-            table.Controls.Add(textBox, 1, table.RowCount);
-            table.RowCount++;
-            return textBox;
-        }
     }
 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.GDT.BL.Common.Configuration;
 using fenlaNex.Connect.Xdt.Infrastructure.Configuration;
 
@@ -20,23 +21,11 @@ namespace fenlaNex.Connect.GDT.Windows
         /// </summary>
         public static void InitDialog(Form form, string title, int width, int height, Control content)
         {
-            form.Text = title;
             form.ClientSize = new Size(width, height);
-            form.StartPosition = FormStartPosition.CenterScreen;
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.MinimizeBox = form.MaximizeBox = form.ShowInTaskbar = false;
-
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
-
-            // The filling control goes first so that the docked bar keeps its height.
+            form.MakeFixedDialog(title);
+            form.ShowInTaskbar = false;
             content.Dock = DockStyle.Fill;
-            form.Controls.Add(content);
-            form.Controls.Add(buttons);
-            form.AcceptButton = ok;
-            form.CancelButton = cancel;
+            form.AddOkCancel(content);
         }
 
         public static TableLayoutPanel NewTable()

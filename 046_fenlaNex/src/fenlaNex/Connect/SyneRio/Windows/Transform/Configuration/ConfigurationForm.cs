@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 
 namespace fenlaNex.Connect.SyneRio.Windows.Transform.Configuration
 {
@@ -9,7 +10,6 @@ namespace fenlaNex.Connect.SyneRio.Windows.Transform.Configuration
     /// </summary>
     public class ConfigurationForm : Form
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(6) };
         private readonly TextBox executableFilePath, executableFilePathArguments, outputFilePath, inputFilePath, testIdentField, testNameField;
 
         public ConfigurationForm()
@@ -17,23 +17,14 @@ namespace fenlaNex.Connect.SyneRio.Windows.Transform.Configuration
             Text = "SyneRio - Einstellungen";
             ClientSize = new Size(520, 240);
             StartPosition = FormStartPosition.CenterParent;
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            executableFilePath = AddRow("Anwendung:");
-            executableFilePathArguments = AddRow("Argumente ({0} = Ausgabedatei):");
-            outputFilePath = AddRow("Ausgabedatei (LDT 8218):");
-            inputFilePath = AddRow("Eingabedatei(en) (LDT):");
-            testIdentField = AddRow("Feld Test-Ident:");
-            testNameField = AddRow("Feld Test-Name:");
-
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
-            Controls.Add(buttons);
+            var table = DialogLayout.NewTable(170);
+            executableFilePath = table.AddText("Anwendung:");
+            executableFilePathArguments = table.AddText("Argumente ({0} = Ausgabedatei):");
+            outputFilePath = table.AddText("Ausgabedatei (LDT 8218):");
+            inputFilePath = table.AddText("Eingabedatei(en) (LDT):");
+            testIdentField = table.AddText("Feld Test-Ident:");
+            testNameField = table.AddText("Feld Test-Name:");
+            this.AddOkCancel(table);
         }
 
         public string ExecutableFilePath { get => executableFilePath.Text; set => executableFilePath.Text = value; }
@@ -42,15 +33,5 @@ namespace fenlaNex.Connect.SyneRio.Windows.Transform.Configuration
         public string InputFilePath { get => inputFilePath.Text; set => inputFilePath.Text = value; }
         public string TestIdentField { get => testIdentField.Text; set => testIdentField.Text = value; }
         public string TestNameField { get => testNameField.Text; set => testNameField.Text = value; }
-
-        private TextBox AddRow(string label)
-        {
-            var textBox = new TextBox { Dock = DockStyle.Fill };
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, table.RowCount);
-            table.Controls.Add(textBox, 1, table.RowCount);
-            table.RowCount++;
-            return textBox;
-        }
     }
 }
