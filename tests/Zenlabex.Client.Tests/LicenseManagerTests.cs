@@ -1,10 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Xml;
@@ -45,10 +41,7 @@ namespace Zenlabex.Client.Tests
         [Fact]
         public void AcquireNewLicenseFromRemoteIsRefusedByTheLicenceServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Loopback.FreePort();
             HttpListener server = LicenseServer.Program.Start(port);
             try
             {
@@ -77,42 +70,9 @@ namespace Zenlabex.Client.Tests
             return doc.OuterXml;
         }
 
-        /// <summary>
-        /// Runs a job in an AppDomain whose entry assembly is a program exe made here, carrying
-        /// [LicenseKey] with the given public key: LicenseManager reads the product key, name and
-        /// version from the entry assembly, as it does in the real program.
-        /// </summary>
-        private static string RunInProgram(string publicKeyXml, string job, string argument)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "zlx-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            AssemblyBuilder program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("LicensedProgram"), AssemblyBuilderAccess.Save, dir);
-            program.DefineVersionInfoResource("TestProduct", "1.0.0", "", "", "");
-            TypeBuilder type = program.DefineDynamicModule("LicensedProgram", "LicensedProgram.exe").DefineType("Program", TypeAttributes.Public);
-            type.SetCustomAttribute(new CustomAttributeBuilder(typeof(LicenseKeyAttribute).GetConstructor(new[] { typeof(string), typeof(string) }), new object[] { "TestProduct", publicKeyXml }));
-            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(OpCodes.Call, typeof(LicensedProgramJob).GetMethod(nameof(LicensedProgramJob.RunJob)));
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            type.CreateType();
-            program.SetEntryPoint(main);
-            program.Save("LicensedProgram.exe");
-
-            string testFolder = Path.GetDirectoryName(new Uri(typeof(LicenseManagerTests).Assembly.CodeBase).LocalPath);
-            AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = testFolder });
-            try
-            {
-                domain.SetData("job", job);
-                domain.SetData("argument", argument);
-                domain.SetData("root", dir);
-                domain.ExecuteAssembly(Path.Combine(dir, "LicensedProgram.exe"));
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-                Directory.Delete(dir, true);
-            }
-        }
+        /// <summary>Runs the job in a program that carries the given public key (see LicensedProgram).</summary>
+        private static string RunInProgram(string publicKeyXml, string job, string argument) =>
+            LicensedProgram.Run(publicKeyXml, "", typeof(LicensedProgramJob).GetMethod(nameof(LicensedProgramJob.RunJob)), ("job", job), ("argument", argument));
     }
 
     /// <summary>The job's side, in the program's AppDomain.</summary>

@@ -12,11 +12,9 @@ using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Reflection.Emit;
 using Xunit;
 using Zenlabex.Client.License;
+using Zenlabex.Client.Tests;
 using Zenlabex.Core;
 
 namespace fenlaNex.Connect.App.Tests
@@ -28,10 +26,7 @@ namespace fenlaNex.Connect.App.Tests
         [Fact]
         public void LicenceRefusedByTheServerLoadsNoPlugin()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Loopback.FreePort();
             HttpListener server = LicenseServer.Program.Start(port);
             var console = new StringWriter();
             TextWriter stdout = Console.Out;
@@ -117,40 +112,9 @@ namespace fenlaNex.Connect.App.Tests
             new PluginHost(new PluginInvoker(), null).Start(new License { Components = components.ToList() });
         }
 
-        /// <summary>
-        /// Runs RefusedLicenceJob in an AppDomain whose entry assembly is a program exe made here with
-        /// [LicenseKey] and a company: LicenseManager reads key, product and version from the entry
-        /// assembly, as in the real program.
-        /// </summary>
-        private static string RunInProgram(string server)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            AssemblyBuilder program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("LicensedProgram"), AssemblyBuilderAccess.Save, dir);
-            program.DefineVersionInfoResource("TestProduct", "1.0.0", "TestClient", "", "");
-            program.SetCustomAttribute(new CustomAttributeBuilder(typeof(AssemblyCompanyAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "TestClient" }));
-            TypeBuilder type = program.DefineDynamicModule("LicensedProgram", "LicensedProgram.exe").DefineType("Program", TypeAttributes.Public);
-            type.SetCustomAttribute(new CustomAttributeBuilder(typeof(LicenseKeyAttribute).GetConstructor(new[] { typeof(string), typeof(string) }), new object[] { "TestProduct", ConnectLicenseManager.PublisherPublicKey }));
-            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            main.GetILGenerator().Emit(OpCodes.Call, typeof(RefusedLicenceJob).GetMethod(nameof(RefusedLicenceJob.Run)));
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            type.CreateType();
-            program.SetEntryPoint(main);
-            program.Save("LicensedProgram.exe");
-
-            AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = TestFolder });
-            try
-            {
-                domain.SetData("server", server);
-                domain.ExecuteAssembly(Path.Combine(dir, "LicensedProgram.exe"));
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-                Directory.Delete(dir, true);
-            }
-        }
+        /// <summary>Runs RefusedLicenceJob in a program with the publisher's key and a company (see LicensedProgram).</summary>
+        private static string RunInProgram(string server) =>
+            LicensedProgram.Run(ConnectLicenseManager.PublisherPublicKey, "TestClient", typeof(RefusedLicenceJob).GetMethod(nameof(RefusedLicenceJob.Run)), ("server", server));
     }
 
     /// <summary>The program's side: a licence id sent to the server that refuses it.</summary>

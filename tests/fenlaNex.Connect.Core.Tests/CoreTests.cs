@@ -53,23 +53,4 @@ namespace fenlaNex.Connect.Core.Tests
             Assert.False(service.TryGetEncoding(() => new[] { new XdtLine("3101", "x") }, XdtEncodingMapping.Ldt, out encoding));
         }
     }
-
-    internal class TestInvoker : IPluginInvoker
-    {
-        public TestInvoker(params string[] components) => AllowedComponents = components;
-        public string[] AllowedComponents { get; }
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(System.Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") { }
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(System.Action action, Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-        public async System.Threading.Tasks.Task<bool> ExecuteWithProxySupportAsync(System.Func<System.Threading.Tasks.Task> action, Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-        public void NotifyOnOutputFileGenerated(Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
-    }
 }

@@ -128,22 +128,11 @@ namespace fenlaNex.Connect.GDT.Tests
         }
     }
 
-    internal class TestInvoker : IPluginInvoker
+    internal class TestInvoker : global::TestInvoker
     {
-        public List<KeyValuePair<string, PluginMessageType>> Messages { get; } = new List<KeyValuePair<string, PluginMessageType>>();
-        public string[] AllowedComponents => new[] { "gdt_import", "gdt_export" };
-        public string ClientName => "fenlaNex Connect";
-        public bool IsCustomerBranded => false;
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(new KeyValuePair<string, PluginMessageType>(message, messageType));
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-        public async System.Threading.Tasks.Task<bool> ExecuteWithProxySupportAsync(Func<System.Threading.Tasks.Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) { }
+        public TestInvoker() : base("gdt_import", "gdt_export") { }
+        public new List<KeyValuePair<string, PluginMessageType>> Messages { get; } = new List<KeyValuePair<string, PluginMessageType>>();
+        public override string ClientName => "fenlaNex Connect";
+        public override void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(new KeyValuePair<string, PluginMessageType>(message, messageType));
     }
 }

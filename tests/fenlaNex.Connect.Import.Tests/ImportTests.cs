@@ -131,21 +131,8 @@ namespace fenlaNex.Connect.Import.Tests
         }
     }
 
-    internal class TestInvoker : IPluginInvoker
+    internal class TestInvoker : global::TestInvoker
     {
-        public string[] AllowedComponents => new string[0];
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-        public string AppendClientHash(string value) => value + "importtests";
-        public string AppendClientHash(string prefix, string postfix) => prefix + "importtests" + postfix;
-        public void InvokeOnMainThread(Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => throw new Exception(message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-        public async System.Threading.Tasks.Task<bool> ExecuteWithProxySupportAsync(Func<System.Threading.Tasks.Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-        public void NotifyOnOutputFileGenerated(Core.Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
+        public override void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => throw new Exception(message);
     }
 }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ChannelService;
 using fenlaNex.Connect.Core;
-using fenlaNex.Connect.Core.Proxy;
 using fenlaNex.Connect.Core.Transform;
 using fenlaNex.Connect.Jalrefen.Transform;
 using fenlaNex.Connect.Jalrefen.Transform.Storage;
@@ -41,10 +40,7 @@ public class JalrefenTests : IDisposable
         // The CHANNEL stand-in on HTTPS with a certificate of its own, which this process trusts.
         var certificate = Program.LoadOrCreateCertificate(dir);
         ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) => c.GetCertHashString() == certificate.Thumbprint;
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        var port = Loopback.FreePort();
         using (var server = new ChannelServer(port, certificate, new[] { "1000/praxis/geheim" }, new[] { "HB=Hämoglobin", "CRP=C-reaktives Protein" }, "LAB01", "Labor"))
         {
             server.Start();
@@ -145,31 +141,15 @@ public class JalrefenTests : IDisposable
         }
     }
 
-    private class TestInvoker : IPluginInvoker
+    private class TestInvoker : global::TestInvoker
     {
-        public List<string> Messages { get; } = new List<string>();
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public string[] AllowedComponents => new string[0];
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated;
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-
         /// <summary>The plugin's dialogs are confirmed as a user would: OK once they show.</summary>
-        public void InvokeOnMainThread(Action action)
+        public override void InvokeOnMainThread(Action action)
         {
             EventHandler confirm = (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(x => x.DialogResult = DialogResult.OK);
             Application.Idle += confirm;
             try { action(); }
             finally { Application.Idle -= confirm; }
         }
-
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = Environment.GetEnvironmentVariable(name)) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, ProxyCredentialResolveCallback callback) { action(); return true; }
-        public Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, ProxyCredentialResolveCallback callback) => action().ContinueWith(_ => true);
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) { }
     }
 }

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using fenlaNex.Connect.Core;
 using fenlaNex.Connect.Core.Export;
 using fenlaNex.Connect.Core.Import;
-using fenlaNex.Connect.Core.Proxy;
 using fenlaNex.Connect.Core.Transform;
 using fenlaNex.Connect.LDT.BL.Processing;
 using fenlaNex.Core.Api.V2.Common;
@@ -137,25 +136,5 @@ public class LdtPluginTests : IDisposable
         Assert.Contains("0148310" + "4711P\r\n", text);
         Assert.Contains("0178490Tests BB\r\n", text);
         Assert.EndsWith($"0179202{text.Length:d8}\r\n", text);
-    }
-
-    private class TestInvoker : IPluginInvoker
-    {
-        public List<string> Messages { get; } = new List<string>();
-        public List<string> Files { get; } = new List<string>();
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public string[] AllowedComponents => new string[0];
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated;
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = Environment.GetEnvironmentVariable(name)) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, ProxyCredentialResolveCallback callback) { action(); return true; }
-        public Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, ProxyCredentialResolveCallback callback) => action().ContinueWith(_ => true);
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) => Files.Add(filePath);
     }
 }

@@ -181,22 +181,9 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
         }
     }
 
-    internal class TestInvoker : IPluginInvoker
+    internal class TestInvoker : global::TestInvoker
     {
-        private readonly Dictionary<string, string> settings = new Dictionary<string, string>();
-        public string[] AllowedComponents => new[] { "manual_data_input" };
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = Environment.GetEnvironmentVariable(name)) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => throw new Exception(message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) => settings[key] = value;
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => settings.TryGetValue(key, out value);
-        public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-        public async System.Threading.Tasks.Task<bool> ExecuteWithProxySupportAsync(Func<System.Threading.Tasks.Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) { }
+        public TestInvoker() : base("manual_data_input") { }
+        public override void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => throw new Exception(message);
     }
 }

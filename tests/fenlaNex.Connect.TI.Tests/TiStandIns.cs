@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
 using KimMail;
 using Konnektor;
@@ -14,25 +16,33 @@ namespace fenlaNex.Connect.TI.Tests
     /// <summary>
     /// Starts the stand-ins once for all tests, on free loopback ports: a test PKI made with
     /// openssl (its CA trusted for the current user, as the mail clients accept no policy error),
-    /// the Konnektor and KIM mail stand-ins in-process, and Debian's slapd as a process.
+    /// the Konnektor and KIM mail stand-ins in-process, and Debian's slapd as a process (a subclass
+    /// starts another server process in its place).
     /// </summary>
     public class TiStandIns : IDisposable
     {
         public const string Password = "test";
 
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ti-tests-" + Guid.NewGuid().ToString("N"));
+        public readonly string Dir;
         public readonly KonnektorServer Konnektor;
         public readonly KimMailServer Kim;
         public readonly X509Certificate2 ServerCertificate;
-        public readonly int SmtpPort = FreePort(), Pop3Port = FreePort(), LdapPort = FreePort(), LdapsPort = FreePort();
+        public readonly int SmtpPort = Loopback.FreePort(), Pop3Port = Loopback.FreePort(), LdapPort = Loopback.FreePort(), LdapsPort = Loopback.FreePort();
         private readonly string[] addedTrustFiles;
-        private readonly Process slapd;
+        protected Process server;
 
-        public TiStandIns()
+        public TiStandIns() : this("TI-Test")
         {
+            server = StartSlapd();
+        }
+
+        /// <param name="name">names the test folder and the test CA</param>
+        protected TiStandIns(string name)
+        {
+            Dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             File.WriteAllText(Path.Combine(Dir, "san.cnf"), "subjectAltName=IP:127.0.0.1,DNS:127.0.0.1,DNS:localhost\n");
-            Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=fenlaNex-TI-Test-CA -keyout ca.key -out ca.crt");
+            Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=fenlaNex-{name}-CA -keyout ca.key -out ca.crt");
             Run("openssl", "req -newkey rsa:2048 -nodes -subj /CN=127.0.0.1 -keyout server.key -out server.csr");
             Run("openssl", "x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 2 -extfile san.cnf -out server.crt");
             // Mono reads only the legacy PKCS#12 encryption.
@@ -45,23 +55,13 @@ namespace fenlaNex.Connect.TI.Tests
             addedTrustFiles = TrustFiles().Except(before).ToArray();
             ServerCertificate = new X509Certificate2(Path.Combine(Dir, "server.p12"), Password);
 
-            Konnektor = new KonnektorServer(FreePort(), "123456");
+            Konnektor = new KonnektorServer(Loopback.FreePort(), "123456");
             Konnektor.Start();
             Kim = new KimMailServer(SmtpPort, Pop3Port, Path.Combine(Dir, "mailboxes"), ServerCertificate);
             Kim.Start();
-            slapd = StartSlapd();
         }
 
         public string SdsUrl => Konnektor.BaseUrl + "/connector.sds";
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         public void Control(string command) => new WebClient().DownloadString(Konnektor.BaseUrl + "/control/" + command);
 
@@ -95,6 +95,33 @@ namespace fenlaNex.Connect.TI.Tests
             throw new InvalidOperationException("slapd did not start");
         }
 
+        /// <summary>
+        /// A one-page PDF with the given title and text, its cross-reference offsets counted here.
+        /// </summary>
+        public static byte[] MinimalPdf(string title)
+        {
+            var content = $"BT /F1 12 Tf 72 720 Td ({title}) Tj ET";
+            var objects = new[]
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 5 0 R /Resources << /Font << /F1 6 0 R >> >> >>",
+                $"<< /Title ({title}) >>", $"<< /Length {content.Length} >>\nstream\n{content}\nendstream",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
+            };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (var i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+            }
+            var xref = pdf.Length;
+            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
+            offsets.ForEach(o => pdf.Append($"{o:0000000000} 00000 n \n"));
+            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R /Info 4 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+
         private void Run(string file, string arguments)
         {
             var process = Process.Start(new ProcessStartInfo(file, arguments) { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true });
@@ -112,7 +139,7 @@ namespace fenlaNex.Connect.TI.Tests
 
         public void Dispose()
         {
-            try { if (!slapd.HasExited) slapd.Kill(); } catch (Exception) { }
+            try { if (!server.HasExited) server.Kill(); } catch (Exception) { }
             Kim.Dispose();
             Konnektor.Dispose();
             foreach (var file in addedTrustFiles) File.Delete(file);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using System.Text;
 using System.Threading.Tasks;
 using fenlaNex.Connect.TI.Infrastructure.Kim;
 using fenlaNex.Connect.TI.Services;
@@ -91,7 +90,7 @@ namespace fenlaNex.Connect.TI.Tests
             var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),
                 Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
             var unsigned = Path.Combine(standIns.Dir, "brief.pdf");
-            File.WriteAllBytes(unsigned, MinimalPdf("Muster 6"));
+            File.WriteAllBytes(unsigned, TiStandIns.MinimalPdf("Muster 6"));
             var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(File.ReadAllBytes(unsigned)) } };
 
             var jobNumber = await signer.GetJobNumberAsync();
@@ -111,7 +110,7 @@ namespace fenlaNex.Connect.TI.Tests
         {
             var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),
                 Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
-            var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(MinimalPdf("x")) } };
+            var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(TiStandIns.MinimalPdf("x")) } };
 
             var smcb = await CardHandleAsync("SMC-B");
             var fault = await Assert.ThrowsAsync<FaultException<System.Net.WebException>>(() =>
@@ -129,7 +128,7 @@ namespace fenlaNex.Connect.TI.Tests
             Directory.CreateDirectory(inbox);
             var pdf = new KbvAttachment { FilePath = Path.Combine(files, "brief.pdf"), FileName = "brief.pdf" };
             var xml = new KbvAttachment { FilePath = Path.Combine(files, "brief.xml"), FileName = "brief.xml" };
-            File.WriteAllBytes(pdf.FilePath, MinimalPdf("Arztbrief"));
+            File.WriteAllBytes(pdf.FilePath, TiStandIns.MinimalPdf("Arztbrief"));
             File.WriteAllText(xml.FilePath, "<ClinicalDocument/>");
             new KbvAttachmentProvider(pdf).ProvideDataForEarztbriefUnsignedPdf();
             new KbvAttachmentProvider(xml).ProvideDataForEarztbriefXml();
@@ -175,7 +174,7 @@ namespace fenlaNex.Connect.TI.Tests
         [Fact]
         public async Task ReceivesPushedCardInsertedEvent()
         {
-            var port = TiStandIns.FreePort();
+            var port = Loopback.FreePort();
             var received = new TaskCompletionSource<EventMessageReceivedArgs>();
             // The event server disposes the certificate it is given, so it gets its own copy.
             using (var eventServer = new ConnectorEventSslServer(port, new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(standIns.Dir, "server.p12"), TiStandIns.Password)))
@@ -196,32 +195,6 @@ namespace fenlaNex.Connect.TI.Tests
                 Assert.Equal(EventTopic.CardInserted, pushed.Topic);
                 Assert.Contains(pushed.Parameters, p => p.Key == "CardHandle" && p.Value.StartsWith("HBA-"));
             }
-        }
-
-        /// <summary>
-        /// A one-page PDF with the given title, its cross-reference offsets counted here.
-        /// </summary>
-        private static byte[] MinimalPdf(string title)
-        {
-            var objects = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] >>",
-                $"<< /Title ({title}) >>"
-            };
-            var pdf = new StringBuilder("%PDF-1.4\n");
-            var offsets = new List<int>();
-            for (var i = 0; i < objects.Length; i++)
-            {
-                offsets.Add(pdf.Length);
-                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
-            }
-            var xref = pdf.Length;
-            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n");
-            offsets.ForEach(o => pdf.Append($"{o:0000000000} 00000 n \n"));
-            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R /Info 4 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-            return Encoding.ASCII.GetBytes(pdf.ToString());
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using fenlaNex.Connect.Core;
 using fenlaNex.Connect.Core.Import;
-using fenlaNex.Connect.Core.Proxy;
 using fenlaNex.Connect.Core.Transform;
 using fenlaNex.Core.Api.V2.Common;
 using fenlaNex.Core.Api.V2.Request.Order.Prepare;
@@ -133,22 +132,8 @@ public class TransformTests : IDisposable
         Assert.Equal(new[] { "auftrag_hpv", "auftrag_zyto" }, values.Elements("component").Select(c => (string)c.Attribute("name")));
     }
 
-    private class TestInvoker : IPluginInvoker
+    private class TestInvoker : global::TestInvoker
     {
-        public List<string> Messages { get; } = new List<string>();
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public string[] AllowedComponents => new string[0];
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated;
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(Action action) => action();
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = Environment.GetEnvironmentVariable(name)) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, ProxyCredentialResolveCallback callback) { action(); return true; }
-        public Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, ProxyCredentialResolveCallback callback) => action().ContinueWith(_ => true);
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) => Messages.Add("file " + filePath);
+        public override void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) => Messages.Add("file " + filePath);
     }
 }

@@ -252,24 +252,11 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
             return messages;
         }
 
-        private class TestInvoker : IPluginInvoker
+        private class TestInvoker : global::TestInvoker
         {
             private readonly Form main;
             public TestInvoker(Form main) => this.main = main;
-            public string[] AllowedComponents => new string[0];
-            public string ClientName => "test";
-            public bool IsCustomerBranded => false;
-            public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-            public string AppendClientHash(string value) => value + "_test";
-            public string AppendClientHash(string prefix, string postfix) => prefix + postfix + "_test";
-            public void InvokeOnMainThread(Action action) { if (main.InvokeRequired) main.Invoke(action); else action(); }
-            public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-            public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") { }
-            public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-            public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-            public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-            public async Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-            public void NotifyOnOutputFileGenerated(Core.Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
+            public override void InvokeOnMainThread(Action action) { if (main.InvokeRequired) main.Invoke(action); else action(); }
         }
     }
 }

@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -168,16 +164,11 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllText(path, message.Value, Encoding.GetEncoding("ISO-8859-1"));
             }
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", "LabServer.exe"));
-            using (var lab = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} Username=praxis Password=geheim TwoFactorCode={twoFactorCode} \"DataFolder={data}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true }))
+            int port = Loopback.FreePort();
+            using (var lab = Loopback.StartLabServer(port, $"Username=praxis Password=geheim TwoFactorCode={twoFactorCode} \"DataFolder={data}\""))
             {
                 try
                 {
-                    for (int i = 0; i < 100 && !Listening(port); i++) Thread.Sleep(100);
                     server.ServerAddress = $"http://127.0.0.1:{port}/";
                     // The configuration as the host stores it: the password protected like the plugin's Crypt does.
                     string password = server.Password;
@@ -206,12 +197,6 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Tests
             }
         }
 
-        private static bool Listening(int port)
-        {
-            try { using (new TcpClient("127.0.0.1", port)) return true; }
-            catch (SocketException) { return false; }
-        }
-
         private class MemorySource : ILdtSource
         {
             public Stream Data { get; set; }
@@ -233,26 +218,6 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Tests
                 markDeviceAsTrusted = false;
                 return Answered;
             }
-        }
-
-        private class TestInvoker : IPluginInvoker
-        {
-            public TestInvoker(string[] components) => AllowedComponents = components;
-            public BlockingCollection<string> Messages { get; } = new BlockingCollection<string>();
-            public string[] AllowedComponents { get; }
-            public string ClientName => "test";
-            public bool IsCustomerBranded => false;
-            public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-            public string AppendClientHash(string value) => value + "_test";
-            public string AppendClientHash(string prefix, string postfix) => prefix + postfix + "_test";
-            public void InvokeOnMainThread(Action action) => action();
-            public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-            public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Add(message);
-            public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-            public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-            public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-            public async Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-            public void NotifyOnOutputFileGenerated(Core.Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
         }
     }
 }

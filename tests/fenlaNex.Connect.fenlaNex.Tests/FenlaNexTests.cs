@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using fenlaNex.Connect.Core;
@@ -26,10 +25,7 @@ namespace fenlaNex.Connect.fenlaNex.Tests
     {
         private static Server StartServer(string senders)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = Loopback.FreePort();
             var server = new Server(new Settings { Port = port, Username = "praxis", Password = "geheim", TwoFactorCode = "", Senders = senders, DataFolder = Path.Combine(Path.GetTempPath(), "labdata-" + port) });
             server.Start();
             return server;
@@ -222,25 +218,11 @@ namespace fenlaNex.Connect.fenlaNex.Tests
         public void Invoke(Action action) => control.Invoke(action);
     }
 
-    internal class TestInvoker : IPluginInvoker
+    internal class TestInvoker : global::TestInvoker
     {
-        public TestInvoker(UiThread ui) => Ui = ui;
+        public TestInvoker(UiThread ui) : base("fenlanex") => Ui = ui;
         public UiThread Ui { get; }
-        public string[] AllowedComponents => new[] { "fenlanex" };
-        public string ClientName => "test";
-        public bool IsCustomerBranded => false;
-        public event PluginOutputFileGeneratedEvent OutputFileGenerated;
-        public void RaiseOutputFileGenerated(TransformData[] data, string path, byte[] content, string title) =>
-            OutputFileGenerated?.Invoke(this, new PluginOutputFileGeneratedEventArgs(data, path, content, title));
-        public string AppendClientHash(string value) => value;
-        public string AppendClientHash(string prefix, string postfix) => prefix + postfix;
-        public void InvokeOnMainThread(Action action) { if (Ui == null) action(); else Ui.Invoke(action); }
-        public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-        public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Console.WriteLine(messageType + ": " + message);
-        public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-        public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-        public bool ExecuteWithProxySupport(Action action, ProxyCredentialResolveCallback callback) { action(); return true; }
-        public async System.Threading.Tasks.Task<bool> ExecuteWithProxySupportAsync(Func<System.Threading.Tasks.Task> action, ProxyCredentialResolveCallback callback) { await action(); return true; }
-        public void NotifyOnOutputFileGenerated(TransformData[] data, string filePath, byte[] fileContent, string title) { }
+        public override void InvokeOnMainThread(Action action) { if (Ui == null) action(); else Ui.Invoke(action); }
+        public override void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Console.WriteLine(messageType + ": " + message);
     }
 }
