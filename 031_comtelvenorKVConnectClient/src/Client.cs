@@ -9,7 +9,6 @@ using com.telvenor.KVConnectClient.Csr;
 using com.telvenor.KVConnectClient.LDAP;
 using com.telvenor.KVConnectClient.Mime;
 using com.telvenor.KVConnectClient.Provider;
-using com.telvenor.KVConnectClient.Provider.Direct;
 using com.telvenor.KVConnectClient.Provider.Rest;
 using System.Security.Cryptography.X509Certificates;
 using com.telvenor.KVConnectClient.System;
@@ -407,7 +406,7 @@ namespace com.telvenor.KVConnectClient
 					using (FileStream fs = new FileStream(mailKeyStore, FileMode.Open))
 					{
 						// pin must not be null here, or ToCharArray throws outside the try.
-						mailKS = new Pkcs12Store(fs, pin.ToCharArray());
+						mailKS = CryptoUtil.LoadPkcs12Store(fs, pin.ToCharArray());
 					}
 				}
 				catch (Exception e) 
@@ -415,7 +414,7 @@ namespace com.telvenor.KVConnectClient
 					// A keystore that cannot be read is replaced by an empty one and later
 					// overwritten, so its old entries are lost.
 					Logger.Error("Fehler beim laden des KeyStore: " + e.ToString());
-					mailKS = new Pkcs12Store();
+					mailKS = new Pkcs12StoreBuilder().Build();
 				}
 				
 				// alle Zertifkate löschen, bis keins mehr vorhanden ist

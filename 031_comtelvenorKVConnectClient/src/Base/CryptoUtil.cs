@@ -40,12 +40,22 @@ namespace com.telvenor.KVConnectClient.Base
         /// <returns></returns>
         public static Pkcs12Store CreatePkcs12Store(string keyStoreFileName, string ksPassword)
         {
-            Pkcs12Store ks = new Pkcs12Store();            
+            Pkcs12Store ks = new Pkcs12StoreBuilder().Build();            
             using (FileStream s = new FileStream(keyStoreFileName, FileMode.Create))
             {
                 ks.Save(s, ksPassword.ToCharArray(), new SecureRandom());
             }
 
+            return ks;
+        }
+
+        /// <summary>
+        /// Laden eines Store (PKCS12)
+        /// </summary>
+        public static Pkcs12Store LoadPkcs12Store(Stream input, char[] password)
+        {
+            Pkcs12Store ks = new Pkcs12StoreBuilder().Build();
+            ks.Load(input, password);
             return ks;
         }
 

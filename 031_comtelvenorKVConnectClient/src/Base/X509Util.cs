@@ -38,7 +38,7 @@ namespace com.telvenor.KVConnectClient.Base
 
             ISignatureFactory signatureFactory = new Asn1SignatureFactory(signAlg, pair.Private);
             // The request carries no extra attributes (null).
-            Pkcs10CertificationRequest pkcs10CertificationRequest = new Pkcs10CertificationRequest(signatureFactory, subjectDN, pair.Public, null, pair.Private);
+            Pkcs10CertificationRequest pkcs10CertificationRequest = new Pkcs10CertificationRequest(signatureFactory, subjectDN, pair.Public, null);
             
             return pkcs10CertificationRequest;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.DirectoryServices.Protocols;
+using LdapForNet;
+using static LdapForNet.Native.Native;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 
@@ -32,69 +33,18 @@ namespace com.telvenor.KVConnectClient.LDAP
 				// synchronised between threads.
 				if (ldapConnection == null)
 				{
-					ldapConnection = new LdapConnection(new LdapDirectoryIdentifier(KVCSystem.Ldap))
-					{
-						AuthType = AuthType.Anonymous
-					};
+					ldapConnection = new LdapConnection();
 
-					
-					//verbindungs-optionen einstellen
-					var options = ldapConnection.SessionOptions;
-					options.ProtocolVersion = 3;
-					// Connection uses LDAP v3 over SSL with anonymous bind.
-					options.SecureSocketLayer = true;
-					options.VerifyServerCertificate = new VerifyServerCertificateCallback(delegate (LdapConnection connection, X509Certificate cert)
-					{
-						var cert2 = new X509Certificate2(cert);
-						// If the machine's default verification passes, the certificate is
-						// accepted at once.
-						var verifyCert2Result = cert2.Verify();
-						if (verifyCert2Result == false)
-						{
-							Logger.Debug(String.Format("VerifyServerCertificate Verify {0} {1}", verifyCert2Result, cert2.FriendlyName));
-							
-							var chain = new X509Chain();
-							
-							Logger.Trace("Chain Information");
-							// Retries with a chain built without a revocation check, so a
-							// certificate whose revocation status cannot be fetched may still be
-							// accepted.
-							chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-							Logger.Trace(String.Format("Chain revocation flag: {0}", chain.ChainPolicy.RevocationFlag));
-							Logger.Trace(String.Format("Chain revocation mode: {0}", chain.ChainPolicy.RevocationMode));
-							Logger.Trace(String.Format("Chain verification flag: {0}", chain.ChainPolicy.VerificationFlags));
-							Logger.Trace(String.Format("Chain verification time: {0}", chain.ChainPolicy.VerificationTime));
-							// These values are logged before Build, so the status length shown is
-							// that of an unbuilt chain.
-							Logger.Trace(String.Format("Chain status length: {0}", chain.ChainStatus.Length));
-							Logger.Trace(String.Format("Chain application policy count: {0}", chain.ChainPolicy.ApplicationPolicy.Count));
-							Logger.Trace(String.Format("Chain certificate policy count: {0} {1}", chain.ChainPolicy.CertificatePolicy.Count, Environment.NewLine));
+					// Connection uses LDAP v3 over SSL with anonymous bind; the TLS stream checks the
+					// server certificate's chain and host name against the machine's trusted roots.
+					string[] hostPort = KVCSystem.Ldap.Split(':');
+					ldapConnection.Connect(hostPort[0], int.Parse(hostPort[1]), LdapSchema.LDAPS, LdapVersion.LDAP_VERSION3);
 
-							verifyCert2Result=chain.Build(cert2);
-
-							if(verifyCert2Result==false)
-							{
-								foreach (X509ChainStatus chainStatus in chain.ChainStatus)
-								{
-									Logger.Debug(String.Format("{0} -- > {1}", chainStatus.Status, chainStatus.StatusInformation));
-								}
-							}
-
-							Logger.Debug(String.Format("VerifyServerCertificate X509Chain build {0} {1}", verifyCert2Result, cert2.FriendlyName));
-
-						}
-						// Returning false makes the SSL handshake fail and Bind throw.
-						return verifyCert2Result;
-					});
-					
 					// Bind runs inside the getter, so the first property access can throw on
 					// network or certificate failure.
-					ldapConnection.Bind();
+					ldapConnection.Bind(LdapAuthType.Anonymous, new LdapCredential());
 
-					if (options.SecureSocketLayer)
-					{
-						Logger.Debug("SSL for encryption is enabled - SSL information:" + options.SecureSocketLayer.ToString());
-					}
+					Logger.Debug("SSL for encryption is enabled");
 				}
 				return ldapConnection;
 			}
@@ -121,10 +71,7 @@ namespace com.telvenor.KVConnectClient.LDAP
 			var finderString = "(" + searchOption.Value + "=" + EscapeFilterValue(filter) + ")";
 			// Search covers the whole subtree below the fixed users base and fetches only the
 			// listed attributes.
-			SearchRequest searchRequest = new SearchRequest("ou=users,dc=kv-safenet,dc=de", finderString,   
-
-															SearchScope.Subtree 
-															,
+			IList<LdapEntry> entries = LdapConnection.Search("ou=users,dc=kv-safenet,dc=de", finderString,   
 
 															new String[]{LdapConstants.LDAP_UNIQUE,
 																		LdapConstants.LDAP_CN,
@@ -138,13 +85,11 @@ namespace com.telvenor.KVConnectClient.LDAP
 																		LdapConstants.LDAP_STREET,
 																		LdapConstants.LDAP_LOCATION,			
 																		LdapConstants.LDAP_POSTALCODE
-															});   
+															}, LdapSearchScope.LDAP_SCOPE_SUB);   
 			
-			SearchResponse searchResponse = (SearchResponse)LdapConnection.SendRequest(searchRequest);
-
-			Logger.Debug(finderString + " Entries-Count: " + searchResponse.Entries.Count);
+			Logger.Debug(finderString + " Entries-Count: " + entries.Count);
 			List<AccountInfo> retVal = new List<AccountInfo>();
-			foreach (SearchResultEntry enrty in searchResponse.Entries)
+			foreach (LdapEntry enrty in entries)
 			{
 				AccountInfo accountInfo = new AccountInfo();
 				accountInfo.UId = GetAttributValue(enrty, LdapConstants.LDAP_UNIQUE);
@@ -178,9 +123,9 @@ namespace com.telvenor.KVConnectClient.LDAP
 			return value.Replace("\\", "\\5c").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
 		}
 
-		private String GetAttributValue(SearchResultEntry entry, String attributeName)
+		private String GetAttributValue(LdapEntry entry, String attributeName)
 		{
-			if (entry.Attributes.Contains(attributeName))  
+			if (entry.Attributes.ContainsKey(attributeName))  
 			{
 				var attrib = entry.Attributes[attributeName];
 				// A single value is returned as is; several are joined, e.g. "a, b".

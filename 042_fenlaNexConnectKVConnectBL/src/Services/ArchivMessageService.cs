@@ -86,8 +86,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
                         if (this.Type == ArchivType.Outbox)
                         {
                             mi.State = string.IsNullOrWhiteSpace(amin.MdnId) ? 
-                                        MessageMetaInfoWithState.MessageState.GesendetKeineMDN : 
-                                        MessageMetaInfoWithState.MessageState.GesendetMitMDN;
+                                        MessageMetaInfoWithState.MessageState.Versendet : 
+                                        MessageMetaInfoWithState.MessageState.VersendetMdn;
                         } else if(this.Type == ArchivType.Inbox)
                         {
                             mi.State = MessageMetaInfoWithState.MessageState.Empfangen;

@@ -74,7 +74,7 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
                         // The stream is closed right after loading, the loaded store stays usable.
                         using (var fs = new FileStream(keyStoreFile, FileMode.Open))
                         {
-                            keyStore = new Pkcs12Store(fs, pin.ToCharArray());
+                            keyStore = com.telvenor.KVConnectClient.Base.CryptoUtil.LoadPkcs12Store(fs, pin.ToCharArray());
                         }
                         keyStoreState = "Keystore i.O.";
                     }

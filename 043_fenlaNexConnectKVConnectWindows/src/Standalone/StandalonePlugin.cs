@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Telvenor.SmartCardManager;
 using fenlaNex.Connect.ValraRo.BL.Configuration;
 using fenlaNex.Connect.ValraRo.BL.Services;
-using fenlaNex.Connect.ValraRo.Windows;
 using fenlaNex.Connect.KVConnect.BL.Standalone;
 using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
 using fenlaNex.Connect.KVConnect.Windows.Standalone.Configuration;
@@ -253,7 +252,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone
             {
                 switch (jobConfig.Type)
                 {
-                    case BL.Models.JobTypes.Receive:
+                    case BL.Models.JobTypes.GetLdtBefund:
                         {
                             using (var f = new LDT.LDTAbrufStatusForm(jobConfig, userConfig, this))
                             {

@@ -124,7 +124,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override ValidateResult Validate(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				return this.Validate(msg);
@@ -168,7 +168,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override byte[] Sign(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				msg = this.Sign(msg);
@@ -192,7 +192,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override bool IsSigned(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				return IsSigned(msg);
@@ -212,7 +212,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override byte[] Unsign(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				msg = this.Unsign(msg);
@@ -329,7 +329,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override byte[] Encrypt(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				msg = this.Encrypt(msg);
@@ -352,7 +352,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override bool IsEncrypted(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				return IsEncrypted(msg);
@@ -371,7 +371,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public override byte[] Decrypt(byte[] mimeMessage)
 		{
-			using (MemoryStream ms = new System.IO.MemoryStream(mimeMessage))
+			using (MemoryStream ms = new global::System.IO.MemoryStream(mimeMessage))
 			{
 				var msg = MimeMessage.Load(ms);
 				msg = this.Decrypt(msg);

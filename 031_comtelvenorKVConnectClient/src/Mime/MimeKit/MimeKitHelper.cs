@@ -8,14 +8,14 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
     /// Static helpers around MimeKit for converting, reading headers and moving attachments in and
     /// out of parts.
     /// </summary>
-    public abstract class MimeKitHelper {
+    public static class MimeKitHelper {
         /// <summary>
         /// Marker put before file names so MimeKit writes them as it would a value not starting
         /// with a quote; it is cut from the serialised text in ToByteArray.
         /// </summary>
         private const string REPLACE_TO_EMPTY_STRING = "#'REPLACE_TO_EMPTY'#";
 
-        public static byte[] ToByteArray(MimeMessage msg) {
+        public static byte[] ToByteArray(this MimeMessage msg) {
             byte[] raw;
 
             using (MemoryStream memStream = new MemoryStream()) {
@@ -27,11 +27,11 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
                 raw = memStream.ToArray();
                 // Round trip through UTF-8 is needed to strip the marker; bytes that are not valid
                 // UTF-8 are altered by it.
-                string msgStr = System.Text.Encoding.UTF8.GetString(raw);
+                string msgStr = global::System.Text.Encoding.UTF8.GetString(raw);
                 if (!string.IsNullOrEmpty(msgStr)) {
                     msgStr = msgStr.Replace(REPLACE_TO_EMPTY_STRING, "");
                 }
-                raw = System.Text.Encoding.UTF8.GetBytes(msgStr);
+                raw = global::System.Text.Encoding.UTF8.GetBytes(msgStr);
             }
 
             return raw;
@@ -103,7 +103,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         public static string GetHeaderValue(HeaderList headers, string headerKey) {
             foreach (Header hd in headers) {
                 if (hd.Field.ToLower().Equals(headerKey.ToLower())) {
-                    return hd.GetValue(System.Text.Encoding.Default)?.Trim();
+                    return hd.GetValue(global::System.Text.Encoding.Default)?.Trim();
                 }
             }
             return null;
@@ -122,7 +122,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
                 part.ContentType.Charset = ((TextFileAttachment)attach).Charset;
             }
             part.ContentTransferEncoding = ContentEncoding.Base64;
-            part.ContentObject = new ContentObject(new MemoryStream(attach.Content), ContentEncoding.Default);
+            part.Content = new MimeContent(new MemoryStream(attach.Content), ContentEncoding.Default);
             if (!string.IsNullOrEmpty(attach.Description)) {
                 part.Headers.Add(new Header(HeaderId.ContentDescription, attach.Description));
             }
@@ -162,7 +162,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
             }
             byte[] content = null;
             using (MemoryStream memoryStream = new MemoryStream()) {
-                part.ContentObject.DecodeTo(memoryStream);
+                part.Content.DecodeTo(memoryStream);
                 content = memoryStream.ToArray();
             }
             T attach = (T)Activator.CreateInstance(

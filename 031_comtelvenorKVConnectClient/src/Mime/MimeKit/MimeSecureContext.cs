@@ -12,13 +12,16 @@ using System;
 using System.IO;
 using Org.BouncyCastle.Utilities.Collections;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using System.Threading.Tasks;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 namespace com.telvenor.KVConnectClient.Mime.MimeKit {
     /// <summary>
     /// S/MIME context holding one own certificate and key plus a cache of recipient certificates
     /// keyed by lower-cased e-mail address.
     /// </summary>
-    public class MimeSecureContext : SecureMimeContext {
+    public class MimeSecureContext : BouncyCastleSecureMimeContext {
         public X509Certificate Certificate { get; private set; }
         AsymmetricKeyParameter PrivateKey { get; set; }
         public Dictionary<string, X509Certificate> CertificateCache { get; private set; }
@@ -36,15 +39,19 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// Does not look at the mailbox; true as soon as any recipient certificate is cached, so a
         /// missing one fails later in GetCmsRecipient.
         /// </summary>
-        public override bool CanEncrypt(MailboxAddress mailbox) {
+        public override bool CanEncrypt(MailboxAddress mailbox, CancellationToken cancellationToken = default) {
             return Certificate != null && CertificateCache.Count > 0;
         }
 
-        public override bool CanSign(MailboxAddress signer) {
+        public override bool CanSign(MailboxAddress signer, CancellationToken cancellationToken = default) {
             return Certificate != null && PrivateKey != null;
         }
 
-        public override void Import(Stream stream, string password) {
+        public override void Import(Stream stream, string password, CancellationToken cancellationToken = default) {
+            throw new NotImplementedException();
+        }
+
+        public override Task ImportAsync(Stream stream, string password, CancellationToken cancellationToken = default) {
             throw new NotImplementedException();
         }
 
@@ -53,7 +60,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// containing '@' and the common name with spaces as dots. The first certificate for a key
         /// is kept and later ones are ignored.
         /// </summary>
-        public override void Import(X509Certificate certificate) {
+        public override void Import(X509Certificate certificate, CancellationToken cancellationToken = default) {
             string email = certificate.GetCommonName();
             if (email.IndexOf("@") < 0) {
                 string e = certificate.GetSubjectEmailAddress();
@@ -74,21 +81,25 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
             }
         }
 
-        public override void Import(X509Crl crl) {
+        public override void Import(X509Crl crl, CancellationToken cancellationToken = default) {
             throw new NotImplementedException();
         }
 
+        protected override DateTime GetNextCertificateRevocationListUpdate(Org.BouncyCastle.Asn1.X509.X509Name issuer) {
+            return DateTime.MaxValue;
+        }
 
-        protected override X509Certificate GetCertificate(IX509Selector selector) {
+
+        protected override X509Certificate GetCertificate(ISelector<X509Certificate> selector) {
             throw new NotImplementedException();
         }
 
         /// <summary>
         /// Empty list: no revocation lists are consulted.
         /// </summary>
-        protected override IX509Store GetCertificateRevocationLists() {
+        protected override IStore<X509Crl> GetCertificateRevocationLists() {
             List<X509Crl> collection = new List<X509Crl>();
-            return X509StoreFactory.Create("Crl/Collection", new X509CollectionStoreParameters(collection));
+            return CollectionUtilities.CreateStore(collection);
         }
 
         /// <summary>
@@ -115,7 +126,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// <summary>
         /// Own and all cached certificates are offered as chain members.
         /// </summary>
-        protected override IX509Store GetIntermediateCertificates() {
+        protected override IStore<X509Certificate> GetIntermediateCertificates() {
             var certStore = new X509CertificateStore();
             certStore.Add(Certificate);
             foreach (var cert in CertificateCache.Values) {
@@ -124,7 +135,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
             return certStore;
         }
 
-        protected override AsymmetricKeyParameter GetPrivateKey(IX509Selector selector) {
+        protected override AsymmetricKeyParameter GetPrivateKey(ISelector<X509Certificate> selector) {
             return selector.Match(Certificate) ? PrivateKey : null;
         }
 
@@ -132,14 +143,14 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// Anchors come from the current user's Root, TrustedPeople and TrustedPublisher stores
         /// only, not the local machine stores.
         /// </summary>
-        protected override HashSet GetTrustedAnchors() {
+        protected override ISet<TrustAnchor> GetTrustedAnchors() {
             StoreName[] stores = {
                 StoreName.Root,
                 StoreName.TrustedPeople,
                 StoreName.TrustedPublisher
             };
 
-            var anchors = new HashSet();
+            var anchors = new HashSet<TrustAnchor>();
 
             foreach (var name in stores) {
                 X509Store store = new X509Store(name, StoreLocation.CurrentUser);

@@ -88,7 +88,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest
 							{
 								using (FileStream fileStream = new FileStream(mailkeystoreFile, FileMode.Open))
 								{
-									keystore = new Pkcs12Store(fileStream, pin.ToCharArray());
+									keystore = Base.CryptoUtil.LoadPkcs12Store(fileStream, pin.ToCharArray());
 								}
 							}
 							catch (Exception ex)
@@ -201,8 +201,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest
 				byte[] certBytes = await GetCertificateAsync(account.UId,cancellationToken).ConfigureAwait(false);
 				Logger.Debug("Zertifikat Bytes:" + certBytes.Length);
 
-				X509Certificates.X509Certificate cert = new X509Certificates.X509Certificate();
-				cert.Import(certBytes);
+				X509Certificates.X509Certificate cert = new X509Certificates.X509Certificate(certBytes);
 				return cert;
 			}
 			catch (Exception e)

@@ -2,7 +2,6 @@ using fenlaNex.Connect.ValraRo.BL.Services;
 using fenlaNex.Connect.KVConnect.BL.Processing;
 using fenlaNex.Connect.KVConnect.BL.Services;
 using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
-using fenlaNex.Connect.KVConnect.BL.Util;
 using fenlaNex.Core.Api.V2.Request.Order;
 using fenlaNex.Core.Common.PrintedDocument;
 using com.telvenor.KVConnectClient.Messages.SoldaVia;
@@ -574,9 +573,9 @@ namespace fenlaNex.Connect.KVConnect.BL.Process.SoldaVia
                     feedbackInfo.SigningStatus = (CancelWork ? fenlaNex.Core.Common.PrintedDocument.SigningStatus.Failed : fenlaNex.Core.Common.PrintedDocument.SigningStatus.Finished);
                 }
             }
-            // Feedback is sent only when there are remote documents. A failure in this call
+            // Feedback is sent only when a fenlaNex server is set and there are remote documents. A failure in this call
             // escapes the method.
-            if (!string.IsNullOrWhiteSpace(FenlaNexService.Instance.Uri.ToString()) && FeedbackInfos.Any())
+            if (!string.IsNullOrWhiteSpace(FenlaNexService.Instance.Uri?.ToString()) && FeedbackInfos.Any())
             {
                 FenlaNexService.Instance.FeedbackAsync(FeedbackInfos, FenlaNexService.Instance.Uri).GetAwaiter().GetResult();
             }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BrightIdeasSoftware;
 using com.telvenor.KVConnectClient.Messages;
 using fenlaNex.Connect.KVConnect.BL.Models;
 using fenlaNex.Connect.KVConnect.BL.Processing.LDT;
@@ -54,7 +53,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label2;
-        private BrightIdeasSoftware.ObjectListView LieferungenListView;
+        private System.Windows.Forms.ListView LieferungenListView;
 
         public KVCUserConfig UserConfig { get; private set; }
         public JobConfig JobConfig { get; private set; }
@@ -216,7 +215,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
                             break;
                     }
 
-                    LieferungenListView.ClearObjects();
+                    LieferungenListView.Items.Clear();
                     var dataSource = new List<LieferungInfo>();
                     if (StateInfo.LieferungMsgIds != null)
                     {
@@ -261,9 +260,9 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
                     // only. Later fills just swap the objects so headers and widths stay.
                     if (LieferungenListView.Columns.Count == 0)
                     {
-                        Generator.GenerateColumns(LieferungenListView, dataSource, true);
+                        LieferungenListView.GenerateColumns(typeof(LieferungInfo));
                         LieferungenListView.SetObjects(dataSource);
-                        LieferungenListView.AllColumns.ToList().ForEach(x =>
+                        LieferungenListView.Columns.Cast<ColumnHeader>().ToList().ForEach(x =>
                         {
                             x.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
                         });
@@ -274,7 +273,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
                             new Tuple<String, String>("Mdn", "Eingangsbestätigung"),
                             new Tuple<String, String>("State", "Status")
                         };
-                        LieferungenListView.AllColumns.ToList().ForEach(x =>
+                        LieferungenListView.Columns.Cast<ColumnHeader>().ToList().ForEach(x =>
                         {
                             foreach (var colNameKey in renameColumsKeyName)
                             {
@@ -350,9 +349,9 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
 
         private async void OnLieferungListDoubleClick(object sender, EventArgs e)
         {
-            if (LieferungenListView.SelectedItem != null)
+            if (LieferungenListView.SelectedItems.Count > 0)
             {
-                var selected = LieferungenListView.SelectedItem.RowObject as LieferungInfo;
+                var selected = LieferungenListView.SelectedItems[0].Tag as LieferungInfo;
 
                 if(StateInfo != null && !string.IsNullOrEmpty(selected?.Message))
                 {
@@ -400,7 +399,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
             {
                 try
                 {
-                    Message msg = await service.GetMessageAsync(msgId, cancellationToken);
+                    var msg = await service.GetMessageAsync(msgId, cancellationToken);
                     if(msg != null)
                     {
                         using (var showMessageForm = new MessageForm(msg))
@@ -439,7 +438,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
             this.RefreshButton = new System.Windows.Forms.Button();
             this.DeleteButton = new System.Windows.Forms.Button();
             this.AblaufGroupBox = new System.Windows.Forms.GroupBox();
-            this.LieferungenListView = new BrightIdeasSoftware.ObjectListView();
+            this.LieferungenListView = new System.Windows.Forms.ListView();
             this.StatusText = new System.Windows.Forms.TextBox();
             this.StatusDateText = new System.Windows.Forms.TextBox();
             this.TriggerMdnDateText = new System.Windows.Forms.TextBox();
@@ -453,7 +452,6 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.AblaufGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.LieferungenListView)).BeginInit();
             this.SuspendLayout();
             // 
             // AblaufLabel
@@ -672,7 +670,6 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
             this.Text = "LDTAbrufStatusForm";
             this.AblaufGroupBox.ResumeLayout(false);
             this.AblaufGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.LieferungenListView)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -1,4 +1,3 @@
-using BrightIdeasSoftware;
 using fenlaNex.Connect.KVConnect.BL.Wrapper;
 using System.Collections;
 using System.Windows.Forms;
@@ -24,9 +23,9 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
         {
             if (col == 3)
             {
-                if (x is OLVListItem xItem && y is OLVListItem yItem)
+                if (x is ListViewItem xItem && y is ListViewItem yItem)
                 {
-                    if (xItem.RowObject is MessageInfoWrapper xRow && yItem.RowObject is MessageInfoWrapper yRow)
+                    if (xItem.Tag is MessageInfoWrapper xRow && yItem.Tag is MessageInfoWrapper yRow)
                     {
                         var xDate = xRow.Date;
                         var yDate = yRow.Date;

@@ -29,16 +29,14 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PostboxForm));
 			this.label1 = new System.Windows.Forms.Label();
 			this.KVCUserComboBox = new System.Windows.Forms.ComboBox();
-			this.MessagesListView = new BrightIdeasSoftware.ObjectListView();
+			this.MessagesListView = new System.Windows.Forms.ListView();
 			this.MsgImageList = new System.Windows.Forms.ImageList(this.components);
 			this.OnlineRadioButton = new System.Windows.Forms.RadioButton();
 			this.ArchivRadioButton = new System.Windows.Forms.RadioButton();
 			this.RefreshButton = new System.Windows.Forms.Button();
 			this.DeleteButton = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)(this.MessagesListView)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -145,11 +143,10 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
 			this.Controls.Add(this.MessagesListView);
 			this.Controls.Add(this.KVCUserComboBox);
 			this.Controls.Add(this.label1);
-			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.Icon = global::fenlaNex.Connect.KVConnect.Windows.Properties.Resources.PostboxForm_Icon;
 			this.Name = "PostboxForm";
 			this.Text = "PostboxForm";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
-			((System.ComponentModel.ISupportInitialize)(this.MessagesListView)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -159,7 +156,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
 
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ComboBox KVCUserComboBox;
-		private BrightIdeasSoftware.ObjectListView MessagesListView;
+		private System.Windows.Forms.ListView MessagesListView;
 		private System.Windows.Forms.RadioButton OnlineRadioButton;
 		private System.Windows.Forms.RadioButton ArchivRadioButton;
 		private System.Windows.Forms.Button RefreshButton;

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BrightIdeasSoftware;
 using com.telvenor.KVConnectClient.Messages;
 using fenlaNex.Connect.CardReader.Infrastructure;
-using fenlaNex.Connect.Core.Services;
 using fenlaNex.Connect.KVConnect.BL.Models;
 using fenlaNex.Connect.KVConnect.BL.Services;
 using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
@@ -209,27 +207,19 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
                     MessageBox.Show(message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            // Columns are generated once, from the first list that is shown. If no columns result,
-            // generation is attempted again on the next refresh.
+            // Columns are generated once, from the public properties of the row type.
             if (MessagesListView.Columns.Count == 0) //Columns werden aufgrund von Dateninhalt der Liste erstellt
             {
-                Generator.GenerateColumns(MessagesListView, this.MessagesList, true);
+                this.MessagesListView.GenerateColumns(typeof(MessageInfoWrapper));
                 this.MessagesListView.SetObjects(this.MessagesList);
-                this.MessagesListView.AllColumns.ToList().ForEach(x => x.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize));
+                this.MessagesListView.Columns.Cast<ColumnHeader>().ToList().ForEach(x => x.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize));
                 if (this.MessagesListView.Columns.Count > 0)
                 {
-                    // The first generated column becomes a 16 pixel attachment indicator. Its
-                    // image key "paperclip" must match the key added to MsgImageList in the
-                    // constructor.
-                    OLVColumn colFirst = (OLVColumn)this.MessagesListView.Columns[0];
+                    // The first generated column becomes a 16 pixel attachment indicator (its
+                    // image is set with the rows below).
+                    ColumnHeader colFirst = this.MessagesListView.Columns[0];
                     colFirst.Text = "";
-                    colFirst.ShowTextInHeader = false;
                     colFirst.Width = 16;
-                    colFirst.ImageGetter = delegate (object rowObject)
-                    {
-                        MessageInfoWrapper m = (MessageInfoWrapper)rowObject;
-                        return m.GetObject().AttachmentCount > 0 ? "paperclip" : null;
-                    };
                 };
                 // Maps generated column names to German header texts. Columns that are not listed
                 // keep their generated header.
@@ -243,14 +233,14 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
                         new Tuple<string, string>("KVCServiceIdentifier", "Dienstkennung"),
                         new Tuple<string, string>("KVCSendingSystem", "Sendersystem")
                 };
-                this.MessagesListView.AllColumns.ToList().ForEach(x =>
+                this.MessagesListView.Columns.Cast<ColumnHeader>().ToList().ForEach(x =>
                 {
                     foreach (var column in renameColumsKeyName)
                     {
                         if (column.Item1.Equals(x.Name))
                         {
-                            // Only the header text changes. The column Name stays the same, which
-                            // is what the "Date" lookup below relies on.
+                            // Only the header text changes. The column Name stays the property name,
+                            // which SetObjects reads the cell values by.
                             x.Text = column.Item2;
                         }
                     }
@@ -260,25 +250,22 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
 
             if (this.MessagesListView.Columns.Count > 0)
             {
-                OLVColumn colFirst = (OLVColumn)this.MessagesListView.Columns[0];
+                ColumnHeader colFirst = this.MessagesListView.Columns[0];
                 // The attachment column is shown only for the archive. For the live service it is
                 // hidden and given width 0.
                 if (currentMessageService is ArchivMessageService)
                 {
                     colFirst.Width = 16;
-                    colFirst.IsVisible = true;
                 }
                 else
                 {
-                    colFirst.IsVisible = false;
                     colFirst.Width = 0;
                 }
             }
 
-            this.MessagesListView.SetObjects(this.MessagesList);
-            OLVColumn colDate = (OLVColumn)this.MessagesListView.Columns["Date"];
-            // Newest messages appear first.
-            this.MessagesListView.Sort(colDate, SortOrder.Descending);
+            // Newest messages appear first. The first column shows the paperclip, whose image key
+            // must match the key added to MsgImageList in the constructor.
+            this.MessagesListView.SetObjects(this.MessagesList.OrderByDescending(x => x.Date), m => m.GetObject().AttachmentCount > 0 ? "paperclip" : null);
 
             Cursor = Cursors.Default;
         }
@@ -290,9 +277,9 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
         /// <param name="e"></param>
         private async void OnMessagesListViewDoubleClick(object sender, System.EventArgs e)
         {
-            if (this.MessagesListView.SelectedItem != null)
+            if (this.MessagesListView.SelectedItems.Count > 0)
             {
-                var msgInfoWrapper = this.MessagesListView.SelectedItem.RowObject as MessageInfoWrapper;
+                var msgInfoWrapper = this.MessagesListView.SelectedItems[0].Tag as MessageInfoWrapper;
                 var currMsgService = GetSelectedMessageService();
                 if (currMsgService != null && msgInfoWrapper != null)
                 {
@@ -328,16 +315,16 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
                 {
                     // Messages are deleted one at a time, and each delete is awaited before the
                     // next row is handled.
-                    foreach (OLVListItem item in MessagesListView.SelectedItems)
+                    foreach (ListViewItem item in MessagesListView.SelectedItems.Cast<ListViewItem>().ToList())
                     {
-                        MessageInfoWrapper cItem = item.RowObject as MessageInfoWrapper;
+                        MessageInfoWrapper cItem = item.Tag as MessageInfoWrapper;
                         // A row without a MessageId is only removed from the view. Nothing is
                         // deleted on the service for it.
                         if (!String.IsNullOrEmpty(cItem?.MessageId))
                         {
                             await currMsgService.DeleteMessageAsync(cItem.MessageId, CancellationToken.None);
                         }
-                        MessagesListView.RemoveObject(cItem);
+                        MessagesListView.Items.Remove(item);
                     }
                 }
 				 MessagesListView.Invalidate();

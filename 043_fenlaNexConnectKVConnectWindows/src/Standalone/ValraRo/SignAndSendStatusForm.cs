@@ -42,11 +42,11 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo
                         }
                         // Indexes follow the image order set in the constructor; any other status
                         // shows no icon.
-                        if (step.Status == ProcessStep.StepStatus.Running)
+                        if (step.Status == ProcessStep.StepStatus.Run)
                             lvItem.ImageIndex = 0;
-                        else if (step.Status == ProcessStep.StepStatus.Completed)
+                        else if (step.Status == ProcessStep.StepStatus.Ok)
                             lvItem.ImageIndex = 1;
-                        else if (step.Status == ProcessStep.StepStatus.Faulted)
+                        else if (step.Status == ProcessStep.StepStatus.Error)
                             lvItem.ImageIndex = 2;
                         else
                             lvItem.ImageIndex = -1;
@@ -94,6 +94,10 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo
             StatusImageList.Images.Add(Properties.Resources.Actions_edit_delete_icon);
 
             StatusColumnHeader.Width = StatusListView.Size.Width - 5;
+
+            // Mono raises no Activated for a dialog without a window manager (e.g. under Xvfb);
+            // Shown starts the run there, and the idle check keeps it from starting twice.
+            Shown += OnFormActivate;
         }
 
         private void OnStopClick(object sender, System.EventArgs e)

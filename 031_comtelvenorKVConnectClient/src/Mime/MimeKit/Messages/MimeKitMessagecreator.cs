@@ -51,8 +51,8 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
                 mimeMsg.MessageId = msg.MessageId;
             }
             // From and To are added as single mailboxes, so each must hold exactly one address.
-            mimeMsg.From.Add(new MailboxAddress(msg.From));
-            mimeMsg.To.Add(new MailboxAddress(msg.To));
+            mimeMsg.From.Add(new MailboxAddress(string.Empty, msg.From));
+            mimeMsg.To.Add(new MailboxAddress(string.Empty, msg.To));
             if(msg.SendDate.HasValue)
             {
                 mimeMsg.Date = msg.SendDate.Value;

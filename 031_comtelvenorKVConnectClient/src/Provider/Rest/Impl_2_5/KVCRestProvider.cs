@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using com.telvenor.KVConnectClient.Csr;
-using com.telvenor.KVConnectClient.Exception;
 using com.telvenor.KVConnectClient.LDAP;
 using com.telvenor.KVConnectClient.Messages;
 using RestSharp;
@@ -35,7 +34,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
         private const string URL_ADD_PASSWORD = "/accounts/{0}/password";
 
         private const string URL_ADD_CSR = "/csr";
-        private const string URL_ADD_CSR_ID = "/csr/{id}";
+        private const string URL_ADD_CSR_ID = "/csr/{0}";
 
 
         private LdapClient ldapClient;
@@ -80,7 +79,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
             this.Logger.Debug($"LoginAsync > {redirectResponse.StatusCode} ({(int)redirectResponse.StatusCode}) - {redirectResponse.StatusDescription} - OK: {redirectResponse.IsSuccessful} - Content: {redirectResponse.Content}");
             // Login only counts when the server answers 303 See Other; a 200 or any other status
             // is treated as a failure, even a successful one.
-            if (redirectResponse.StatusCode != System.Net.HttpStatusCode.SeeOther)
+            if (redirectResponse.StatusCode != global::System.Net.HttpStatusCode.SeeOther)
             {
                 throw (new KVConnectProviderException($"Weiterleitung nach Anmeldung nicht erfolgreich! {redirectResponse.StatusDescription} {redirectResponse.Content}"));
             }
@@ -307,8 +306,6 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
         {
             var restClient = GetRestClient();
 
-            // URL_ADD_CSR_ID uses a named placeholder "{id}", not "{0}", so string.Format leaves
-            // csrId out and the literal "{id}" stays in the resource.
             var restRequest = new RestRequest(string.Format(URL_ADD_CSR_ID, csrId));
             this.Logger.Debug($"GetCsrStatusInfoAsync [BaseUrl: {restClient.BaseUrl}] [Resource: {restRequest.Resource}]");
             IRestResponse<CsrStatusInfo> response = await restClient.ExecuteTaskAsync<CsrStatusInfo>(restRequest, cancellationToken);
@@ -324,10 +321,10 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
     /// <summary>
     /// XML mapping of the header list response, one "header" element per entry.
     /// </summary>
-    [System.Xml.Serialization.XmlRoot(ElementName = "headers")]
+    [global::System.Xml.Serialization.XmlRoot(ElementName = "headers")]
     public class ShortHeadersType
     {
-        [System.Xml.Serialization.XmlElement(ElementName = "header")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "header")]
         public List<ShortHeaderType> Headers { get; set; }
     }
 
@@ -356,22 +353,22 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
         /// </summary>
         [RestSharp.Deserializers.DeserializeAs(Name = "mime-version")]
         public float MimeVersion { get; set; }
-        [System.Xml.Serialization.XmlElement(ElementName = "content-transfer-encoding")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "content-transfer-encoding")]
         public string ContentTransferEncoding { get; set; }
-        [System.Xml.Serialization.XmlElement(ElementName = "content-disposition")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "content-disposition")]
         public string ContentDisposition { get; set; }
-        [System.Xml.Serialization.XmlElement(ElementName = "content-type")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "content-type")]
         public string ContentType { get; set; }
     }
 
-    [System.Xml.Serialization.XmlRoot(ElementName = "headerType")]
+    [global::System.Xml.Serialization.XmlRoot(ElementName = "headerType")]
     public class ShortHeaderType
     {
-        [System.Xml.Serialization.XmlElement(ElementName = "message-id")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "message-id")]
         public string MessageId { get; set; }
-        [System.Xml.Serialization.XmlElement(ElementName = "from")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "from")]
         public string From { get; set; }
-        [System.Xml.Serialization.XmlElement(ElementName = "subject")]
+        [global::System.Xml.Serialization.XmlElement(ElementName = "subject")]
         public string Subject { get; set; }
     }
 }

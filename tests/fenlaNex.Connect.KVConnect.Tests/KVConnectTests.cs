@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using com.telvenor.KVConnectClient.Messages;
+using com.telvenor.KVConnectClient.Messages.ENachricht;
+using com.telvenor.KVConnectClient.Messages.LDT3;
+using com.telvenor.KVConnectClient.Messages.SoldaVia;
+using fenlaNex.Connect.Core;
+using fenlaNex.Connect.KVConnect.BL.Models;
+using fenlaNex.Connect.KVConnect.BL.Processing;
+using fenlaNex.Connect.KVConnect.BL.Processing.LDT;
+using fenlaNex.Connect.KVConnect.BL.Services;
+using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
+using fenlaNex.Connect.KVConnect.BL.Standalone.Postbox;
+using fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox;
+using fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo;
+using fenlaNex.Connect.ValraRo.BL.Services;
+using Newtonsoft.Json;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
+using Telvenor.Core.PDF;
+using Xunit;
+using static fenlaNex.Connect.KVConnect.Tests.KVConnectStandIns;
+using WindowsPlugin = fenlaNex.Connect.KVConnect.Windows.Standalone.StandalonePlugin;
+
+namespace fenlaNex.Connect.KVConnect.Tests
+{
+    public class KVConnectTests : IClassFixture<KVConnectStandIns>
+    {
+        private readonly KVConnectStandIns standIns;
+
+        public KVConnectTests(KVConnectStandIns standIns)
+        {
+            this.standIns = standIns;
+        }
+
+        [Fact]
+        public async Task A_message_sent_to_the_lab_shows_in_its_postbox_window_and_is_decrypted_and_verified()
+        {
+            var praxis = new KVCMessageService(Sender);
+            await praxis.ConnectAsync(standIns.User(Praxis), CancellationToken.None);
+            var sent = await praxis.SendMessageAsync(new ENachrichtLieferung { To = Labor, Text = "Bitte Befund 4711 nachreichen." }, CancellationToken.None);
+
+            var plugin = Plugin(Labor);
+            var rows = OnUiThread(() =>
+            {
+                using (var form = new PostboxForm(PostboxType.Inbox, plugin))
+                {
+                    form.Show();
+                    var list = (ListView)form.Controls["MessagesListView"];
+                    for (var i = 0; i < 300 && list.Items.Count == 0; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    return list.Items.Cast<ListViewItem>().Select(x => (BL.Wrapper.MessageInfoWrapper)x.Tag).ToList();
+                }
+            });
+            Assert.Contains(rows, x => x.MessageId == "<" + sent.MessageId + ">" && x.From == Praxis);
+
+            var labor = new KVCMessageService(Sender);
+            await labor.ConnectAsync(standIns.User(Labor), CancellationToken.None);
+            var received = (ENachrichtLieferung)await labor.GetMessageAsync(sent.MessageId, CancellationToken.None);
+            Assert.Equal(Praxis, received.From);
+            Assert.Equal("Bitte Befund 4711 nachreichen.", received.Text.Trim());
+        }
+
+        [Fact]
+        public async Task The_plugin_files_the_labs_receipt_to_the_sent_message_and_removes_it_from_the_server()
+        {
+            var user = standIns.User(Praxis);
+            var praxis = new KVCMessageService(Sender);
+            await praxis.ConnectAsync(user, CancellationToken.None);
+            var sent = await praxis.SendMessageAsync(new ENachrichtLieferung { To = Labor, Text = "Mit Eingangsbestätigung" }, CancellationToken.None);
+            var outbox = new ArchivMessageService(ArchivMessageService.ArchivType.Outbox);
+            outbox.Connect(user.OutboxPath);
+            await outbox.SendMessageAsync(sent, CancellationToken.None);
+            var lab = await standIns.ConnectAsync(Labor);
+            var receipt = await lab.SendMessageAsync(new ENachrichtEingangsbestaetigung { To = Praxis, OriginalMessageId = sent.MessageId });
+
+            var plugin = Plugin(Praxis);
+            plugin.Start(new TestInvoker());
+            MessageMetaInfoWithState filed = null;
+            for (var i = 0; i < 100 && filed?.State != MessageMetaInfoWithState.MessageState.VersendetMdn; i++)
+            {
+                Thread.Sleep(100);
+                filed = (await outbox.GetMessagesAsync(CancellationToken.None)).Single(x => x.MessageId == sent.MessageId);
+            }
+            plugin.Shutdown();
+
+            Assert.Equal(MessageMetaInfoWithState.MessageState.VersendetMdn, filed.State);
+            Assert.DoesNotContain((await praxis.Client.GetMessageShortMetaDataListAsync()), x => x.MessageId == "<" + receipt.MessageId + ">");
+        }
+
+        [Fact]
+        public async Task The_LDT_result_request_is_answered_by_the_lab_and_the_result_file_is_written()
+        {
+            var user = standIns.User(Praxis);
+            var output = Path.Combine(standIns.Dir, "ldt-output");
+            var job = new JobConfig { Name = "Befundabruf Labor", Type = JobTypes.GetLdtBefund, Active = true, From = Labor, OutputPath = output };
+            var ldt = Encoding.ASCII.GetBytes("01380008220\r\n014810000204\r\n");
+            var ldtFile = Path.Combine(Directory.CreateDirectory(Path.Combine(standIns.Dir, "lab")).FullName, "befund.ldt");
+            File.WriteAllBytes(ldtFile, ldt);
+            var lab = await standIns.ConnectAsync(Labor);
+            // The lab answers a request as it arrives: receipt, status "in progress", delivery.
+            Action<string, string> answer = (to, id) =>
+            {
+                if (to != Labor || !(lab.GetMessageAsync(id).Result is LaborBefundTrigger trigger)) return;
+                lab.SendMessageAsync(new LaborBefundEingangsbestaetigung { To = trigger.From, OriginalMessageId = trigger.MessageId }).Wait();
+                lab.SendMessageAsync(new LaborBefundStatus3 { To = trigger.From, OriginalMessageId = trigger.MessageId }).Wait();
+                lab.SendMessageAsync(new LaborBefundLieferung { To = trigger.From, BefundLDT = new BefundLDT(ldtFile) }).Wait();
+            };
+            standIns.Server.MailDelivered += answer;
+            try
+            {
+                await JobFactory.Current.CreateJob(job, user, Sender).RunAsync(CancellationToken.None);
+            }
+            finally
+            {
+                standIns.Server.MailDelivered -= answer;
+            }
+
+            Assert.Equal(ldt, File.ReadAllBytes(Path.Combine(output, "befund.ldt")));
+            var run = JsonConvert.DeserializeObject<LDTBefundGetRunState>(File.ReadAllText(Directory.GetFiles(Path.Combine(job.GetOrCreateRunFolder(user), "processed")).Single()));
+            Assert.True(run.IsReady);
+            Assert.Equal(3, run.StatusReturn);
+            Assert.Empty(run.LieferungMsgIdsError);
+            // The lab gets the receipt for its delivery.
+            Assert.Contains(await lab.GetMessageShortMetaDataListAsync(), x => x.Subject == "LDT-Laborbefund-Eingangsbestaetigung"
+                && x.MessageId == "<" + run.LieferungMdnMsgIds.Values.Single() + ">");
+        }
+
+        [Fact]
+        public async Task A_PDF_is_signed_with_the_eHBA_and_sent_to_the_lab_without_a_fenlaNex_server()
+        {
+            var unsigned = Directory.CreateDirectory(Path.Combine(standIns.Dir, "unsigned")).FullName;
+            var pdf = Path.Combine(unsigned, "muster10.pdf");
+            using (var document = new PdfSharp.Pdf.PdfDocument())
+            {
+                document.AddPage();
+                document.Save(pdf);
+            }
+            var readerName = Ehba();
+            using (var reader = CardReaderService.CreateReader(CardReaderType.PCSC, readerName, 0, 0, 1))
+            {
+                reader.Connect();
+                var worker = new SignAndSendStatusForm.WFSignAndSendProcessWorker(Sender, reader.GetCard())
+                {
+                    SourceFiles = new ISignatureFileSource[] { new LocalSignatureFileSource(pdf, "muster10.pdf") { SoldaViaType = "Muster10" } },
+                    Reader = readerName, CardPin = Pin, Reason = "SoldaVia Laborauftrag", Location = "Berlin",
+                    FromConfig = standIns.User(Praxis), ToAddress = Labor, RequestMDN = true
+                };
+                var result = OnUiThread(() =>
+                {
+                    using (var form = new SignAndSendStatusForm(worker)) return form.ShowDialog();
+                });
+                Assert.True(worker.PopupMessage == null, worker.PopupMessage);
+                Assert.Equal(DialogResult.OK, result);
+            }
+
+            var lab = await standIns.ConnectAsync(Labor);
+            var header = (await lab.GetMessageShortMetaDataListAsync()).Last(x => x.Subject == "SoldaVia");
+            var delivery = (SoldaViaLieferung)await lab.GetMessageAsync(header.MessageId);
+            Assert.True(PdfUtils.VerifySignature(new MemoryStream(delivery.Muster.OfType<Muster10>().Single().Content)));
+        }
+
+        [Fact]
+        public async Task A_certificate_request_is_issued_into_a_new_keystore_and_the_password_can_be_changed()
+        {
+            var service = new KVConnectSystemService(Sender);
+            var keystore = Path.Combine(standIns.Dir, "neu.p12");
+
+            await service.CreateOrUpdateKSCSRAsync(SystemName, Neu, Password, keystore, Pin, CancellationToken.None);
+
+            Assert.Equal("Zertifikat ist gültig!", service.GetKeyStoreState(keystore, Pin).CertState);
+            var client = await standIns.ConnectAsync(Neu);
+            var serverCertificate = await client.GetCertificateAsync(client.LoginAccount);
+            var keystoreCertificate = com.telvenor.KVConnectClient.Base.CryptoUtil.LoadPkcs12Store(new MemoryStream(File.ReadAllBytes(keystore)), Pin.ToCharArray());
+            Assert.Equal(keystoreCertificate.GetCertificate(keystoreCertificate.Aliases.Single()).Certificate.GetEncoded(), serverCertificate.GetRawCertData());
+
+            await new UserService(Sender).ChangePasswordAsync(SystemName, Neu, Password, "neu-geheim", CancellationToken.None);
+            await service.ConnectionTestAsync(SystemName, Neu, "neu-geheim", CancellationToken.None);
+            await Assert.ThrowsAnyAsync<Exception>(() => service.ConnectionTestAsync(SystemName, Neu, Password, CancellationToken.None));
+            await new UserService(Sender).ChangePasswordAsync(SystemName, Neu, "neu-geheim", Password, CancellationToken.None);
+        }
+
+        /// <summary>
+        /// The program's UI thread: one STA thread with a message loop that runs the windows (Mono's
+        /// WinForms synchronization context belongs to the first UI thread, and xunit's own context
+        /// would carry the windows' callbacks to other threads).
+        /// </summary>
+        private static readonly Lazy<Control> UiThread = new Lazy<Control>(() =>
+        {
+            Control control = null;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() => { control = new Control(); control.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            return control;
+        });
+
+        private static T OnUiThread<T>(Func<T> window) => (T)UiThread.Value.Invoke(window);
+
+        /// <summary>
+        /// The Windows plugin as the host sets it up from stored settings (passwords encrypted), with one
+        /// KV-Connect user.
+        /// </summary>
+        private WindowsPlugin Plugin(string address)
+        {
+            var configured = new WindowsPlugin { Users = new[] { standIns.User(address) } };
+            var plugin = new WindowsPlugin();
+            plugin.SetConfiguration(configured.GetConfiguration());
+            return plugin;
+        }
+
+        /// <summary>
+        /// A software eHBA (see stubs/SoftwareCardReader) with a QES key and certificate made here.
+        /// </summary>
+        private string Ehba()
+        {
+            var readers = Environment.GetEnvironmentVariable("SOFTWARE_CARD_READERS");
+            var name = "Software eHBA " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var qes = Directory.CreateDirectory(Path.Combine(readers, name, "D27600006601")).FullName;
+            File.WriteAllText(Path.Combine(readers, name, "ATR"), "3BD497FF81B1FE451F078081052D04");
+            using (var rsa = new RSACryptoServiceProvider(2048))
+            {
+                var keys = DotNetUtilities.GetRsaKeyPair(rsa);
+                var generator = new X509V3CertificateGenerator();
+                generator.SetSerialNumber(BigInteger.One);
+                generator.SetIssuerDN(new X509Name("CN=Test HBA-qCA"));
+                generator.SetSubjectDN(new X509Name("CN=Dr. Test Arzt"));
+                generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+                generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+                generator.SetPublicKey(keys.Public);
+                File.WriteAllBytes(Path.Combine(qes, "C000.10"), generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private)).GetEncoded());
+                File.WriteAllText(Path.Combine(qes, "PRK.04.xml"), rsa.ToXmlString(true));
+            }
+            File.WriteAllLines(Path.Combine(qes, "PIN.01"), new[] { "pin=" + Pin, "retries=3", "max=3", "puk=12345678", "pukretries=10" });
+            return name;
+        }
+
+        private class TestInvoker : IPluginInvoker
+        {
+            public ConcurrentQueue<string> Messages { get; } = new ConcurrentQueue<string>();
+            public string[] AllowedComponents => new string[0];
+            public string ClientName => "test";
+            public bool IsCustomerBranded => false;
+            public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
+            public string AppendClientHash(string value) => value + "_test";
+            public string AppendClientHash(string prefix, string postfix) => prefix + postfix + "_test";
+            public void InvokeOnMainThread(Action action) => action();
+            public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
+            public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Enqueue(message);
+            public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
+            public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
+            public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
+            public async Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
+            public void NotifyOnOutputFileGenerated(Core.Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
+        }
+    }
+}
