@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -23,12 +21,8 @@ using fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox;
 using fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo;
 using fenlaNex.Connect.ValraRo.BL.Services;
 using Newtonsoft.Json;
-using Org.BouncyCastle.Asn1.X509;
-using Org.BouncyCastle.Crypto.Operators;
-using Org.BouncyCastle.Math;
-using Org.BouncyCastle.Security;
-using Org.BouncyCastle.X509;
 using Telvenor.Core.PDF;
+using Telvenor.SmartCardManager.Tests;
 using Xunit;
 using static fenlaNex.Connect.KVConnect.Tests.KVConnectStandIns;
 using WindowsPlugin = fenlaNex.Connect.KVConnect.Windows.Standalone.StandalonePlugin;
@@ -146,7 +140,7 @@ namespace fenlaNex.Connect.KVConnect.Tests
                 document.AddPage();
                 document.Save(pdf);
             }
-            var readerName = Ehba();
+            var readerName = TestCards.Ehba();
             using (var reader = CardReaderService.CreateReader(CardReaderType.PCSC, readerName, 0, 0, 1))
             {
                 reader.Connect();
@@ -218,51 +212,6 @@ namespace fenlaNex.Connect.KVConnect.Tests
             var plugin = new WindowsPlugin();
             plugin.SetConfiguration(configured.GetConfiguration());
             return plugin;
-        }
-
-        /// <summary>
-        /// A software eHBA (see stubs/SoftwareCardReader) with a QES key and certificate made here.
-        /// </summary>
-        private string Ehba()
-        {
-            var readers = Environment.GetEnvironmentVariable("SOFTWARE_CARD_READERS");
-            var name = "Software eHBA " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var qes = Directory.CreateDirectory(Path.Combine(readers, name, "D27600006601")).FullName;
-            File.WriteAllText(Path.Combine(readers, name, "ATR"), "3BD497FF81B1FE451F078081052D04");
-            using (var rsa = new RSACryptoServiceProvider(2048))
-            {
-                var keys = DotNetUtilities.GetRsaKeyPair(rsa);
-                var generator = new X509V3CertificateGenerator();
-                generator.SetSerialNumber(BigInteger.One);
-                generator.SetIssuerDN(new X509Name("CN=Test HBA-qCA"));
-                generator.SetSubjectDN(new X509Name("CN=Dr. Test Arzt"));
-                generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-                generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
-                generator.SetPublicKey(keys.Public);
-                File.WriteAllBytes(Path.Combine(qes, "C000.10"), generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private)).GetEncoded());
-                File.WriteAllText(Path.Combine(qes, "PRK.04.xml"), rsa.ToXmlString(true));
-            }
-            File.WriteAllLines(Path.Combine(qes, "PIN.01"), new[] { "pin=" + Pin, "retries=3", "max=3", "puk=12345678", "pukretries=10" });
-            return name;
-        }
-
-        private class TestInvoker : IPluginInvoker
-        {
-            public ConcurrentQueue<string> Messages { get; } = new ConcurrentQueue<string>();
-            public string[] AllowedComponents => new string[0];
-            public string ClientName => "test";
-            public bool IsCustomerBranded => false;
-            public event PluginOutputFileGeneratedEvent OutputFileGenerated { add { } remove { } }
-            public string AppendClientHash(string value) => value + "_test";
-            public string AppendClientHash(string prefix, string postfix) => prefix + postfix + "_test";
-            public void InvokeOnMainThread(Action action) => action();
-            public bool TryGetEnvironmentVariable(string name, out string value) => (value = null) != null;
-            public void ShowMessage(string message, PluginMessageType messageType = PluginMessageType.Notice, string title = "fenlaNex") => Messages.Enqueue(message);
-            public void AddRuntimeSetting(IPluginCommon plugin, string key, string value) { }
-            public bool TryGetRuntimeSetting(IPluginCommon plugin, string key, out string value) => (value = null) != null;
-            public bool ExecuteWithProxySupport(Action action, Core.Proxy.ProxyCredentialResolveCallback callback) { action(); return true; }
-            public async Task<bool> ExecuteWithProxySupportAsync(Func<Task> action, Core.Proxy.ProxyCredentialResolveCallback callback) { await action(); return true; }
-            public void NotifyOnOutputFileGenerated(Core.Transform.TransformData[] data, string filePath, byte[] fileContent, string title) { }
         }
     }
 }

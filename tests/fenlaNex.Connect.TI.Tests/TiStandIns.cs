@@ -28,12 +28,17 @@ namespace fenlaNex.Connect.TI.Tests
         public readonly KimMailServer Kim;
         public readonly X509Certificate2 ServerCertificate;
         public readonly int SmtpPort = Loopback.FreePort(), Pop3Port = Loopback.FreePort(), LdapPort = Loopback.FreePort(), LdapsPort = Loopback.FreePort();
-        private readonly string[] addedTrustFiles;
+        private readonly List<string> addedTrustFiles = new List<string>();
         protected Process server;
 
         public TiStandIns() : this("TI-Test")
         {
-            server = StartSlapd();
+            server = StartSlapd("dc=data,dc=vzd", Dir, $"ldap://127.0.0.1:{LdapPort}/ ldaps://127.0.0.1:{LdapsPort}/", LdapsPort,
+                "dn: dc=data,dc=vzd", "objectClass: dcObject", "objectClass: organization", "dc: data", "o: VZD", "",
+                "dn: uid=erika,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: erika", "cn: Erika Mustermann", "givenName: Erika", "sn: Mustermann",
+                "mail: erika.mustermann@praxis.kim.telematik", "mail: praxis.mustermann@praxis.kim.telematik", "",
+                "dn: uid=max,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: max", "cn: Max Beispiel", "givenName: Max", "sn: Beispiel",
+                "mail: max.beispiel@labor.kim.telematik", "");
         }
 
         /// <param name="name">names the test folder and the test CA</param>
@@ -48,11 +53,7 @@ namespace fenlaNex.Connect.TI.Tests
             // Mono reads only the legacy PKCS#12 encryption.
             Run("openssl", $"pkcs12 -export -in server.crt -inkey server.key -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:{Password} -out server.p12");
 
-            // Mono's TLS reads trusted roots from the user's store in both its formats, which
-            // cert-sync writes; the files it adds are removed again in Dispose.
-            var before = TrustFiles();
-            Run("cert-sync", "--quiet --user ca.crt");
-            addedTrustFiles = TrustFiles().Except(before).ToArray();
+            Trust("ca.crt");
             ServerCertificate = new X509Certificate2(Path.Combine(Dir, "server.p12"), Password);
 
             Konnektor = new KonnektorServer(Loopback.FreePort(), "123456");
@@ -65,31 +66,29 @@ namespace fenlaNex.Connect.TI.Tests
 
         public void Control(string command) => new WebClient().DownloadString(Konnektor.BaseUrl + "/control/" + command);
 
-        private Process StartSlapd()
+        /// <summary>
+        /// Debian's slapd holding the given entries under the suffix, TLS with ca.crt, server.crt and
+        /// server.key of the given folder, on the given URLs; waits until the port listens.
+        /// </summary>
+        protected Process StartSlapd(string suffix, string certificates, string urls, int port, params string[] entries)
         {
             var db = Path.Combine(Dir, "ldap");
             Directory.CreateDirectory(db);
             File.WriteAllText(Path.Combine(Dir, "slapd.conf"), string.Join("\n",
                 "include /etc/ldap/schema/core.schema", "include /etc/ldap/schema/cosine.schema", "include /etc/ldap/schema/inetorgperson.schema",
                 "modulepath /usr/lib/ldap", "moduleload back_mdb", $"pidfile {Dir}/slapd.pid",
-                $"TLSCACertificateFile {Dir}/ca.crt", $"TLSCertificateFile {Dir}/server.crt", $"TLSCertificateKeyFile {Dir}/server.key",
-                "database mdb", "suffix \"dc=data,dc=vzd\"", "rootdn \"cn=admin,dc=data,dc=vzd\"", $"directory {db}", "access to * by * read", ""));
-            File.WriteAllText(Path.Combine(Dir, "vzd.ldif"), string.Join("\n",
-                "dn: dc=data,dc=vzd", "objectClass: dcObject", "objectClass: organization", "dc: data", "o: VZD", "",
-                "dn: uid=erika,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: erika", "cn: Erika Mustermann", "givenName: Erika", "sn: Mustermann",
-                "mail: erika.mustermann@praxis.kim.telematik", "mail: praxis.mustermann@praxis.kim.telematik", "",
-                "dn: uid=max,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: max", "cn: Max Beispiel", "givenName: Max", "sn: Beispiel",
-                "mail: max.beispiel@labor.kim.telematik", ""));
-            Run("/usr/sbin/slapadd", "-f slapd.conf -l vzd.ldif");
+                $"TLSCACertificateFile {certificates}/ca.crt", $"TLSCertificateFile {certificates}/server.crt", $"TLSCertificateKeyFile {certificates}/server.key",
+                "database mdb", $"suffix \"{suffix}\"", $"rootdn \"cn=admin,{suffix}\"", $"directory {db}", "access to * by * read", ""));
+            File.WriteAllText(Path.Combine(Dir, "entries.ldif"), string.Join("\n", entries));
+            Run("/usr/sbin/slapadd", "-f slapd.conf -l entries.ldif");
             // -d keeps slapd in the foreground, so it ends with this process handle.
-            var process = Process.Start(new ProcessStartInfo("/usr/sbin/slapd",
-                $"-f slapd.conf -h \"ldap://127.0.0.1:{LdapPort}/ ldaps://127.0.0.1:{LdapsPort}/\" -d 0")
+            var process = Process.Start(new ProcessStartInfo("/usr/sbin/slapd", $"-f slapd.conf -h \"{urls}\" -d 0")
             { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             process.BeginErrorReadLine();
             process.BeginOutputReadLine();
             for (var i = 0; i < 100; i++)
             {
-                try { new TcpClient("127.0.0.1", LdapsPort).Close(); return process; }
+                try { new TcpClient("127.0.0.1", port).Close(); return process; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
             throw new InvalidOperationException("slapd did not start");
@@ -122,6 +121,17 @@ namespace fenlaNex.Connect.TI.Tests
             return Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
+        /// <summary>
+        /// Trusts the CA for the current user: Mono's TLS reads trusted roots from the user's store in
+        /// both its formats, which cert-sync writes; the files it adds are removed again in Dispose.
+        /// </summary>
+        protected void Trust(string caFile)
+        {
+            var before = TrustFiles();
+            Run("cert-sync", "--quiet --user " + caFile);
+            addedTrustFiles.AddRange(TrustFiles().Except(before));
+        }
+
         private void Run(string file, string arguments)
         {
             var process = Process.Start(new ProcessStartInfo(file, arguments) { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true });
@@ -137,7 +147,7 @@ namespace fenlaNex.Connect.TI.Tests
                 .SelectMany(Directory.GetFiles).ToArray();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             try { if (!server.HasExited) server.Kill(); } catch (Exception) { }
             Kim.Dispose();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.ValraRo.TI.BL.Standalone;
 
 namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone.Configuration
@@ -29,11 +30,8 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone.Configuration
 
         public ConfigurationForm()
         {
-            Text = "SoldaVia-TI konfigurieren";
             ClientSize = new Size(560, 560);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = false;
+            this.MakeFixedDialog("SoldaVia-TI konfigurieren");
 
             var tabs = new TabControl { Dock = DockStyle.Fill };
             var general = AddPage(tabs, "Allgemein");
@@ -80,14 +78,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone.Configuration
             chbDeliveryNotification = AddCheck(kim, "Zustellbestätigung anfordern");
             AddButtons(kim, ("Testmail an sich selbst", (s, e) => OnSendTestMail?.Invoke(this, e)));
 
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            var bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            bottom.Controls.AddRange(new Control[] { cancel, ok });
-            Controls.Add(tabs);
-            Controls.Add(bottom);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            this.AddOkCancel(tabs);
         }
 
         public string ServerAddress { get => txtServerAddress.Text; set => txtServerAddress.Text = value; }
