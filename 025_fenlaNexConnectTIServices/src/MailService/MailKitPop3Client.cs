@@ -170,35 +170,17 @@ namespace fenlaNex.Connect.TI.Services.MailService
         /// <param name="messageIndex">The message index, zero-based.</param>
         /// <param name="downloadFolder">The folder to download the message.</param>
         /// <returns>The absolute path to the downloaded email file.</returns>
-        public async Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder)
-        {
-            AssertIsInitialized();
-            AssertIsConnected();
-            AssertIsAuthenticated();
-            AssertExistingDownloadFolder(downloadFolder);
-
-            var totalCount = client.Count;
-
-            if (totalCount <= messageIndex)
-            {
-                throw new InvalidOperationException($"Email kann nicht heruntergeladen werden. Nachrichtenindex {messageIndex} bei insgesamt {totalCount} nicht verfügbar.");
-            }
-
-            var message = await client.GetMessageAsync(messageIndex);
-            var filePath = Path.Combine(downloadFolder, GetMessageFileName(message));
-            await message.WriteToAsync(filePath);
-
-            var eventArgs = new DownloadEmailProgessEventArgs() { TotalCount = totalCount, CurrentCount = messageIndex + 1 };
-            DownloadEmailProgess?.Invoke(this, eventArgs);
-
-            return filePath;
-        }
+        public Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder)
+            => DownloadMessageAsync(messageIndex, downloadFolder, totalCount => new DownloadEmailProgessEventArgs() { TotalCount = totalCount, CurrentCount = messageIndex + 1 });
 
         /// <summary>
         /// As DownloadMessageAsync above, but the progress event reports the caller's counts
         /// (the n-th of the messages it chose to fetch) instead of the server index.
         /// </summary>
-        public async Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder, int progressCurrent, int progressTotal)
+        public Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder, int progressCurrent, int progressTotal)
+            => DownloadMessageAsync(messageIndex, downloadFolder, totalCount => new DownloadEmailProgessEventArgs() { TotalCount = progressTotal, CurrentCount = progressCurrent });
+
+        private async Task<string> DownloadMessageAsync(int messageIndex, string downloadFolder, Func<int, DownloadEmailProgessEventArgs> progress)
         {
             AssertIsInitialized();
             AssertIsConnected();
@@ -216,7 +198,7 @@ namespace fenlaNex.Connect.TI.Services.MailService
             var filePath = Path.Combine(downloadFolder, GetMessageFileName(message));
             await message.WriteToAsync(filePath);
 
-            DownloadEmailProgess?.Invoke(this, new DownloadEmailProgessEventArgs() { TotalCount = progressTotal, CurrentCount = progressCurrent });
+            DownloadEmailProgess?.Invoke(this, progress(totalCount));
 
             return filePath;
         }
