@@ -91,10 +91,10 @@ namespace fenlaNex.Connect.App
             Main[key] = Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>The stored configuration of the plugin, empty if there is none.</summary>
+        /// <summary>The stored configuration of the plugin without its null values, empty if there is none.</summary>
         public static IDictionary<string, string> GetPluginConfiguration(IPluginCommon plugin)
         {
-            return Plugin.TryGetValue(plugin.GetType().FullName, out Dictionary<string, string> configuration) ? configuration : new Dictionary<string, string>();
+            return Plugin.TryGetValue(plugin.GetType().FullName, out Dictionary<string, string> configuration) ? configuration.Where(x => x.Value != null).ToDictionary(x => x.Key, x => x.Value) : new Dictionary<string, string>();
         }
 
         /// <summary>Keeps the plugin's GetConfiguration() for the next Save; a plugin without configuration is left out.</summary>

@@ -80,6 +80,12 @@ namespace fenlaNex.Connect.App
                 catch (NotSupportedException)
                 {
                 }
+                catch (Exception ex)
+                {
+                    // One plugin that cannot take its settings must not keep the others or the window from running.
+                    Log.Error($"Die Einstellungen des Plugins {plugin.Name} konnten nicht übernommen werden", ex);
+                    Invoker.ShowMessage($"Die Einstellungen des Plugins {plugin.Name} konnten nicht übernommen werden: {ex.Message}", PluginMessageType.Error);
+                }
             }
 
             SelectCurrentPlugins();

@@ -24,6 +24,8 @@ namespace fenlaNex.Connect.App
             // The program's folder, where the plugins (fenlaNex.Connect.*.dll) lie; plugins resolve
             // relative paths against it.
             Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+            // The update download folder (UpdateHelper) lies under %ProgramData%, which Mono does not set.
+            Environment.SetEnvironmentVariable("ProgramData", Environment.GetEnvironmentVariable("ProgramData") ?? Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
             // The log4net section of fenlaNex.Connect.App.exe.config.
             XmlConfigurator.Configure();
             LoggingFactory.Init(new Log4netLoggingWrapper());

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using System.IO.MemoryMappedFiles;
-using System.Linq;
 using System.Threading;
 using fenlaNex.Connect.Command.BL;
 using fenlaNex.Connect.Core;
@@ -27,7 +26,7 @@ namespace fenlaNex.Connect.Command.Windows.Import
 		static string SignalMutexName { get; set; }
 		static string MemoryMappedFileName { get; set; }
 		// Named events and memory-mapped files do not cross processes under Mono, so the order
-		// travels by NetMQ as in the Mac plugin: topic frame, then the command-line arguments.
+		// travels by NetMQ as in the Mac plugin: topic frame, then the order serialized as JSON.
 		const string IpcConnectionPrefix = @"ipc://myIpcConnectionFor";
 		const string LocalTriggerEventName = "fenlanex_iconnect_command";
 		static string IpcConnection { get; set; }
@@ -145,10 +144,10 @@ namespace fenlaNex.Connect.Command.Windows.Import
 				{
 					// Warten bis jemand einen Import macht
 					List<string> messages = null;
-					if (!subscriber.TryReceiveMultipartStrings(TimeSpan.FromMilliseconds(250), ref messages))
+					if (!subscriber.TryReceiveMultipartStrings(TimeSpan.FromMilliseconds(250), System.Text.Encoding.UTF8, ref messages))
 						continue;
 
-					OrderPrepareIbsExtended orderData = CreateOrderPrepareFromCommandLineArguments(messages.Skip(1).ToArray());
+					OrderPrepareIbsExtended orderData = Newtonsoft.Json.JsonConvert.DeserializeObject<OrderPrepareIbsExtended>(messages[1]);
 					base.RaiseImportDataReadyEvent(orderData);
 				}
 			}
@@ -170,12 +169,11 @@ namespace fenlaNex.Connect.Command.Windows.Import
 					return false;
 				}
 
+				var orderData = ImportPlugin.CreateOrderPrepareFromCommandLineArguments(commandLineArgs);
+				var serializedData = Newtonsoft.Json.JsonConvert.SerializeObject(orderData);
 				var message = new NetMQMessage();
 				message.Append(LocalTriggerEventName);
-				foreach (string commandLineArg in commandLineArgs)
-				{
-					message.Append(commandLineArg);
-				}
+				message.Append(serializedData, System.Text.Encoding.UTF8);
 				publisher.SendMultipartMessage(message);
 			}
 

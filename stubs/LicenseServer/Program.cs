@@ -18,8 +18,8 @@ namespace LicenseServer
         {
             int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"]);
             HttpListener listener = Start(port);
-            Console.WriteLine($"Licence server stand-in on http://127.0.0.1:{port}/ refuses every licence. Enter ends it.");
-            Console.ReadLine();
+            Console.WriteLine($"Licence server stand-in on http://127.0.0.1:{port}/ refuses every licence. Enter ends it (without a terminal it runs until stopped).");
+            if (Console.ReadLine() == null) Thread.Sleep(Timeout.Infinite);
             listener.Stop();
         }
 

@@ -1,4 +1,5 @@
 using fenlaNex.Connect.App.DataHandler;
+using fenlaNex.Connect.App.Forms;
 using fenlaNex.Connect.App.InsuranceData;
 using fenlaNex.Connect.App.Licensing;
 using fenlaNex.Connect.Core;
@@ -12,6 +13,7 @@ using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Windows.Forms;
 using Xunit;
 using Zenlabex.Client.License;
 using Zenlabex.Client.Tests;
@@ -22,6 +24,9 @@ namespace fenlaNex.Connect.App.Tests
     public class AppTests
     {
         private static readonly string TestFolder = Path.GetDirectoryName(new Uri(typeof(AppTests).Assembly.CodeBase).LocalPath);
+
+        // settings.json goes to the test folder, not to the user's.
+        static AppTests() => Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(TestFolder, "config"));
 
         [Fact]
         public void LicenceRefusedByTheServerLoadsNoPlugin()
@@ -73,6 +78,35 @@ namespace fenlaNex.Connect.App.Tests
         }
 
         [Fact]
+        public void NullSettingSavedOnExitLetsTheProgramStartAgain()
+        {
+            AppData.Plugin.Clear();
+            AppData.Set(Configuration.ConfigurationKey.ImportPlugin, typeof(ConfiguredImport).FullName);
+            StartBehindTheCheck("configured").Shutdown();
+            Assert.Contains("\"Folder\": null", File.ReadAllText(AppData.SettingsFilePath));
+
+            AppData.Load();
+            StartBehindTheCheck("configured");
+
+            Assert.True(AppData.CurrentImportPlugin.IsRunning);
+        }
+
+        [Fact]
+        public void NewConfigurationOfTheCurrentPluginTakesEffectAtOnce()
+        {
+            AppData.Set(Configuration.ConfigurationKey.ImportPlugin, typeof(ConfiguredImport).FullName);
+            StartBehindTheCheck("configured");
+
+            using (MainWindow window = new MainWindow(new PluginInvoker()))
+            {
+                ToolStripMenuItem configure = ((ToolStripMenuItem)window.MainMenuStrip.Items[0]).DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == "Plugin konfigurieren");
+                configure.DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == nameof(ConfiguredImport)).PerformClick();
+            }
+
+            Assert.Equal("neu", ((ConfiguredImport)AppData.CurrentImportPlugin).WatchedFolder);
+        }
+
+        [Fact]
         public void AccountTypeRulesOfThePreProcessor()
         {
             AppData.ExtendInsuranceDataMode = ExtendInsuranceDataMode.Never;
@@ -102,14 +136,16 @@ namespace fenlaNex.Connect.App.Tests
         }
 
         /// <summary>Starts the program behind the licence check with a licence holding the given keys.</summary>
-        private static void StartBehindTheCheck(params string[] components)
+        private static PluginHost StartBehindTheCheck(params string[] components)
         {
             AppData.ImportPlugins.Clear();
             AppData.TransformPlugins.Clear();
             AppData.ExportPlugins.Clear();
             AppData.StandalonePlugins.Clear();
             Environment.CurrentDirectory = TestFolder;
-            new PluginHost(new PluginInvoker(), null).Start(new License { Components = components.ToList() });
+            PluginHost host = new PluginHost(new PluginInvoker(), null);
+            host.Start(new License { Components = components.ToList() });
+            return host;
         }
 
         /// <summary>Runs RefusedLicenceJob in a program with the publisher's key and a company (see LicensedProgram).</summary>
@@ -134,11 +170,11 @@ namespace fenlaNex.Connect.App.Tests
         public string Name => GetType().Name;
         public bool IsRunning { get; private set; }
         public PluginCapabilityMask Capabilities => PluginCapabilityMask.None;
-        public bool ShowConfigureDialog() => throw new NotSupportedException();
-        public void SetConfiguration(IDictionary<string, string> configuration) { }
-        public IDictionary<string, string> GetConfiguration() => null;
+        public virtual bool ShowConfigureDialog() => throw new NotSupportedException();
+        public virtual void SetConfiguration(IDictionary<string, string> configuration) { }
+        public virtual IDictionary<string, string> GetConfiguration() => null;
         public IEnumerable<PluginMenuItem> GetMenuItems() => null;
-        public void Start(IPluginInvoker invoker) => IsRunning = true;
+        public virtual void Start(IPluginInvoker invoker) => IsRunning = true;
         public void Shutdown() => IsRunning = false;
         public void Dispose() { }
     }
@@ -148,6 +184,19 @@ namespace fenlaNex.Connect.App.Tests
     {
         public event ImportDataReadyEvent ImportDataReady;
         public void Raise(params OrderPrepare[] data) => ImportDataReady?.Invoke(this, new ImportDataReadyEventArgs(data));
+    }
+
+    /// <summary>Like the GDT import: watches the folder of its settings from Start on; its dialog sets a new one.</summary>
+    [Export(typeof(IImportPlugin)), Component("configured")]
+    public class ConfiguredImport : TestPlugin, IImportPlugin
+    {
+        public event ImportDataReadyEvent ImportDataReady;
+        public string Folder { get; private set; }
+        public string WatchedFolder { get; private set; }
+        public override bool ShowConfigureDialog() { Folder = "neu"; return true; }
+        public override void SetConfiguration(IDictionary<string, string> configuration) => Folder = configuration.TryGetValue("Folder", out string folder) ? folder.Trim() : null;
+        public override IDictionary<string, string> GetConfiguration() => new Dictionary<string, string> { { "Folder", Folder } };
+        public override void Start(IPluginInvoker invoker) { base.Start(invoker); WatchedFolder = Folder; }
     }
 
     [Export(typeof(IImportPlugin)), Component("medistar_import")]

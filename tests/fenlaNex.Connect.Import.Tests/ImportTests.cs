@@ -99,6 +99,23 @@ namespace fenlaNex.Connect.Import.Tests
         }
 
         [Fact]
+        public void RepeatedKeyFailsInSecondProcessOnly()
+        {
+            var plugin = new Command.Windows.Import.ImportPlugin();
+            var received = new List<OrderPrepare>();
+            var done = new ManualResetEventSlim();
+            plugin.ImportDataReady += (sender, e) => { received.AddRange(e.Data); done.Set(); };
+            plugin.Start(new TestInvoker());
+
+            Assert.NotEqual(0, Sender.Run("/data=Patient.Lastname=A", "/data=Patient.Lastname=B"));
+            Assert.Equal(0, Sender.Run("/data=Patient.Lastname=Schulz"));
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+            plugin.Shutdown();
+            Assert.Equal("Schulz", received.Single().Patient.Lastname);
+        }
+
+        [Fact]
         public void WithoutRunningInstanceSendingFails()
         {
             Assert.Equal(1, Sender.Run("/data=Patient.Lastname=Schulz"));

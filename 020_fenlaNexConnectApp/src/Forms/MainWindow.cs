@@ -263,6 +263,12 @@ namespace fenlaNex.Connect.App.Forms
                 {
                     AppData.StorePluginConfiguration(plugin);
                     AppData.Save();
+                    // The plugins read their settings when they start.
+                    if (AppData.CurrentPlugins.Contains(plugin))
+                    {
+                        plugin.Shutdown();
+                        plugin.Start(host.Invoker);
+                    }
                 }
             }
             catch (NotSupportedException)
