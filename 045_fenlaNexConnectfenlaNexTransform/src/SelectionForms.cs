@@ -75,8 +75,8 @@ namespace fenlaNex.Connect.fenlaNex.Transform.Processing
 
         public Sender SelectedSender => SelectedItem;
 
-        public Doctor SelectedDoctor => !withDoctor ? null : doctors.Visible ? doctors.SelectedItem as Doctor : SelectedItem?.Doctors.FirstOrDefault();
+        public Doctor SelectedDoctor => !withDoctor ? null : doctors.Items.Count > 1 ? doctors.SelectedItem as Doctor : SelectedItem?.Doctors.FirstOrDefault();
 
-        protected override void UpdateOk() => Ok.Enabled = SelectedItem != null && (doctors == null || !doctors.Visible || doctors.SelectedItem != null);
+        protected override void UpdateOk() => Ok.Enabled = SelectedItem != null && (doctors == null || !withDoctor || doctors.Items.Count < 2 || doctors.SelectedItem != null);
     }
 }

@@ -99,7 +99,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform
         /// <summary>Logs in with the settings being edited and asks for the printable document types.</summary>
         private async Task<ICollection<DocumentType>> LoadDocumentTypesAsync(FenlaNexServerSettings settings)
         {
-            return await EnsureAuthenticatedAsync(settings) ? await GetAvailableDocumentTypesAsync() : null;
+            return await EnsureAuthenticatedAsync(settings) ? await GetAvailableDocumentTypesAsync(settings.ServerAddress) : null;
         }
 
         protected override bool ExecuteWithProxySupport(Action action) =>
@@ -160,7 +160,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform
         {
             bool ok = false;
             string username = null, password = null;
-            PluginInvoker.InvokeOnMainThread(() =>
+            RunOnMainThread(() =>
             {
                 using (var form = new EnterUsernameAndPasswordForm { Username = currentUsername })
                 {
@@ -178,7 +178,7 @@ namespace fenlaNex.Connect.fenlaNex.Transform
         {
             bool ok = false, trusted = false;
             string code = null;
-            PluginInvoker.InvokeOnMainThread(() =>
+            RunOnMainThread(() =>
             {
                 using (var form = new TwoFactorForm())
                 {
@@ -190,6 +190,12 @@ namespace fenlaNex.Connect.fenlaNex.Transform
             twoFactorCode = code;
             markDeviceAsTrusted = trusted;
             return ok;
+        }
+
+        /// <summary>On the host's main thread; at once while the plugin is not started (the configure dialog).</summary>
+        private void RunOnMainThread(Action action)
+        {
+            if (PluginInvoker == null) action(); else PluginInvoker.InvokeOnMainThread(action);
         }
 
         protected override bool ShowAccountTypeSelectionForOrder(OrderPrepareAccountType currentAccountType, out OrderPrepareAccountType newAccountType)

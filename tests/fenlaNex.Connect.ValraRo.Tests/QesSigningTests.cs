@@ -54,6 +54,31 @@ namespace fenlaNex.Connect.ValraRo.Tests
         }
 
         [Fact]
+        public async Task A_lab_document_that_fails_to_sign_reaches_the_lab_as_ReceivedFailed()
+        {
+            var (unsigned, signed) = Folders();
+            string data = Path.Combine(Temp, "lab" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(data, "Soldavia", "100"));
+            File.WriteAllText(Path.Combine(data, "Soldavia", "100", "kaputt.pdf"), "kein PDF");
+            int port = Loopback.FreePort();
+            using (var lab = Loopback.StartLabServer(port, $"Username=praxis Password=geheim \"Senders=100=Praxis\" \"DataFolder={data}\""))
+            {
+                try
+                {
+                    var plugin = new TestPlugin { Pin = TestCards.Pin };
+                    Start(plugin, TestCards.Ehba(), unsigned, signed, new FenlaNexServer { Name = "", ServerAddress = $"http://127.0.0.1:{port}/", Username = "praxis", Password = "geheim", Workstation = "" });
+
+                    await plugin.DoQesSignatureAsync();
+                }
+                finally
+                {
+                    lab.Kill();
+                }
+                Assert.Contains("SoldaVia document 1 (kaputt.pdf): ReceivedFailed", lab.StandardOutput.ReadToEnd());
+            }
+        }
+
+        [Fact]
         public async Task A_wrong_PIN_signs_nothing_and_tells_the_user()
         {
             var (unsigned, signed) = Folders();

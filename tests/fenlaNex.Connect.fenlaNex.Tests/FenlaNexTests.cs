@@ -104,6 +104,25 @@ namespace fenlaNex.Connect.fenlaNex.Tests
         }
 
         [Fact]
+        public void TheDoctorChosenInTheSenderDialogIsTheOneTheOrderIsPreparedFor()
+        {
+            Server server = StartServer("100=Praxis Sommer:1 Dr. Sommer,2 Dr. Winter");
+            var invoker = new TestInvoker(new UiThread());
+            var plugin = new TestPlugin(server, receiveData: false, captureNavigation: true);
+            plugin.Start(invoker);
+            plugin.HandleImportData(new[] { NewOrder("Musterfrau") });
+
+            SelectSenderForm form = WaitFor(() => invoker.Ui.Invoke(() => Application.OpenForms.OfType<SelectSenderForm>().FirstOrDefault()));
+            invoker.Ui.Invoke(() =>
+            {
+                form.Controls.OfType<ComboBox>().Last().SelectedIndex = 1;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            Assert.Equal("2", WaitFor(() => server.State.Preparations.FirstOrDefault()).Doctor.Id);
+            Stop(server);
+        }
+
+        [Fact]
         public void OrderSentByTheLabIsPushedAndComesOutAsTransformDataAndTheExportDocumentGoesBack()
         {
             Server server = StartServer("100=Praxis Sommer:1 Dr. Sommer");
@@ -157,7 +176,7 @@ namespace fenlaNex.Connect.fenlaNex.Tests
         }
     }
 
-    /// <summary>The exported plugin as the host joins it; dialogs answered, navigation optionally captured.</summary>
+    /// <summary>The exported plugin as the host joins it; the sender dialog answered unless Answer is null, navigation optionally captured.</summary>
     internal class TestPlugin : Transform.TransformPlugin
     {
         private readonly bool captureNavigation;
@@ -173,14 +192,15 @@ namespace fenlaNex.Connect.fenlaNex.Tests
         }
 
         public TransformForm Dialog => OrderDialog;
-        public (string Sender, string Doctor) Answer { get; set; }
+        public (string Sender, string Doctor)? Answer { get; set; }
         public string[] OfferedSenders { get; private set; }
         public string NavigatedTo { get; private set; }
 
         protected override bool ShowSelectSenderAndDoctorDialog(IEnumerable<Sender> senders, string initialSelectedSenderId, string initialSelectedDoctorId, out string selectedSenderId, out string selectedDoctorId)
         {
+            if (Answer == null) return base.ShowSelectSenderAndDoctorDialog(senders, initialSelectedSenderId, initialSelectedDoctorId, out selectedSenderId, out selectedDoctorId);
             OfferedSenders = senders.Select(s => s.Id).ToArray();
-            (selectedSenderId, selectedDoctorId) = Answer;
+            (selectedSenderId, selectedDoctorId) = Answer.Value;
             return true;
         }
 

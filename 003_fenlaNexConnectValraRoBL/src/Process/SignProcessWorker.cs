@@ -120,7 +120,6 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
                 // sign all pdfs
                 foreach (ISignatureFileSource item in this.SourceFiles)
                 {
-                    string itemName = item.Name;
                     if (this.CancellationPending | isError) { break; }
                     ReportTheProgress(this.SourceFiles.Length, signCount, item.Name);
 
@@ -160,7 +159,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
                         }
                         catch (Exception ex)
                         {
-                            if(item is RemoteSignatureFileSource) { SetStatusToFailed(itemName); }
+                            if(item is RemoteSignatureFileSource) { SetStatusToFailed((item as RemoteSignatureFileSource).Id); }
 
                             Debug.WriteLine("Fehler " + ex.ToString());
                             InfoLog.Add("Fehler " + ex.ToString());
@@ -217,15 +216,11 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
             this.ReportProgress(100 * signCount / this.SourceFiles.Length, fileInProgress);
         }
 
-        private void SetStatusToFailed(string documentName)
+        private void SetStatusToFailed(int id)
         {
             DocumentFeedbackInfo feedbackInfo;
-            string numberOfDocument = Path.GetFileNameWithoutExtension(documentName);
-            if (int.TryParse(numberOfDocument, out int id))
-            {
-                feedbackInfo = this.FeedbackInfos.Single(x => x.DocumentId == id);
-                feedbackInfo.SigningStatus = SigningStatus.ReceivedFailed;
-            }
+            feedbackInfo = this.FeedbackInfos.Single(x => x.DocumentId == id);
+            feedbackInfo.SigningStatus = SigningStatus.ReceivedFailed;
         }
     }
 

@@ -338,13 +338,13 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
         /// <summary>
         /// Never throws: any failure is logged and yields an empty list, as does a null result.
         /// </summary>
-        protected async Task<ICollection<DocumentType>> GetAvailableDocumentTypesAsync()
+        protected async Task<ICollection<DocumentType>> GetAvailableDocumentTypesAsync(string serverAddress = null)
         {
             try
             {
                 DocumentServiceClient requestClient = new DocumentServiceClient
                 {
-                    BaseUrl = this.ServerAddress,
+                    BaseUrl = serverAddress ?? this.ServerAddress,
                     BearerToken = Token
                 };
                 var response = await requestClient.GetTypesAsync();
