@@ -67,7 +67,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
             try
             {
                 List<AccountInfo> accounts;
-                using (var ldap = new LdapClient(server, port, useSsl))
+                using (var ldap = new LdapClient(server.Split(':')[0], port, useSsl))
                 {
                     ldap.Bind();
                     var firstName = string.IsNullOrEmpty(txtFirstName.Text) ? "*" : txtFirstName.Text;

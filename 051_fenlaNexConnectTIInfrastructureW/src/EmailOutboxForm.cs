@@ -116,9 +116,9 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
                 }
             }
 
-            // Showing an empty string hides the tooltip when the cursor leaves every icon, instead
-            // of leaving the last text visible.
-            toolTip.Show("", emailListView, e.Location);
+            // The tooltip is hidden when the cursor leaves every icon, instead of leaving the last
+            // text visible.
+            toolTip.Hide(emailListView);
         }
 
         /// <summary>

@@ -69,8 +69,8 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
         }
 
         /// <summary>
-        /// Shows the text of the first recorded icon rectangle under the cursor; otherwise an empty
-        /// tooltip is shown so any earlier text disappears.
+        /// Shows the text of the first recorded icon rectangle under the cursor; otherwise the
+        /// tooltip is hidden so any earlier text disappears.
         /// </summary>
         private void EmailListViewMouseMove(object sender, MouseEventArgs e)
         {
@@ -83,7 +83,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
                 }
             }
 
-            toolTip.Show("", emailListView, e.Location);
+            toolTip.Hide(emailListView);
         }
 
         #region OwnerDraw Implementation

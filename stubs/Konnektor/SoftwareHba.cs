@@ -72,6 +72,7 @@ namespace Konnektor
             using (var copy = new MemoryStream())
             {
                 // Stream.CopyTo asks for Position, which PDFsharp's RangedStream refuses.
+                stream.Position = 0; // PDFsharp hands it over at the end of the written file
                 var buffer = new byte[81920];
                 int read;
                 while ((read = stream.Read(buffer, 0, buffer.Length)) > 0) copy.Write(buffer, 0, read);

@@ -106,6 +106,18 @@ namespace fenlaNex.Connect.TI.Tests
         }
 
         [Fact]
+        public async Task PdfSignedByTheKonnektorVerifies()
+        {
+            var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),
+                Context.Build("Mandant1", "CS1", "AP1"), standIns.ServerCertificate);
+            var document = new Document { Base64Data = new Base64Data { MimeType = "application/pdf", Text = Convert.ToBase64String(TiStandIns.MinimalPdf("Muster 6")) } };
+
+            var response = await signer.SignDocumentsAsync(await signer.GetJobNumberAsync(), await CardHandleAsync("HBA"), new List<SignRequest> { signer.CreateSignRequestObject(document, "Doc1") });
+
+            Assert.True(Telvenor.Core.PDF.PdfUtils.VerifySignature(new MemoryStream(Convert.FromBase64String(response.SignResponse.Single().SignatureObject.Base64Signature.Text))));
+        }
+
+        [Fact]
         public async Task SigningWithACardThatIsNoHbaFailsWithTheKonnektorsFault()
         {
             var signer = new SignDocumentHandlerSoap(await EndpointAsync(ConnectorDefaults.EventServiceName), await EndpointAsync(ConnectorDefaults.SignatureServiceName),

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using fenlaNex.Connect.TI.Tests;
@@ -9,8 +10,8 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
 {
     /// <summary>
     /// The stand-ins the TI plugins talk to, as tests/fenlaNex.Connect.TI.Tests starts them (test PKI,
-    /// Konnektor and KIM), with the lab server stand-in (bin/LabServer.exe) in place of slapd, holding
-    /// one unsigned SoldaVia document whose KIM address the lab gives.
+    /// Konnektor and KIM), with the lab server stand-in (bin/LabServer.exe) holding one unsigned SoldaVia
+    /// document whose KIM address the lab gives, and slapd holding two KIM addresses.
     /// </summary>
     public class TiPluginStandIns : TiStandIns
     {
@@ -18,6 +19,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
 
         public readonly int LabPort = Loopback.FreePort();
         public readonly ConcurrentQueue<string> LabOutput = new ConcurrentQueue<string>();
+        private readonly Process directory;
 
         public TiPluginStandIns() : base("TI-Plugin-Test")
         {
@@ -27,6 +29,18 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
             server = Loopback.StartLabServer(LabPort, $"Username=praxis Password=geheim DataFolder={Dir}/labdata");
             server.OutputDataReceived += (s, e) => { if (e.Data != null) LabOutput.Enqueue(e.Data); };
             server.BeginOutputReadLine();
+            directory = StartSlapd("dc=data,dc=vzd", Dir, $"ldaps://127.0.0.1:{LdapsPort}/", LdapsPort,
+                "dn: dc=data,dc=vzd", "objectClass: dcObject", "objectClass: organization", "dc: data", "o: VZD", "",
+                "dn: uid=anna,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: anna", "cn: Anna Hausarzt", "givenName: Anna", "sn: Hausarzt",
+                "mail: anna.hausarzt@praxis.kim.telematik", "",
+                "dn: uid=bernd,dc=data,dc=vzd", "objectClass: inetOrgPerson", "uid: bernd", "cn: Bernd Hausarzt", "givenName: Bernd", "sn: Hausarzt",
+                "mail: bernd.hausarzt@labor.kim.telematik", "");
+        }
+
+        public override void Dispose()
+        {
+            try { directory.Kill(); } catch (Exception) { }
+            base.Dispose();
         }
 
         public string Certificate => Path.Combine(Dir, "server.p12");
@@ -43,7 +57,7 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
         {
             ["PathOfUnsignedFiles"] = Folder(test + "-unsigned"), ["PathOfSignedFiles"] = Folder(test + "-signed"),
             ["MandantId"] = "Mandant1", ["ClientId"] = "CS1", ["Workplace"] = "AP1", ["UserId"] = "U1",
-            ["ConnectorHostIp"] = "127.0.0.1:" + Konnektor.Port, ["EventServicePort"] = Loopback.FreePort().ToString(),
+            ["ConnectorHostIp"] = "127.0.0.1:" + Konnektor.Port, ["EventServicePort"] = Loopback.FreePort().ToString(), ["LdapServerPort"] = LdapsPort.ToString(),
             ["CertificateFilePath"] = Certificate, ["CertificatePassword"] = crypt(Password),
             ["CardTerminalId"] = "CT_ID_0001", ["LastSelectedHba"] = "80276883110000095711",
             ["MailSenderUsername"] = $"{Sender}#127.0.0.1:{SmtpPort}", ["MailSenderPassword"] = crypt("geheim"),

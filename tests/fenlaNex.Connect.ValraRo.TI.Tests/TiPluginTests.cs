@@ -178,7 +178,57 @@ namespace fenlaNex.Connect.ValraRo.TI.Tests
             Assert.Single(Directory.GetFiles(settings["EmailDownloadPath"], "*.eml"));
         }
 
+        [Fact]
+        public void DirectorySearchInTheSignWindowFindsTheEntriesAndFillsTheChosenKimAddress()
+        {
+            var plugin = new SoldaviaWin.StandalonePlugin();
+            plugin.SetConfiguration(standIns.Settings(plugin.Crypt, "directory"));
+            var found = new List<string>();
+            string address = null;
+            var stage = 0;
+
+            RunWindows(invoker =>
+            {
+                plugin.Start(invoker);
+                plugin.GetMenuItems().Single().SubItems.Single(i => i.Text == "Signieren und Versenden").Action();
+            }, (form, shown) =>
+            {
+                // A dialog opened within a tick would stop the ticks, so the clicks that open one are posted.
+                if (stage == 0 && form is SoldaviaWin.Process.SignForm)
+                {
+                    stage = 1;
+                    form.BeginInvoke((Action)All(form).OfType<Button>().Single(b => b.Text == "Suchen...").PerformClick);
+                }
+                else if (stage == 1 && form is ChooseKimUserForm)
+                {
+                    stage = 2;
+                    form.BeginInvoke((Action)All(form).OfType<Button>().Single(b => b.Text == "Suchen").PerformClick);
+                }
+                else if (stage == 2 && form is ChooseKimUserForm && All(form).OfType<Button>().Single(b => b.Text == "Suchen").Enabled)
+                {
+                    stage = 3;
+                    var accounts = All(form).OfType<ListView>().Single();
+                    found.AddRange(accounts.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+                    if (accounts.Items.Count > 0) accounts.Items[accounts.Items.Count - 1].Selected = true;
+                    All(form).OfType<Button>().Single(b => b.Text == (accounts.Items.Count > 0 ? "OK" : "Abbrechen")).PerformClick();
+                }
+                else if (stage == 3 && form is SoldaviaWin.Process.SignForm signForm)
+                {
+                    address = signForm.KimAddress;
+                    form.Close();
+                    return true;
+                }
+                return false;
+            });
+            plugin.Shutdown();
+
+            Assert.Equal(new[] { "anna.hausarzt@praxis.kim.telematik", "bernd.hausarzt@labor.kim.telematik" }, found.OrderBy(a => a));
+            Assert.Equal(found.LastOrDefault(), address);
+        }
+
         private static Control Find(Form form, string name) => form.Controls.Find(name, true).Single();
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static Form main;
 

@@ -49,7 +49,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
                 this.Text = "Postausgang";
                 this.OnlineRadioButton.Visible = false;
                 this.ArchivRadioButton.Visible = false;
-                this.ArchivRadioButton.Select();
+                this.ArchivRadioButton.Checked = true;
                 archivMessageService = new ArchivMessageService(ArchivMessageService.ArchivType.Outbox);
             }
 
