@@ -115,17 +115,23 @@ namespace fenlaNex.Connect.App
 
             foreach (IPluginCommon plugin in after.Except(before))
             {
-                Log.Info($"Plugin {plugin.Name} wird gestartet");
-                try
-                {
-                    plugin.Start(Invoker);
-                }
-                catch (Exception ex)
-                {
-                    // One plugin that cannot start must not keep the others or the window from running.
-                    Log.Error($"Plugin {plugin.Name} konnte nicht gestartet werden", ex);
-                    Invoker.ShowMessage($"Das Plugin {plugin.Name} konnte nicht gestartet werden: {ex.Message}", PluginMessageType.Error);
-                }
+                StartPlugin(plugin);
+            }
+        }
+
+        /// <summary>Starts the plugin; one that cannot start is logged and reported.</summary>
+        public void StartPlugin(IPluginCommon plugin)
+        {
+            Log.Info($"Plugin {plugin.Name} wird gestartet");
+            try
+            {
+                plugin.Start(Invoker);
+            }
+            catch (Exception ex)
+            {
+                // One plugin that cannot start must not keep the others or the window from running.
+                Log.Error($"Plugin {plugin.Name} konnte nicht gestartet werden", ex);
+                Invoker.ShowMessage($"Das Plugin {plugin.Name} konnte nicht gestartet werden: {ex.Message}", PluginMessageType.Error);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Threading.Tasks;
@@ -25,16 +26,12 @@ namespace fenlaNex.Connect.ValraRo.Tests
         {
             var (unsigned, signed) = Folders();
             File.WriteAllBytes(Path.Combine(unsigned, "muster10.pdf"), Pdf());
-            string data = Path.Combine(Temp, "lab" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(data, "Soldavia", "100"));
-            File.WriteAllBytes(Path.Combine(data, "Soldavia", "100", "auftrag.pdf"), Pdf());
-            int port = Loopback.FreePort();
-            using (var lab = Loopback.StartLabServer(port, $"Username=praxis Password=geheim \"Senders=100=Praxis\" \"DataFolder={data}\""))
+            using (var lab = StartLab("auftrag.pdf", Pdf(), out FenlaNexServer server))
             {
                 try
                 {
                     var plugin = new TestPlugin { Pin = TestCards.Pin };
-                    var invoker = Start(plugin, TestCards.Ehba(), unsigned, signed, new FenlaNexServer { Name = "", ServerAddress = $"http://127.0.0.1:{port}/", Username = "praxis", Password = "geheim", Workstation = "" });
+                    var invoker = Start(plugin, TestCards.Ehba(), unsigned, signed, server);
 
                     await plugin.DoQesSignatureAsync();
 
@@ -57,16 +54,12 @@ namespace fenlaNex.Connect.ValraRo.Tests
         public async Task A_lab_document_that_fails_to_sign_reaches_the_lab_as_ReceivedFailed()
         {
             var (unsigned, signed) = Folders();
-            string data = Path.Combine(Temp, "lab" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(data, "Soldavia", "100"));
-            File.WriteAllText(Path.Combine(data, "Soldavia", "100", "kaputt.pdf"), "kein PDF");
-            int port = Loopback.FreePort();
-            using (var lab = Loopback.StartLabServer(port, $"Username=praxis Password=geheim \"Senders=100=Praxis\" \"DataFolder={data}\""))
+            using (var lab = StartLab("kaputt.pdf", Encoding.ASCII.GetBytes("kein PDF"), out FenlaNexServer server))
             {
                 try
                 {
                     var plugin = new TestPlugin { Pin = TestCards.Pin };
-                    Start(plugin, TestCards.Ehba(), unsigned, signed, new FenlaNexServer { Name = "", ServerAddress = $"http://127.0.0.1:{port}/", Username = "praxis", Password = "geheim", Workstation = "" });
+                    Start(plugin, TestCards.Ehba(), unsigned, signed, server);
 
                     await plugin.DoQesSignatureAsync();
                 }
@@ -122,6 +115,17 @@ namespace fenlaNex.Connect.ValraRo.Tests
             var invoker = new TestInvoker("soldavia_qes");
             plugin.Start(invoker);
             return invoker;
+        }
+
+        /// <summary>The lab stand-in holding one unsigned SoldaVia document of sender 100, and the server entry that reaches it.</summary>
+        private static Process StartLab(string document, byte[] content, out FenlaNexServer server)
+        {
+            string data = Path.Combine(Temp, "lab" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(data, "Soldavia", "100"));
+            File.WriteAllBytes(Path.Combine(data, "Soldavia", "100", document), content);
+            int port = Loopback.FreePort();
+            server = new FenlaNexServer { Name = "", ServerAddress = $"http://127.0.0.1:{port}/", Username = "praxis", Password = "geheim", Workstation = "" };
+            return Loopback.StartLabServer(port, $"Username=praxis Password=geheim \"Senders=100=Praxis\" \"DataFolder={data}\"");
         }
 
         private static (string, string) Folders()

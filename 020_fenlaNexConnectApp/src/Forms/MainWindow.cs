@@ -267,7 +267,7 @@ namespace fenlaNex.Connect.App.Forms
                     if (AppData.CurrentPlugins.Contains(plugin))
                     {
                         plugin.Shutdown();
-                        plugin.Start(host.Invoker);
+                        host.StartPlugin(plugin);
                     }
                 }
             }
