@@ -180,6 +180,9 @@ namespace fenlaNex.Connect.TI.Tests
 
                 Assert.Equal(new[] { "erika.mustermann@praxis.kim.telematik", "praxis.mustermann@praxis.kim.telematik" }, accounts.Select(a => a.MailAddress).OrderBy(m => m));
                 Assert.All(accounts, a => Assert.Equal("Mustermann", a.Lastname));
+                // The directory matches without regard to case; its hits for a lower-case or starred name stay.
+                Assert.Equal(accounts.Count, ldap.FindAccountListByName("erika", "muster").Count);
+                Assert.Equal(accounts.Count, ldap.FindAccountListByName("", "muster*").Count);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using LdapForNet.Native;
 using log4net;
 using System.Diagnostics;
@@ -157,19 +158,19 @@ namespace fenlaNex.Connect.TI.Services.Ldap
 
             var accountList = Find("(&(givenname=" + EscapeFilterValue(_firstName) + ")(sn=" + EscapeFilterValue(_lastName) + "))");
 
-            // The server matches case-insensitively, but the filter below is a case-sensitive
-            // Contains on the original input, so it can drop hits the server returned.
+            // The server matches case-insensitively, so the filter below compares without regard
+            // to case and reads a "*" the user typed as the wildcard it is for the server.
             if (_firstName.Equals("*") && _lastName.Equals("*"))
             {
                 return accountList;
             }
             else if (_firstName.Equals("*"))
             {
-                return accountList.Where(account => account.Lastname.Contains(lastName)).ToList();
+                return accountList.Where(account => Regex.IsMatch(account.Lastname, Regex.Escape(lastName).Replace("\\*", ".*"), RegexOptions.IgnoreCase)).ToList();
             }
             else
             {
-                return accountList.Where(account => account.Firstname.Contains(firstName)).ToList();
+                return accountList.Where(account => Regex.IsMatch(account.Firstname, Regex.Escape(firstName).Replace("\\*", ".*"), RegexOptions.IgnoreCase)).ToList();
             }
         }
 
