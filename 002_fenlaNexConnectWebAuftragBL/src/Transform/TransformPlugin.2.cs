@@ -86,7 +86,11 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
 
             this.backgroundWorkerCancellationToken?.Dispose();
             this.backgroundWorkerCancellationToken = null;
-            this.backgroundWorker?.Dispose();
+            if (this.backgroundWorker?.IsCompleted == true)
+            {
+                this.backgroundWorker.Dispose();
+            }
+
             this.backgroundWorker = null;
 
             this.pluginInvoker = null;
@@ -244,10 +248,26 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
                 Trace.WriteLine($"Prüfe auf Datei(en) '{this.SourceFilePath}'");
                 // SourceFilePath is split into a directory and a file-name pattern, so wildcards
                 // such as *.ldt match several files.
-                foreach (string foundFilePath in Directory.EnumerateFiles(Path.GetDirectoryName(this.SourceFilePath), Path.GetFileName(this.SourceFilePath)))
+#pragma warning disable CA1031 // Do not catch general exception types
+                try
                 {
-                    this.ProcessFileFromRemote(foundFilePath);
+                    foreach (string foundFilePath in Directory.EnumerateFiles(Path.GetDirectoryName(this.SourceFilePath), Path.GetFileName(this.SourceFilePath)))
+                    {
+                        try
+                        {
+                            this.ProcessFileFromRemote(foundFilePath);
+                        }
+                        catch (Exception e)
+                        {
+                            Trace.WriteLine($"Fehler beim Verarbeiten der Datei '{foundFilePath}': {e.Message}");
+                        }
+                    }
                 }
+                catch (Exception e)
+                {
+                    Trace.WriteLine($"Fehler beim Prüfen auf Datei(en) '{this.SourceFilePath}': {e.Message}");
+                }
+#pragma warning restore CA1031 // Do not catch general exception types
 
                 millisecondsWaitForCycle = 1000;
             }
