@@ -110,6 +110,37 @@ public class TransformTests : IDisposable
     }
 
     [Fact]
+    public void WebAuftragKeepsWatchingAfterTheResultFolderWasGoneForAScan()
+    {
+        string source = Path.Combine(dir, "in");
+        var plugin = Load<ITransformPlugin>("fenlaNex.Connect.WebAuftrag.Windows.Transform.TransformPlugin");
+        plugin.SetConfiguration(new Dictionary<string, string>
+        {
+            { "DestinationFilePath", Path.Combine(dir, "out", "webauftrag.ldt") },
+            { "SourceFilePath", Path.Combine(source, "*.ldt") },
+            { "Url", "http://127.0.0.1:9/webauftrag?praxis=1" }
+        });
+        var ready = new TaskCompletionSource<TransformData[]>();
+        plugin.TransformDataReady += (_, e) => ready.TrySetResult(e.Data);
+        plugin.Start(invoker);
+        try
+        {
+            // The worker makes the folder at start and scans it every second.
+            System.Threading.Thread.Sleep(1500);
+            Directory.Delete(source, true);
+            System.Threading.Thread.Sleep(1500);
+            Directory.CreateDirectory(source);
+            File.WriteAllText(Path.Combine(source, "ergebnis.ldt"), "01380008201\r\n0163101Mueller\r\n");
+            Assert.True(ready.Task.Wait(10000));
+        }
+        finally
+        {
+            plugin.Shutdown();
+        }
+        Assert.Equal("Mueller", Assert.Single(ready.Task.Result).Patient.Lastname);
+    }
+
+    [Fact]
     public void IbsWritesFirstOrderAsOrderEntryXml()
     {
         var plugin = Load<ITransformPlugin>("fenlaNex.Connect.Ibs.Windows.Transform.TransformPlugin");
@@ -118,6 +149,7 @@ public class TransformTests : IDisposable
         var order = (OrderPrepareIbsExtended)Order(new OrderPrepareIbsExtended());
         order.IbsRelevantFields.Add("auftrag_hpv", "true");
         order.IbsRelevantFields.Add("auftrag_zyto", "true");
+        order.Order.InvoiceRecipient = new OrderPrepareInvoiceRecipient { Name = "Gesundheitsamt", Street = "Hauptstraße 1", Zip = "50667", City = "Köln" };
 
         plugin.HandleImportData(new OrderPrepare[] { order });
 
@@ -127,6 +159,8 @@ public class TransformTests : IDisposable
         Assert.Equal("order-entry.xsd", (string)xml.Attribute(XName.Get("noNamespaceSchemaLocation", "http://www.w3.org/2001/XMLSchema-instance")));
         var patient = xml.Element("order").Element("patient");
         Assert.Equal(("Müller", "Jörg", "19800305", "M", "P17"), ((string)patient.Element("lastname"), (string)patient.Element("firstname"), (string)patient.Element("birthdate"), (string)patient.Element("gender"), (string)patient.Element("local_patient_number")));
+        var recipient = xml.Element("order").Element("invoice_recipient");
+        Assert.Equal(("Gesundheitsamt", "Hauptstraße 1", "50667", "Köln"), ((string)recipient.Element("lastname"), (string)recipient.Element("street"), (string)recipient.Element("zipcode"), (string)recipient.Element("town")));
         var values = xml.Element("order").Element("values");
         Assert.Equal("praxis1", (string)values.Element("sender_loginname"));
         Assert.Equal(new[] { "auftrag_hpv", "auftrag_zyto" }, values.Elements("component").Select(c => (string)c.Attribute("name")));

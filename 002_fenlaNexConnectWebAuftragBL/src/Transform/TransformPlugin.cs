@@ -106,7 +106,11 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
             this.backgroundWorkerCancellationToken?.Dispose();
             this.backgroundWorkerCancellationToken = null;
 
-            this.backgroundWorker?.Dispose();
+            if (this.backgroundWorker?.IsCompleted == true)
+            {
+                this.backgroundWorker.Dispose();
+            }
+
             this.backgroundWorker = null;
 
             this.pluginInvoker = null;
@@ -274,11 +278,25 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
                 Trace.WriteLine($"Prüfe auf Datei(en) '{this.SourceFilePath}'");
 
                 // The file-name part of SourceFilePath is used as a search pattern, so it may
-                // contain wildcards. Exceptions from the enumeration or from processing are not
-                // caught here and end the worker.
-                foreach (string file in Directory.EnumerateFiles(Path.GetDirectoryName(this.SourceFilePath), Path.GetFileName(this.SourceFilePath)))
+                // contain wildcards. Exceptions from the enumeration or from processing a file are
+                // traced; the other files and the next scan run as usual.
+                try
                 {
-                    this.ProcessFileFromRemote(file);
+                    foreach (string file in Directory.EnumerateFiles(Path.GetDirectoryName(this.SourceFilePath), Path.GetFileName(this.SourceFilePath)))
+                    {
+                        try
+                        {
+                            this.ProcessFileFromRemote(file);
+                        }
+                        catch (Exception exception)
+                        {
+                            Trace.WriteLine($"Fehler beim Verarbeiten der Datei '{file}': {exception}");
+                        }
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Trace.WriteLine($"Fehler beim Verarbeiten von '{this.SourceFilePath}': {exception}");
                 }
 
                 // do this every second
