@@ -154,6 +154,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
                             }
 
                             success = true;
+                            if (item is RemoteSignatureFileSource remote) { foreach (DocumentFeedbackInfo info in this.FeedbackInfos.Where(x => x.DocumentId == remote.Id)) { info.SigningStatus = SigningStatus.SignedPassed; } }
                             Debug.WriteLine("Datei " + targetFileName + " signiert " + outfile);
                             InfoLog.Add("Datei " + targetFileName + " signiert " + outfile);
                         }
@@ -190,9 +191,9 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
                 // update Feedbackstatus with passed, because no exception at this point
                 foreach (DocumentFeedbackInfo document in this.FeedbackInfos)
                 {
-                    // Entries already set to ReceivedFailed keep that status; only the rest become
-                    // SignedPassed.
-                    if(document.SigningStatus == SigningStatus.ReceivedOk)
+                    // Entries already set to ReceivedFailed keep that status; after a cancel the
+                    // unprocessed ones stay ReceivedOk, otherwise the rest become SignedPassed.
+                    if(document.SigningStatus == SigningStatus.ReceivedOk && this.CancellationPending == false)
                         { document.SigningStatus = SigningStatus.SignedPassed; }
                 }
 
