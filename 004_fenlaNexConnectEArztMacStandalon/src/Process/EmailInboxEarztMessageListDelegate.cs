@@ -68,7 +68,7 @@ namespace fenlaNex.Connect.EArzt.Mac.Standalone.Process
                 // cell stays empty after clearing above.
                 if (content.Attachments.Count > 0)
                 {
-                    AddSingleImageView(view, new NSImage("../Resources/paperclip1.png"));
+                    AddSingleImageView(view, NSImage.ImageNamed("paperclip1"));
                 }
             }
 
