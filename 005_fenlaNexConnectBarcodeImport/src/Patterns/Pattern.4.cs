@@ -897,7 +897,7 @@ namespace fenlaNex.Connect.Barcode.Import.Patterns
                     order1.Order.Lanr = arr[8];
                     // With the flag "F", the gender is converted by GdtUtils.ConvertStringToGender
                     // instead of the letter mapping.
-                    order1.Patient.Gender = arr[2] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[7]) :
+                    order1.Patient.Gender = arr[2] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[3]) :
                         arr[13] == "M" ? Gender.Male :
                         arr[13] == "W" ? Gender.Female :
                         arr[13] == "X" ? Gender.Diverse :
@@ -1020,7 +1020,7 @@ namespace fenlaNex.Connect.Barcode.Import.Patterns
 
                     order2.Order.Bsnr = arr[8];
                     order2.Order.Lanr = arr[9];
-                    order2.Patient.Gender = arr[3] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[7]) :
+                    order2.Patient.Gender = arr[3] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[3]) :
                         arr[14] == "M" ? Gender.Male :
                         arr[14] == "W" ? Gender.Female :
                         arr[14] == "X" ? Gender.Diverse :
@@ -1125,7 +1125,7 @@ namespace fenlaNex.Connect.Barcode.Import.Patterns
 
                     order3.Order.Bsnr = arr[8];
                     order3.Order.Lanr = arr[9];
-                    order3.Patient.Gender = arr[3] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[7]) :
+                    order3.Patient.Gender = arr[3] == "F" ? fenlaNex.Connect.GDT.BL.GdtUtils.ConvertStringToGender(arrBoud[3]) :
                         arr[14] == "M" ? Gender.Male :
                         arr[14] == "W" ? Gender.Female :
                         arr[14] == "X" ? Gender.Diverse :
