@@ -171,7 +171,7 @@ namespace fenlaNex.Connect.Barcode.Import.Patterns
                                 order.Patient.Gender = Api.V2.Common.Gender.Divers;
                                 break;
                             case "D":
-                                order.Patient.Gender = Api.V2.Common.Gender.Child;
+                                order.Patient.Gender = Api.V2.Common.Gender.Divers;
                                 break;
                         }
                     }
