@@ -424,6 +424,10 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone
                                     Task.WaitAll(task);
                                 }
                             }
+                            catch (Exception exception)
+                            {
+                                _Trace($"Datenbox-Abruf über externen Trigger '{name}' fehlgeschlagen: {exception}");
+                            }
                             finally
                             {
                                 // Resetting in finally means a fetch that throws still releases
