@@ -1021,6 +1021,7 @@ namespace fenlaNex.Connect.ManualDataInput.Mac.Import.Forms
         private void btn_readClicked(NSObject sender)
         {
             // Stores the current Data as a template before the card read replaces it.
+            FillOrderData();
             StoreOrderPrepareTemplateData?.Invoke(this, Data);
             ShowWaitForm();
         }
