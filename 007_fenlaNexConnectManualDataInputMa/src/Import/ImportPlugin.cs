@@ -34,7 +34,7 @@ namespace fenlaNex.Connect.ManualDataInput.Mac.Import
             {
                 orderWindowShowing = true;
 
-                using (orderCreateWindow = new PatientDataCollectionWindowController())
+                orderCreateWindow = new PatientDataCollectionWindowController();
                 {
                     // Clearing the flag here lets the next request open the window again.
                     // StopModal ends any modal session that is currently running on the shared
@@ -43,6 +43,7 @@ namespace fenlaNex.Connect.ManualDataInput.Mac.Import
                     {
                         orderWindowShowing = false;
                         NSApplication.SharedApplication.StopModal();
+                        orderCreateWindow?.Dispose();
                     };
 
                     // Handlers and settings are attached only after the window has loaded. Card
@@ -84,7 +85,7 @@ namespace fenlaNex.Connect.ManualDataInput.Mac.Import
             {
                 inConfiguration = true;
 
-                using (var window = new ManualDataInputConfigurationWindowController())
+                var window = new ManualDataInputConfigurationWindowController();
                 {
                     window.OnClose += (sender, e) =>
                     {
@@ -102,6 +103,7 @@ namespace fenlaNex.Connect.ManualDataInput.Mac.Import
                             DoCollectMailAndPhoneForScreening = window.DoCollectMailAndPhoneForScreening;
                         }
                         inConfiguration = false;
+                        window.Dispose();
                     };
 
                     // The dialog is filled after its controls exist. CardReaderType is assigned
