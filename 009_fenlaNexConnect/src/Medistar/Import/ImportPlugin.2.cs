@@ -370,11 +370,14 @@ namespace fenlaNex.Connect.Medistar.Import {
         do {
           try {
             // Opening with FileShare.None and closing at once checks that the writer has released
-            // the file. Only IOException counts as locked and is retried every 125 ms for up to 30
-            // s.
+            // the file. IOException and UnauthorizedAccessException count as locked and are retried
+            // every 125 ms for up to 30 s.
             using (File.Open(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             fileLocked = false;
           } catch (IOException) {
+            fileLocked = true;
+            Thread.Sleep(125);
+          } catch (UnauthorizedAccessException) {
             fileLocked = true;
             Thread.Sleep(125);
           }
@@ -414,10 +417,12 @@ namespace fenlaNex.Connect.Medistar.Import {
               }
 
               // always delete import file to mark its content as processed
-              while (File.Exists(filePath)) {
+              var deleteTimeout = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
+              while (File.Exists(filePath) && deleteTimeout > DateTime.Now) {
                 try {
                   File.Delete(filePath);
                 } catch {
+                  Thread.Sleep(125);
                 }
               }
 
@@ -469,6 +474,9 @@ namespace fenlaNex.Connect.Medistar.Import {
           }
         } else {
           Log.WarnFormat("File access to file {0} failed for about {1} seconds. File ignored.", filePath, FileTryAccessTimeoutInSeconds);
+          lock (filesToProcess) {
+            filesToProcess.Remove(filePath);
+          }
         }
       });
     }
