@@ -197,7 +197,7 @@ namespace fenlaNex.Connect.Medistar.Import
 
 				// Only Created is handled, so rewriting a file that already exists is not picked
 				// up. The lock and the Contains check stop a second task for a path still in
-				// progress. The finally block in ProcessFileAsync removes the entry.
+				// progress. ProcessFileAsync removes the entry when it is done.
 				this.fileWatcher.Created += (_, e) =>
 				{
 					lock (this.filesToProcess)
@@ -568,6 +568,12 @@ namespace fenlaNex.Connect.Medistar.Import
 
 							Thread.Sleep(125);
 						}
+						catch (UnauthorizedAccessException)
+						{
+							stillLocked = true;
+
+							Thread.Sleep(125);
+						}
 					}
 					while (stillLocked && maxTryTime > DateTime.Now);
 
@@ -621,14 +627,18 @@ namespace fenlaNex.Connect.Medistar.Import
 
 								// The file is removed before the order is handed on, so a new drop
 								// file with the same name raises a fresh Created event.
-								while (File.Exists(filePath))
+								var deleteMaxTryTime = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
+
+								while (File.Exists(filePath) && deleteMaxTryTime > DateTime.Now)
 								{
 									try
 									{
 										File.Delete(filePath);
 									}
 									catch
-									{}
+									{
+										Thread.Sleep(125);
+									}
 								}
 
 								// if a Kassenrezept with BillingVKNR = '00000' or '' (which could happen) is scanned
@@ -700,6 +710,9 @@ namespace fenlaNex.Connect.Medistar.Import
 					else
 					{
 						Log.WarnFormat("File access to file {0} failed for about {1} seconds. File ignored.", filePath, FileTryAccessTimeoutInSeconds);
+
+						lock (this.filesToProcess)
+							this.filesToProcess.Remove(filePath);
 					}
 				});
 		}
