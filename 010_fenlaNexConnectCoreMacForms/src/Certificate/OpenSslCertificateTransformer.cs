@@ -62,17 +62,25 @@ namespace fenlaNex.Connect.Core.Mac.Forms.Certificate
 
             // Each argument is shell-quoted first. The whole command is then escaped again because
             // it sits inside an AppleScript string literal.
-            var openSslCommand = $"openssl pkcs12 -in {QuoteForShell(originalFilePath)} -out {QuoteForShell(crtFilePath)} -nokeys -password {QuoteForShell("pass:" + password)}";
-            var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
-            var processExecutor = new NSAppleScript(applescript);
-            using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
+            var passwordFilePath = WritePasswordFile();
+            try
             {
-                // A non-null error dictionary means the shell command or the script failed. Its
-                // description is appended to the exception message.
-                if (errors != null)
+                var openSslCommand = $"openssl pkcs12 -in {QuoteForShell(originalFilePath)} -out {QuoteForShell(crtFilePath)} -nokeys -password {QuoteForShell("file:" + passwordFilePath)}";
+                var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
+                var processExecutor = new NSAppleScript(applescript);
+                using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
                 {
-                    throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .crt Datei. " + errors.Description);
+                    // A non-null error dictionary means the shell command or the script failed. Its
+                    // description is appended to the exception message.
+                    if (errors != null)
+                    {
+                        throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .crt Datei. " + errors.Description);
+                    }
                 }
+            }
+            finally
+            {
+                File.Delete(passwordFilePath);
             }
 
             return crtFilePath;
@@ -84,15 +92,23 @@ namespace fenlaNex.Connect.Core.Mac.Forms.Certificate
 
             // -passout encrypts the extracted key with the source password, which CreateCertFile
             // then supplies as -passin.
-            var openSslCommand = $"openssl pkcs12 -in {QuoteForShell(originalFilePath)} -out {QuoteForShell(keyFilePath)} -nocerts -password {QuoteForShell("pass:" + password)} -passout {QuoteForShell("pass:" + password)}";
-            var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
-            var processExecutor = new NSAppleScript(applescript);
-            using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
+            var passwordFilePath = WritePasswordFile();
+            try
             {
-                if (errors != null)
+                var openSslCommand = $"openssl pkcs12 -in {QuoteForShell(originalFilePath)} -out {QuoteForShell(keyFilePath)} -nocerts -password {QuoteForShell("file:" + passwordFilePath)} -passout {QuoteForShell("file:" + passwordFilePath)}";
+                var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
+                var processExecutor = new NSAppleScript(applescript);
+                using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
                 {
-                    throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .key Datei. " + errors.Description);
+                    if (errors != null)
+                    {
+                        throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .key Datei. " + errors.Description);
+                    }
                 }
+            }
+            finally
+            {
+                File.Delete(passwordFilePath);
             }
 
             return keyFilePath;
@@ -103,18 +119,35 @@ namespace fenlaNex.Connect.Core.Mac.Forms.Certificate
             // Same folder and base name as the .crt file, so it is always in the temp directory.
             var p12FilePath = Path.ChangeExtension(crtFilePath, ".p12");
 
-            var openSslCommand = $"openssl pkcs12 -export -inkey {QuoteForShell(keyFilePath)} -in {QuoteForShell(crtFilePath)} -out {QuoteForShell(p12FilePath)} -passin {QuoteForShell("pass:" + password)} -passout {QuoteForShell("pass:" + password)}";
-            var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
-            var processExecutor = new NSAppleScript(applescript);
-            using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
+            var passwordFilePath = WritePasswordFile();
+            try
             {
-                if (errors != null)
+                var openSslCommand = $"openssl pkcs12 -export -inkey {QuoteForShell(keyFilePath)} -in {QuoteForShell(crtFilePath)} -out {QuoteForShell(p12FilePath)} -passin {QuoteForShell("file:" + passwordFilePath)} -passout {QuoteForShell("file:" + passwordFilePath)}";
+                var applescript = $"do shell script \"{EscapeForAppleScript(openSslCommand)}\"";
+                var processExecutor = new NSAppleScript(applescript);
+                using (processExecutor.ExecuteAndReturnError(out NSDictionary errors))
                 {
-                    throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .key Datei. " + errors.Description);
+                    if (errors != null)
+                    {
+                        throw new OpenSslCertificateTransformerException("Fehler beim Erstellen der .key Datei. " + errors.Description);
+                    }
                 }
+            }
+            finally
+            {
+                File.Delete(passwordFilePath);
             }
 
             return p12FilePath;
+        }
+
+        private string WritePasswordFile()
+        {
+            // openssl reads the first line for input and the next line for output when one file
+            // is given to both options, so the password is written twice.
+            var passwordFilePath = Path.GetTempFileName();
+            File.WriteAllText(passwordFilePath, password + "\n" + password + "\n");
+            return passwordFilePath;
         }
 
         private static string QuoteForShell(string value)
