@@ -90,7 +90,7 @@ namespace fenlaNex.Connect.Core.Mac.Forms
                     using (processTask = new NSTask())
                     {
                         processTask.LaunchPath = "/usr/sbin/ioreg";
-                        processTask.Arguments = new string[] { "-rd1", "-c", "IOPlatformExpertDevice", "|", "grep", "model" };
+                        processTask.Arguments = new string[] { "-rd1", "-c", "IOPlatformExpertDevice" };
                         processTask.StandardOutput = serialPipe;
 
                         processTask.Launch();
