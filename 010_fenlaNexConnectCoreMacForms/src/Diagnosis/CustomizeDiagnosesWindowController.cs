@@ -95,7 +95,10 @@ namespace fenlaNex.Connect.Core.Mac.Forms.Diagnosis
             while (runResult == ModalSessionContinue)
             {
                 runResult = (int)NSApplication.SharedApplication.RunModalSession(session);
-                NSRunLoop.Current.RunUntil(NSRunLoopMode.Default, NSDate.DistantFuture);
+                if (runResult == ModalSessionContinue)
+                {
+                    NSRunLoop.Current.RunUntil(NSRunLoopMode.Default, NSDate.DistantFuture);
+                }
             }
 
             NSApplication.SharedApplication.EndModalSession(session);
