@@ -31,9 +31,8 @@ namespace fenlaNex.Connect.Core.Mac.Forms
             base.AwakeFromNib();
 
             Window.WindowShouldClose = (NSObject sender) => { return true; };
-		    // This subscribes the OnClose delegate as it is at this moment, so only handlers added
-		    // before AwakeFromNib are forwarded.
-		    Window.WillClose += OnClose;
+		    // Forwards to the OnClose handlers subscribed at the time the window closes.
+		    Window.WillClose += (s, e) => OnClose?.Invoke(s, e);
         }
 
         public override void WindowDidLoad()
