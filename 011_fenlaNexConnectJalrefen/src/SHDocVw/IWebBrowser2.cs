@@ -9,7 +9,7 @@ namespace SHDocVw
     /// TypeIdentifier and ComImport tie this interface to the COM type by this GUID, so the GUID
     /// must stay unchanged.
     /// </summary>
-    [Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E"), TypeIdentifier, ComImport, DefaultMember("Name")]
+    [Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E"), TypeIdentifier, ComImport, DefaultMember("Name"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWebBrowser2
         : IWebBrowserApp
     {
