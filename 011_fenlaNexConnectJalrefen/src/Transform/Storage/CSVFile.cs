@@ -101,7 +101,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage
 		{
 			if (FileName == null) { throw new ArgumentNullException(nameof(FileName)); }
 
-			Load(FileName, Encoding.UTF7);
+			Load(FileName, Encoding.UTF8);
 		}
 
 		public void Load(string FileName, Encoding encoding)
