@@ -1152,11 +1152,19 @@ namespace fenlaNex.Connect.Jalrefen.Transform
 					}
 				}
 			}
+			catch (Exception x)
+			{
+				Log.Error("Polling for new data failed.", x);
+			}
 			finally
 			{
 				// Re-arms the one-shot timer on every exit from the poll, including the early
-				// returns and exceptions.
-				RestartPolling();
+				// returns and exceptions, unless polling was shut down in the meantime.
+				lock (pollTimerLock)
+				{
+					if (pollTimer is not null)
+						RestartPolling();
+				}
 			}
 		}
 
