@@ -26,8 +26,6 @@ public class JalrefenTests : IDisposable
 
     public void Dispose()
     {
-        // A poll running during Shutdown arms the next one itself; that one comes too late.
-        plugin.DelayTime = 3600;
         plugin.Shutdown();
         System.Threading.Thread.Sleep(500);
         ServicePointManager.ServerCertificateValidationCallback = null;
@@ -122,6 +120,39 @@ public class JalrefenTests : IDisposable
             repository.SaveChanges();
             Assert.Empty(repository.GetOrdersForDoctorsForFinalProcessing(doctor));
         }
+    }
+
+    [Fact]
+    public void AFailedPollIsLoggedAndTheNextPollHandsTheOrderOn()
+    {
+        // No CHANNEL listens on this port, so the first poll fails to log in.
+        doctor.Url = $"https://127.0.0.1:{Loopback.FreePort()}/";
+        doctor.ChangePassword("geheim");
+        var database = Path.Combine(dir, "database.db");
+        using (var repository = new OrderRepository(database))
+        {
+            repository.AddOrder(new MOrder
+            {
+                DoctorLanr = doctor.Lanr, DoctorBsnr = doctor.Bsnr, Token = "t1", Status = OrderStatus.Open, InitialContent = "LDT",
+                Patient = new MPatient { Lastname = "Müller", BirthDateText = "05031980" },
+                LogData = new List<MOrderLogData> { new MOrderLogData { DateTime = DateTime.Now, Text = "Erstellt" } },
+                Results = new List<MOrderResult> { new MOrderResult { OrderNumber = "A1" } },
+            });
+        }
+        plugin.SetConfiguration(new TransformPlugin { Doctors = new[] { doctor }, DatabasePath = database, DelayTime = 1 }.GetConfiguration());
+        var ready = new TaskCompletionSource<TransformData[]>();
+        plugin.TransformDataReady += (_, e) => ready.TrySetResult(e.Data);
+        plugin.Start(new TestInvoker());
+        System.Threading.Thread.Sleep(3000);
+
+        // The CHANNEL session ends; the next poll hands the order on.
+        using (var repository = new OrderRepository(database))
+        {
+            Assert.Single(repository.GetOrdersForDoctorForPolling(doctor)).AdditionalRequestAvailable = false;
+            repository.SaveChanges();
+        }
+        Assert.True(ready.Task.Wait(10000));
+        Assert.Equal("Müller", Assert.Single(ready.Task.Result).Patient.Lastname);
     }
 
     [Fact]

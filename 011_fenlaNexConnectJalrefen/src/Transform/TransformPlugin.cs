@@ -673,7 +673,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                                 catch (TimeoutException exception)
                                 {
                                     // A timeout shows a warning and ends the round; other
-                                    // exceptions leave PollForNewData through the finally.
+                                    // exceptions are logged by the outer catch, which ends the round.
                                     Log.Warn("RequestAuthenticationToken failed.", exception);
                                     pluginInvoker.ShowMessage(ChannelNotRespondingMessage, PluginMessageType.Warning);
                                     return;
@@ -846,9 +846,20 @@ namespace fenlaNex.Connect.Jalrefen.Transform
                     }
                 }
             }
+            catch (Exception exception)
+            {
+                Log.Error("Polling for new data failed.", exception);
+            }
             finally
             {
-                RestartPolling();
+                // Re-arms the one-shot timer, unless polling was shut down in the meantime.
+                lock (pollTimerLock)
+                {
+                    if (pollTimer != null)
+                    {
+                        RestartPolling();
+                    }
+                }
             }
         }
 
@@ -1192,6 +1203,12 @@ namespace fenlaNex.Connect.Jalrefen.Transform
             if(!pluginInvoker.ExecuteWithProxySupport(delegate { authentication = channel.RequestAuthenticationToken(preSelectedDoctor.Customer, preSelectedDoctor.Login, preSelectedDoctor.GetPassword()); }, fenlaNex.Connect.Core.Forms.Proxy.ProxySupport.GetResolveCredentialsDelegate()))
             {
                 Log.Warn("Benutzer hat die Eingabe von Proxy-Anmeldedaten abgebrochen. Eine Anmeldung am CGM Channel ist nicht möglich.");
+                return;
+            }
+            if (authentication == null || !authentication.Succeeded)
+            {
+                Log.Warn($"RequestAuthenticationToken für Arzt '{preSelectedDoctor.Customer}' nicht erfolgreich: {authentication?.ErrorMessage}");
+                pluginInvoker.ShowMessage($"Fehler bei der Anmeldung am CGM Channel:{Environment.NewLine + authentication?.ErrorMessage}", PluginMessageType.Warning);
                 return;
             }
 
