@@ -93,11 +93,10 @@ namespace fenlaNex.Connect.ValraRo.TI.BL.Standalone
         public bool DeliveryNotificationReceived { get; set; } = false;
 
         /// <summary>
-        /// "hh" is the 12-hour clock with no AM/PM marker, so 14:05 and 02:05 are written
-        /// identically; the value is static and mutable, and changing it breaks parsing of dates
-        /// already stored.
+        /// "HH" is the 24-hour clock, so 14:05 and 02:05 are written differently; the value is
+        /// static and mutable, and changing it breaks parsing of dates already stored.
         /// </summary>
-        public static string DateFormat  = "dd.MM.yyyy hh:mm:ss";
+        public static string DateFormat  = "dd.MM.yyyy HH:mm:ss";
     }
 
     /// <summary>
@@ -132,8 +131,8 @@ namespace fenlaNex.Connect.ValraRo.TI.BL.Standalone
             allItems = allItems.OrderByDescending(x =>
             {
                 // A date that does not parse yields DateTime.MinValue, so such entries sort to the
-                // end instead of throwing. Because of the 12-hour format, afternoon and morning
-                // times of the same day can be ordered wrongly.
+                // end instead of throwing. Dates stored earlier in 12-hour form can still be
+                // ordered wrongly.
                 DateTime.TryParseExact(x.Date, EmailShortInfo.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime convertedTime);
 
                 return convertedTime;
