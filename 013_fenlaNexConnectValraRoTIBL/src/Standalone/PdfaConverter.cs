@@ -69,8 +69,8 @@ namespace fenlaNex.Connect.ValraRo.TI.BL.Standalone
         private static void PatchConformanceLevel(PdfDocument srcDoc, PdfDocument destDoc, PdfAConformanceLevel destConformanceLevel)
         {
             var srcConformanceLevel = srcDoc.GetReader().GetPdfAConformanceLevel();
-            // A source already at PDF_A_1B keeps the metadata the copy was given.
-            if (srcConformanceLevel != null && srcConformanceLevel != destConformanceLevel)
+            // A source already at PDF_A_1B has its metadata copied with the same values set again.
+            if (srcConformanceLevel != null)
             {
                 var xmpMetadata = srcDoc.GetXmpMetadata();
                 // Without source XMP nothing is patched and the copy gets no PDF/A identification
