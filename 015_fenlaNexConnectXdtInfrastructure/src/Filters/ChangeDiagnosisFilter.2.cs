@@ -58,6 +58,7 @@ namespace fenlaNex.Connect.Xdt.Infrastructure.Filters
 			bool foundLongName = false;
 
 			DiagnosenSet diagnosenSet = new DiagnosenSet();
+			bool diagnosenSetEmpty = false;
 			string prevField = string.Empty;
 
 			XdtLine previousLine = XdtLine.Empty;
@@ -114,7 +115,7 @@ namespace fenlaNex.Connect.Xdt.Infrastructure.Filters
 							{
 								addWithNoBlanks = true;
 							}
-							else
+							else if (!diagnosenSetEmpty)
 							{
 								// Nur bei einer neuen Eintragung einen neuen Eintrag erzeugen.
 								diagnosenSetList.Add(diagnosenSet);
@@ -129,6 +130,8 @@ namespace fenlaNex.Connect.Xdt.Infrastructure.Filters
 							prevField = line.Field;
 							insertPosition = i;
 						}
+
+						diagnosenSetEmpty = false;
 
 						switch (line.Field)
 						{
@@ -147,6 +150,8 @@ namespace fenlaNex.Connect.Xdt.Infrastructure.Filters
 										diagnosenSetList.Add(diagnosenSet);
 										diagnosenSet = new DiagnosenSet();
 									}
+
+									diagnosenSetEmpty = true;
 
 								}
 								else
