@@ -514,7 +514,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
 
             changeDiagnosisFilter.DiagnosesDetermined += (_, e) =>
             {
-                PluginInvoker.InvokeOnMainThread(() =>
+                InvokeOnMainThread(() =>
                 {
                     var canceled = !ShowDiagnosesSelectionForm(e.Diagnoses);
                     e.CancelProcessing = canceled;
@@ -584,10 +584,10 @@ namespace fenlaNex.Connect.GDT.BL.Import
                         // Parsing happens before deletion, so a file that fails to parse is still
                         // in place for the delete or move below.
                         var order = gdtReader.ParseGdtFile(filePath, InputEncoding, InputEncoding != null);
-                        // Deletion precedes raising the event. An order reaching subscribers
-                        // therefore means its file is already gone, unless KeepFileAfterRead is
-                        // set.
-                        while (!KeepFileAfterRead && File.Exists(filePath))
+                        // Deletion precedes raising the event. Deletion is retried for up to the
+                        // access timeout; if it still fails, the order is raised and the file stays.
+                        DateTime deleteEnd = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
+                        while (!KeepFileAfterRead && File.Exists(filePath) && deleteEnd > DateTime.Now)
                         {
                             try
                             {
@@ -596,6 +596,7 @@ namespace fenlaNex.Connect.GDT.BL.Import
                             catch
                             {
                                 //GDT ist noch gesperrt, falls GDT von einem Programm eingelesen wird, welches GDT als Community-Version einlesen muss
+                                Thread.Sleep(125);
                             }
                         };
 
