@@ -507,10 +507,12 @@ namespace fenlaNex.Connect.GDT.BL.Import
                         // The third argument is true only when an encoding is configured.
                         var data = reader.ParseGdtFile(filePath, InputEncoding, InputEncoding != null);
                         // The file is deleted before the event is raised. The loop repeats until
-                        // the file is gone, and each failed delete is swallowed. If a handler then
-                        // throws or the user cancels, the file cannot be imported again.
+                        // the file is gone or the access timeout passes, and each failed delete is
+                        // swallowed. If a handler then throws or the user cancels, the file cannot
+                        // be imported again.
                         if (!KeepFileAfterRead && File.Exists(filePath))
                         {
+                            DateTime stopTryDelete = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
                             do
                             {
                                 try
@@ -519,9 +521,16 @@ namespace fenlaNex.Connect.GDT.BL.Import
                                     File.Delete(filePath);
                                 }
                                 catch
-                                { }
+                                {
+                                    Thread.Sleep(125); // Warten
+                                }
                             }
-                            while (!KeepFileAfterRead && File.Exists(filePath));
+                            while (!KeepFileAfterRead && File.Exists(filePath) && (stopTryDelete > DateTime.Now));
+
+                            if (File.Exists(filePath))
+                            {
+                                Log.WarnFormat("File {0} could not be deleted after reading.", filePath);
+                            }
                         }
 
                         // CancelProcessing is set by the DiagnosesDetermined handler when the
@@ -595,8 +604,8 @@ namespace fenlaNex.Connect.GDT.BL.Import
             diagnosisFilter.DiagnosesDetermined += (_, e) =>
             {
                 // The form runs on the host's main thread. Its result decides whether the order is
-                // passed on.
-                PluginInvoker.InvokeOnMainThread(() =>
+                // passed on. After Shutdown no form is shown and the diagnoses pass unchanged.
+                InvokeOnMainThread(() =>
                 {
                     var processingDone = ShowDiagnosesSelectionForm(e.Diagnoses);
                     e.CancelProcessing = !processingDone;
