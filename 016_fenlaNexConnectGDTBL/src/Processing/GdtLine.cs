@@ -32,9 +32,8 @@ namespace fenlaNex.Connect.GDT.BL.Processing
             {
                 var field = line.Substring(3, 4);
                 var value = "";
-                // Seven characters hold only length and field; shorter remainders are treated as
-                // no value.
-                if (line.Length >= 11)
+                // Seven characters hold only length and field; anything after them is the value.
+                if (line.Length > 7)
                 {
                     value = line.Substring(7).TrimEnd('\r', '\n');
                 }
