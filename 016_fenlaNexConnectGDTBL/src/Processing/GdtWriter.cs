@@ -214,8 +214,8 @@ namespace fenlaNex.Connect.GDT.BL.Processing
             }
             else
             {
-                // This branch is also reached when Order is null, and then dereferences Order.
-                return data.Order.OrderNo;
+                // This branch is also reached when Order is null, and then yields no order number.
+                return data.Order?.OrderNo;
             }
         }
 
