@@ -131,6 +131,7 @@ public class Ldt1014_01DataboxMessageContent : LdtDataboxMessageContent
                 else
                 {
                     mergedRecordsSorted.Insert(indexOf8221.Value, (XdtRecord)entry.Clone());
+                    indexOf8221++;
                 }
             }
             else
