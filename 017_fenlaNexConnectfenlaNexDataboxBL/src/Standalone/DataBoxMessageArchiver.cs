@@ -78,8 +78,8 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Standalone
             {
                 Debug.Assert(!string.IsNullOrWhiteSpace(this.databoxSetting.ArchivingPath));
 
-                // This creates the parent directory of ArchivingPath, not ArchivingPath itself.
-                string archiveDirectoryPath = Path.GetDirectoryName(this.databoxSetting.ArchivingPath);
+                // This creates ArchivingPath itself, including any missing parent directories.
+                string archiveDirectoryPath = this.databoxSetting.ArchivingPath;
                 if (!Directory.Exists(archiveDirectoryPath))
                     Directory.CreateDirectory(archiveDirectoryPath);
 
