@@ -465,7 +465,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Mac.Standalone.Configuration
                 // raise Changed, so the handler is called to write the path into the settings.
                 if (openPanel.RunModal() == 1)
                 {
-                    this.dataBoxTargetPath.StringValue = openPanel.DirectoryUrl.Path;
+                    this.dataBoxTargetPath.StringValue = openPanel.Url.Path;
                     this.OnDataBoxTargetPathChanged(sender, e);
                 }
             }
@@ -736,7 +736,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Mac.Standalone.Configuration
                 // raise Changed, so the handler is called to write the path into the settings.
                 if (openPanel.RunModal() == 1)
                 {
-                    this.serverTargetPath.StringValue = openPanel.DirectoryUrl.Path;
+                    this.serverTargetPath.StringValue = openPanel.Url.Path;
                     this.OnTargetPathChanged(sender, e);
                 }
             }
