@@ -47,7 +47,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Mac.Standalone
             {
                 this.inConfiguration = true;
 
-                using (ConfigurationWindowController window = new ConfigurationWindowController())
+                ConfigurationWindowController window = new ConfigurationWindowController();
                 {
                     async Task<DataBoxInformation[]> resolveDataboxesAsync(DataBoxServer server)
                     {
