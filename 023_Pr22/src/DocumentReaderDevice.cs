@@ -291,11 +291,12 @@ namespace Pr22
                 case Event.ImageScanned:
                     // Reads the field with no lock, so a handler removed on another thread may
                     // still be called once.
-                    if (evImageScanned != null)
+                    EventHandler<ImageEventArgs> imageScannedHandler = evImageScanned;
+                    if (imageScannedHandler != null)
                     {
                         ImageEventArgs e = new ImageEventArgs(param1, (Pr22.Imaging.Light)param2);
 
-                        evImageScanned(this, e);
+                        imageScannedHandler(this, e);
                     }
                     break;
                 case Event.ScanFinished:
