@@ -168,7 +168,13 @@ namespace Pr22
             // With zero size Data may not be valid, so the copy is skipped and an empty array is
             // returned.
             if (p.SData != 0)
+            {
                 Marshal.Copy(p.Data, content, 0, p.SData);
+                GX_PARM_GLOBALREALLOC gp = new GX_PARM_GLOBALREALLOC();
+                gp.Buffer = p.Data;
+                gp.Size = 0;
+                GX_CALL.CallDirect(0x10020000, gp);
+            }
             // The name is built from the card serial and the file id, for example "ABC:5" for
             // serial "ABC" and file 5.
             return new BinData(content, Serial + ":" + fileId.Id.ToString());
