@@ -311,9 +311,9 @@ namespace Pr22.Imaging
             if (raw.HRes > 0 && raw.VRes > 0)
                 tmp.SetResolution(((float)raw.HRes) / 39.37f, ((float)raw.VRes) / 39.37f);
 
-            // On Linux the wrapping bitmap is returned directly; it still references raw's pixel
-            // memory.
-            if (SysString.isLinux) // GDI 'native' for linux
+            // On Linux the wrapping bitmap is returned directly when no conversion was needed; it
+            // still references this image's pixel memory.
+            if (SysString.isLinux && Object.ReferenceEquals(raw, this)) // GDI 'native' for linux
                 return tmp;
 
             // Copying into a self-owned bitmap lets the temporary wrapper and the converted image
