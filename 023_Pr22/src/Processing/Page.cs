@@ -92,8 +92,9 @@ namespace Pr22.Processing
 					newImageList.AddListItem(ImageList[i]);
 				}
 			}
-			// The new list replaces the old one without Leave on the old one; the page is returned
+			// The new list replaces the old one after Leave on the old one; the page is returned
 			// for chaining.
+			ImageList.Leave();
 			ImageList = newImageList;
 			return this;
 		}
