@@ -926,7 +926,7 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
                 {
                     // When an address was read, all address fields are cleared first so parts from
                     // earlier data do not mix with the scanned lines.
-                    if (address?.Split('\n') is { Length: > 0 } adr)
+                    if (address?.Length > 0 && address.Split('\n') is { Length: > 0 } adr)
                     {
                         orderPrepare.Patient.Address.Zip = "";
                         orderPrepare.Patient.Address.City = "";

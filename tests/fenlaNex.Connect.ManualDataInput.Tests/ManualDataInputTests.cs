@@ -101,6 +101,33 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
         }
 
         [Fact]
+        public void A_passport_without_an_address_keeps_the_typed_address()
+        {
+            string document = Path.Combine(Root, "passport.txt");
+            Environment.SetEnvironmentVariable("PR22_DOCUMENT_FILE", document);
+            var form = Open(new Dictionary<string, string> { { "IdCardScanner", "PR Simulated Reader" }, { "DoOcrScanOnIdCard", "True" }, { "DoCollectBillingInformation", "False" } });
+            Field(form, "txt_patientAddress").Text = "Heidestraße";
+            Field(form, "txt_patientAddressNumber").Text = "17";
+            Field(form, "txt_patientZipCode").Text = "51147";
+            Field(form, "txt_patientCity").Text = "Köln";
+
+            File.WriteAllLines(document, new[] { "Mrz.DocumentCodeAnalyzed=PP", "Mrz.DocumentNumber=C01X00T47", "Mrz.PrimaryId=MUSTERMANN",
+                "Mrz.Firstname=ERIKA", "Mrz.Sex=F", "Mrz.DateOfBirth=1964-08-12" });
+            var until = DateTime.Now.AddSeconds(15);
+            while (Field(form, "txt_patientLastName").Text != "MUSTERMANN" && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Click(form, "btn_send");
+            File.Delete(document);
+
+            var patient = orders.Single().Patient;
+            Assert.Equal(new[] { "MUSTERMANN", "Heidestraße", "17", "51147", "Köln" },
+                new[] { patient.Lastname, patient.Address.Street, patient.Address.Number, patient.Address.Zip, patient.Address.City });
+        }
+
+        [Fact]
         public void The_invoice_recipient_is_remembered_and_sent_only_with_orders_for_another_recipient()
         {
             var form = Open(new Dictionary<string, string>());
