@@ -64,6 +64,7 @@ namespace fenlaNex.Connect.TI.Services.EventService.Messages
 
         public void Dispose()
         {
+            Stop();
             serverCertificate?.Dispose();
         }
 
