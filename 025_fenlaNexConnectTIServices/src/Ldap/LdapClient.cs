@@ -63,6 +63,8 @@ namespace fenlaNex.Connect.TI.Services.Ldap
             }
             catch (Exception ex)
             {
+                ldapConnection?.Dispose();
+                ldapConnection = null;
                 throw new LdapConnectionFailedException(ex);
             }
         }
