@@ -1,3 +1,4 @@
+using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace fenlaNex.Connect.TI.Services.Soap
@@ -40,11 +41,11 @@ namespace fenlaNex.Connect.TI.Services.Soap
         /// <summary>
         /// Fault children are unqualified in SOAP 1.1, so no namespace is set on these elements.
         /// </summary>
-        [XmlElement(ElementName = "faultcode")]
+        [XmlElement(ElementName = "faultcode", Form = XmlSchemaForm.Unqualified)]
         public string Faultcode { get; set; }
-        [XmlElement(ElementName = "faultstring")]
+        [XmlElement(ElementName = "faultstring", Form = XmlSchemaForm.Unqualified)]
         public string Faultstring { get; set; }
-        [XmlElement(ElementName = "detail")]
+        [XmlElement(ElementName = "detail", Form = XmlSchemaForm.Unqualified)]
         public Detail Detail { get; set; }
     }
 }
