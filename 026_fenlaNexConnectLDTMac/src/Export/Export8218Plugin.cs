@@ -29,7 +29,7 @@ namespace fenlaNex.Connect.LDT.Mac.Export
 			{
 				this.inConfiguration = true;
 
-				using (Ldt8218ExportWindowController controller = new Ldt8218ExportWindowController(base.SettlementTypeInformation))
+				Ldt8218ExportWindowController controller = new Ldt8218ExportWindowController(base.SettlementTypeInformation);
 				{
 					// Settings are copied back only when Ok was clicked. Closing any other way
 					// keeps the previous values.
@@ -72,6 +72,7 @@ namespace fenlaNex.Connect.LDT.Mac.Export
 							// Reset on every close, with or without Ok, so the dialog can be
 							// opened again.
 							this.inConfiguration = false;
+							controller.Dispose();
 						};
 					// The current settings go into the window only after it has loaded. Both
 					// handlers are attached before ShowWindow so neither event is missed.
