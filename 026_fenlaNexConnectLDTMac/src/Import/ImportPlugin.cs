@@ -38,7 +38,7 @@ namespace fenlaNex.Connect.LDT.Mac.Import
             if (!this.inConfiguration)
             {
                 this.inConfiguration = true;
-                using (LdtImportConfigurationWindowController w = new LdtImportConfigurationWindowController())
+                LdtImportConfigurationWindowController w = new LdtImportConfigurationWindowController();
                 {
                     w.OnClose += (object sender, EventArgs e) =>
                     {
