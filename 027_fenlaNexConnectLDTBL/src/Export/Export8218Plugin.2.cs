@@ -422,11 +422,11 @@ namespace fenlaNex.Connect.LDT.BL.Export
             StaticFields.Clear();
             try
             {
-                // Keys are ordered as strings, so the index digits are compared character by
-                // character.
+                // Keys are ordered by length first and then as strings, so the index digits keep
+                // their numeric order.
                 StaticField[] statics = configuration
                             .Where(entry => entry.Key.StartsWith(StaticLineKeyPrefix))
-                            .OrderBy(entry => entry.Key)
+                            .OrderBy(entry => entry.Key.Length).ThenBy(entry => entry.Key)
                             .Select(entry => JsonConvert.DeserializeObject<StaticField>(entry.Value)).ToArray();
                 StaticFields.AddRange(statics);
             }
@@ -436,7 +436,7 @@ namespace fenlaNex.Connect.LDT.BL.Export
                 // that cannot be parsed are dropped, and the rest are placed in the footer.
                 LdtLine[] statics = configuration
                             .Where(entry => entry.Key.StartsWith(StaticLineKeyPrefix))
-                            .OrderBy(entry => entry.Key)
+                            .OrderBy(entry => entry.Key.Length).ThenBy(entry => entry.Key)
                             .Select(entry => entry.Value)
                             .Select(entry => LdtLine.TryCreateFromRaw(entry))
                             .Where(ldtLine => ldtLine != null)
@@ -449,7 +449,7 @@ namespace fenlaNex.Connect.LDT.BL.Export
             {
                 SourceExportField[] sfields = configuration
                             .Where(entry => entry.Key.StartsWith(SourceExportFieldKeyPrefix))
-                            .OrderBy(entry => entry.Key)
+                            .OrderBy(entry => entry.Key.Length).ThenBy(entry => entry.Key)
                             .Select(entry => JsonConvert.DeserializeObject<SourceExportField>(entry.Value)).ToArray();
                 // If any source field fails to deserialize, the list stays empty.
                 SourceExportFields.AddRange(sfields);
