@@ -426,7 +426,8 @@ namespace fenlaNex.Connect.LDT.BL.Export
             {
                 var newStaticFields = configuration
                     .Where(entry => entry.Key.StartsWith(StaticLineKeyPrefix))
-                    .OrderBy(entry => entry.Key)
+                    .OrderBy(entry => entry.Key.Length)
+                    .ThenBy(entry => entry.Key)
                     .Select(entry => JsonConvert
                         .DeserializeObject<StaticField>(entry.Value))
                     .ToArray();
@@ -440,7 +441,8 @@ namespace fenlaNex.Connect.LDT.BL.Export
 
                 var oldStringFormat = configuration
                     .Where(entry => entry.Key.StartsWith(StaticLineKeyPrefix))
-                    .OrderBy(entry => entry.Key)
+                    .OrderBy(entry => entry.Key.Length)
+                    .ThenBy(entry => entry.Key)
                     .Select(entry => entry.Value)
                     .Select(entry => LdtLine.TryCreateFromRaw(entry))
                     .Where(ldtLine => ldtLine != null)
@@ -460,7 +462,8 @@ namespace fenlaNex.Connect.LDT.BL.Export
             {
                 var newStaticFields = configuration
                     .Where(entry => entry.Key.StartsWith(SourceExportFieldKeyPrefix))
-                    .OrderBy(entry => entry.Key)
+                    .OrderBy(entry => entry.Key.Length)
+                    .ThenBy(entry => entry.Key)
                     .Select(entry => JsonConvert
                         .DeserializeObject<SourceExportField>(entry.Value))
                     .ToArray();
