@@ -344,10 +344,11 @@ namespace fenlaNex.Connect.LDT.BL.Import
                 RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAllDiagnoses
             };
 
+            var invoker = this.pluginInvoker;
             filter.DiagnosesDetermined += (_, e) => {
                 // The selection form is UI, so it runs on the main thread; a false result sets
                 // CancelProcessing for this file.
-                this.pluginInvoker.InvokeOnMainThread(() => {
+                invoker.InvokeOnMainThread(() => {
                     var cancel = !this.ShowDiagnosesSelectionForm(e.Diagnoses);
                     e.CancelProcessing = cancel;
                 });
@@ -482,14 +483,18 @@ namespace fenlaNex.Connect.LDT.BL.Import
                         }
 
                         // The file is removed before the orders are handed on, so a later start-up
-                        // scan does not import it again. Failed deletes are retried with no pause.
+                        // scan does not import it again. Failed deletes are retried for a limited time.
+                        var fileDeleteTimeout = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
                         while (File.Exists(filePath))
                         {
                             try
                             {
                                 File.Delete(filePath);
                             }
-                            catch { }
+                            catch when (fileDeleteTimeout > DateTime.Now)
+                            {
+                                System.Threading.Thread.Sleep(125);
+                            }
                         }
 
                         // A cancelled diagnoses dialog drops every order of the file, and the file
