@@ -37,6 +37,7 @@ namespace fenlaNex.Connect.LDT.BL.Import
 		private Timer queueTimer;
 		private FileSystemWatcher fileWatcher;
 		private ProcessQueue<string> queue = new ProcessQueue<string>();
+		private readonly HashSet<string> filesInProgress = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 		private IPluginInvoker pluginInvoker;
 
 		private const string ImportTypeKey = "ImportType";
@@ -157,6 +158,15 @@ namespace fenlaNex.Connect.LDT.BL.Import
 		private void ProcessFileAsync(string filePath)
 		{
 			// Each file runs on its own pool task, so several files can be processed at once.
+			// A path that is still being processed is queued again for a later tick.
+			lock (filesInProgress)
+			{
+				if (!filesInProgress.Add(filePath))
+				{
+					queue.AddOrReplace(filePath);
+					return;
+				}
+			}
 			Task.Factory.StartNew(() =>
 			{
 				var endTime = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
@@ -260,14 +270,16 @@ namespace fenlaNex.Connect.LDT.BL.Import
 						}
 
 						// ensure original file is removed even if it could not be processed to avoid deadlock situations.
+						var fileDeleteTimeout = DateTime.Now.AddSeconds(FileTryAccessTimeoutInSeconds);
 						while (File.Exists(filePath))
 						{
 							try
 							{
 								File.Delete(filePath);
 							}
-							catch
+							catch when (fileDeleteTimeout > DateTime.Now)
 							{
+								Thread.Sleep(125);
 							}
 						}
 
@@ -309,6 +321,13 @@ namespace fenlaNex.Connect.LDT.BL.Import
 					}
 					Log.Error("Fehler beim Verarbeiten der LDT", ex);
 					pluginInvoker?.ShowMessage("Fehler beim Verarbeiten der LDT." + Environment.NewLine + Environment.NewLine + ex.Message, PluginMessageType.Error, "fenlaNex");
+				}
+				finally
+				{
+					lock (filesInProgress)
+					{
+						filesInProgress.Remove(filePath);
+					}
 				}
 			});
 		}
@@ -549,11 +568,12 @@ namespace fenlaNex.Connect.LDT.BL.Import
 				FkDiagnosesLongName = ChangeDiagnosesSettings.FkDiagnosesLongName,
 				FkDiagnosesIcd10Code = ChangeDiagnosesSettings.FkDiagnosesIcd10Code
 			};
+			var invoker = pluginInvoker;
 			changeDiagnosisFilter.DiagnosesDetermined += (_, e) =>
 			{
 				// The selection form runs on the client's main thread. Leaving any diagnosis
 				// unselected cancels the import of this file.
-				pluginInvoker.InvokeOnMainThread(() =>
+				invoker.InvokeOnMainThread(() =>
 				{
 					var allSelected = ShowDiagnosesSelectionForm(e.Diagnoses);
 					e.CancelProcessing = !allSelected;
