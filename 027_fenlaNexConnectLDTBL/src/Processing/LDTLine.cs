@@ -29,7 +29,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing {
             if(line.Length >= 7 && int.TryParse(line.Substring(0, 3), out int parsedSequenceValue)) {
                 string feldkennung = line.Substring(3, 4);
                 string feldinhalt = "";
-                if(line.Length >= 11) {
+                if(line.Length > 7) {
                     // Only line breaks are stripped here; the constructor then trims the remaining
                     // whitespace.
                     feldinhalt = line.Substring(7).TrimEnd(new[] { '\r', '\n' });
