@@ -141,10 +141,10 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                         // the whole month. For example "0224" becomes 2024-02-29.
                         var strFormat = reader.UseShortDateFormatForInsuranceStartEnd ? StringDateFormat.MonthYear : StringDateFormat.YearMonthDay;
                         DateZero dateZero = TransformStringToDateZero(line.Value, strFormat);
-                        if (reader.UseShortDateFormatForInsuranceStartEnd && dateZero != null)
+                        if (reader.UseShortDateFormatForInsuranceStartEnd && dateZero != null && dateZero.Month >= 1 && dateZero.Month <= 12)
                         {
-                            // If the month is 0 or greater than 12, this constructor throws before
-                            // the DayZero and MonthZero check below can reject the value.
+                            // A month of 0 or greater than 12 skips this block, and the DayZero
+                            // and MonthZero check below then rejects the value.
                             var d = new DateTime(dateZero.Year, dateZero.Month, 01);
                             // Adding one month to the first of the month and then subtracting one
                             // day gives the month's last day, so month lengths and leap years need
@@ -513,9 +513,9 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                     tagMonth = Convert.ToInt32(dateTimeString.Substring(2, 2));
                     tagYear = Convert.ToInt32(dateTimeString.Substring(4, 2));
                 }
-                // A six-digit date has a two-digit year with a pivot at 20. For example "850312"
-                // gives 1985-03-12, while "150312" gives 2015-03-12 and "200312" gives 2020-03-12.
-                if (tagYear != 0) tagYear = tagYear > 20 ? tagYear + 1900 : tagYear + 2000;
+                // A six-digit date has a two-digit year with a pivot at the current two-digit
+                // year. For example "850312" gives 1985-03-12, while "150312" gives 2015-03-12.
+                if (tagYear != 0) tagYear = tagYear > DateTime.Today.Year % 100 ? tagYear + 1900 : tagYear + 2000;
             }
             else
             if (dateTimeString.Length == 8)
