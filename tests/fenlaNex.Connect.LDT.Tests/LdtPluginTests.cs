@@ -92,6 +92,15 @@ public class LdtPluginTests : IDisposable
         Assert.Null(encoding);
     }
 
+    [Fact]
+    public void ReadsSixDigitCardReadDateOfThisCenturyAs20xx()
+    {
+        var reader = new LdtReader();
+        var record = reader.GetRecords(Record("8218", "4109", "240315")).Single();
+
+        Assert.Equal(new DateTime(2024, 3, 15), reader.LinesToOrderPrepare(record.Lines).Order.Insurance.LastReadTimeOfInsuranceCard);
+    }
+
     private static TransformData Data() => new TransformData
     {
         Order = { OrderNo = "4711", SettlementType = SettlementType.PrivateGoae, CreationDateTime = new DateTime(2024, 3, 5, 14, 5, 9) },
@@ -136,5 +145,23 @@ public class LdtPluginTests : IDisposable
         Assert.Contains("0148310" + "4711P\r\n", text);
         Assert.Contains("0178490Tests BB\r\n", text);
         Assert.EndsWith($"0179202{text.Length:d8}\r\n", text);
+    }
+
+    [Fact]
+    public void KeepsTheOrderOfTenOrMoreStaticLines()
+    {
+        var configuration = new Dictionary<string, string> { { "OutputFolder", dir } };
+        for (var i = 0; i < 11; i++)
+        {
+            configuration["StaticLine_" + i] = $"{{\"Field\":\"8490\",\"Value\":\"Zeile {i}\",\"Position\":1}}";
+        }
+        var plugin = Load<IExportPlugin>("fenlaNex.Connect.LDT.Export.Export8218Plugin");
+        plugin.SetConfiguration(configuration);
+        plugin.Start(invoker);
+
+        plugin.HandleTransformData(Data());
+
+        var text = File.ReadAllText(Assert.Single(invoker.Files), Encoding.GetEncoding("ISO-8859-1"));
+        Assert.True(text.IndexOf("Zeile 9\r\n") < text.IndexOf("Zeile 10\r\n"), text);
     }
 }

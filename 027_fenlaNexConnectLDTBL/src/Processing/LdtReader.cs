@@ -198,7 +198,7 @@ namespace fenlaNex.Connect.LDT.BL.Processing
                     var insuranceCoverageEnding = TransformStringToDateZero(line.Value, dateFormat);
                     // YYMM leaves the day at 0, which the check below rejects. The day is
                     // therefore moved to the last day of the month, so "2402" becomes 2024-02-29.
-                    if (reader.UseShortDateFormatForInsuranceStartEnd)
+                    if (reader.UseShortDateFormatForInsuranceStartEnd && !insuranceCoverageEnding.MonthZero)
                     {
                         var startOfMonth = new DateTime(insuranceCoverageEnding.Year, insuranceCoverageEnding.Month, 1);
                         var endOfMonth = startOfMonth.AddMonths(1).AddDays(-1);
@@ -543,9 +543,9 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 
                 if (year != 0)
                 {
-                    // Two-digit years above 20 are read as 19xx and the rest as 20xx. "210101"
-                    // becomes 1921-01-01 and "200101" becomes 2020-01-01.
-                    year = year + (year > 20 ? 1900 : 2000);
+                    // Two-digit years above the current two-digit year are read as 19xx and the
+                    // rest as 20xx, so a date in the current year or earlier this century is 20xx.
+                    year = year + (year > DateTime.Today.Year % 100 ? 1900 : 2000);
                 }
             }
             else if (dateTimeString.Length == 8)
