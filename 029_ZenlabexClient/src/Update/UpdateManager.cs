@@ -28,7 +28,7 @@ namespace Zenlabex.Client.Update
         {
             this.License = license;
             this.AvailableVersion = null;
-            var currentAssemblyVersion = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
+            var currentAssemblyVersion = FileVersionInfo.GetVersionInfo((System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetCallingAssembly()).Location);
             this.CurrentVersion = currentAssemblyVersion.ProductVersion ?? currentAssemblyVersion.FileVersion;
         }
 
