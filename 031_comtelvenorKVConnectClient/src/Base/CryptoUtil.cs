@@ -18,6 +18,7 @@ using Org.BouncyCastle.Asn1.Pkcs;
 using Org.BouncyCastle.Cms;
 using Org.BouncyCastle.X509.Store;
 using Org.BouncyCastle.OpenSsl;
+using Org.BouncyCastle.Crypto.Digests;
 
 namespace com.telvenor.KVConnectClient.Base
 {
@@ -89,8 +90,20 @@ namespace com.telvenor.KVConnectClient.Base
             
             if(alghoritm.Equals(ALGHORITM_DSA))
             {
+                SecureRandom random = new SecureRandom();
+                DsaParametersGenerator dsaParametersGenerator;
+                if (keysize > 1024)
+                {
+                    dsaParametersGenerator = new DsaParametersGenerator(new Sha256Digest());
+                    dsaParametersGenerator.Init(new DsaParameterGenerationParameters(keysize, 256, 80, random));
+                }
+                else
+                {
+                    dsaParametersGenerator = new DsaParametersGenerator();
+                    dsaParametersGenerator.Init(keysize, 80, random);
+                }
                 DsaKeyPairGenerator rsaKeyPairGenerator = new DsaKeyPairGenerator();
-                rsaKeyPairGenerator.Init(new KeyGenerationParameters(new SecureRandom(), keysize));
+                rsaKeyPairGenerator.Init(new DsaKeyGenerationParameters(random, dsaParametersGenerator.GenerateParameters()));
 
                 AsymmetricCipherKeyPair keys = rsaKeyPairGenerator.GenerateKeyPair();
 
