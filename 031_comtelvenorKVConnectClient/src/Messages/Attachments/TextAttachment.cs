@@ -29,8 +29,8 @@ namespace com.telvenor.KVConnectClient.Messages.Attachments
 
 		public TextAttachment(string content, string charset, String name) 
 		{
-			// Bytes use the system default encoding, which need not match the Charset passed in.
-			Content = Encoding.Default.GetBytes(content);
+			// Bytes use the encoding named by the Charset passed in.
+			Content = Encoding.GetEncoding(charset).GetBytes(content);
 			Charset = charset;
 			Name=name;
 		}
