@@ -57,9 +57,8 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
                     Multipart  parts = MimeKitHelper.GetParts(MimeMessage);
                     if(parts!=null)
                     {
-                        // Each part is cast to MimePart. A nested multipart here raises
-                        // InvalidCastException.
-                        foreach(MimePart mp in parts)
+                        // Only parts of type MimePart are inspected; nested multiparts are skipped.
+                        foreach(MimePart mp in parts.OfType<MimePart>())
                         {
                             if(String.IsNullOrEmpty(id))
                             {
@@ -84,7 +83,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
                     Multipart parts = MimeKitHelper.GetParts(MimeMessage);
                     if (parts != null)
                     {
-                        foreach (MimePart mp in parts)
+                        foreach (MimePart mp in parts.OfType<MimePart>())
                         {
                             if (String.IsNullOrEmpty(id))
                             {
