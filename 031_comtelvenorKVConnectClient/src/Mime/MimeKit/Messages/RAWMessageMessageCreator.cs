@@ -53,9 +53,9 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
 
             Multipart multipart = MimeKitHelper.GetParts(mimeMsg);
 
-            // Only parts flagged as attachments are collected. The cast assumes each one is a leaf
-            // MimePart.
-            foreach (var att in multipart.Where(x => x.IsAttachment))
+            // Only leaf MimePart parts flagged as attachments are collected; other attached
+            // entities are skipped.
+            foreach (var att in multipart.OfType<MimePart>().Where(x => x.IsAttachment))
             {
                 var contentDescription = MimeKitHelper.GetHeaderValue((MimePart)att, "Content-Description");
 
