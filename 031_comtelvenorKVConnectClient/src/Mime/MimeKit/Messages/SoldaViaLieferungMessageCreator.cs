@@ -22,7 +22,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
 
 			var tp = MimeKitHelper.GetOrCreatePart<TextPart>(msg, "", new TextPart(global::MimeKit.Text.TextFormat.Plain) { ContentTransferEncoding = ContentEncoding.EightBit });
 			tp.ContentType.Charset = "UTF-8";
-			tp.Text = message.Text;
+			tp.Text = message.Text ?? string.Empty;
 
 			if (message.Muster != null)
 			{
