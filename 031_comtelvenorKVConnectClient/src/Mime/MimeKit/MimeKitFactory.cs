@@ -178,7 +178,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public MimeMessage Sign(MimeMessage mimeMessage)
 		{
-			using (var ctx = this.SecureContext)
+			var ctx = this.SecureContext;
 			{
 				/* sign the original message */
 				mimeMessage.Sign(ctx, DigestAlgorithm.Sha256);
@@ -225,7 +225,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 			//fix #5
 			MimeEntity unsigned = null;
 
-			using (var ctx = this.SecureContext)
+			var ctx = this.SecureContext;
 			{
 				if (IsSigned(mimeMessage))
 				{
@@ -258,9 +258,10 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 					if (part != null && part.SecureMimeType == SecureMimeType.SignedData)
 					{
 						// Verify the digital signatures and get the original, unsigned content
-						bool isSignatureValid = true;
 						MimeEntity ct;
-						foreach (var signature in part.Verify(ctx, out ct))
+						var signatures = part.Verify(ctx, out ct);
+						bool isSignatureValid = signatures.Count > 0;
+						foreach (var signature in signatures)
 						{
 							try
 							{
@@ -339,7 +340,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public MimeMessage Encrypt(MimeMessage mimeMessage)
 		{
-			using (var ctx = this.SecureContext)
+			var ctx = this.SecureContext;
 			{
 				mimeMessage.Body = ApplicationPkcs7Mime.Encrypt(ctx, mimeMessage.To.Mailboxes, mimeMessage.Body);
 
@@ -381,7 +382,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public MimeMessage Decrypt(MimeMessage mimeMessage)
 		{
-			using (var ctx = this.SecureContext)
+			var ctx = this.SecureContext;
 			{
 				// Find the encrypted entity.
 				var encrypted = mimeMessage.Body as ApplicationPkcs7Mime;
