@@ -128,7 +128,9 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// </summary>
         protected override IStore<X509Certificate> GetIntermediateCertificates() {
             var certStore = new X509CertificateStore();
-            certStore.Add(Certificate);
+            if (Certificate != null) {
+                certStore.Add(Certificate);
+            }
             foreach (var cert in CertificateCache.Values) {
                 certStore.Add(cert);
             }
