@@ -63,6 +63,10 @@ namespace fenlaNex.Connect.KVConnect.Tests
             var received = (ENachrichtLieferung)await labor.GetMessageAsync(sent.MessageId, CancellationToken.None);
             Assert.Equal(Praxis, received.From);
             Assert.Equal("Bitte Befund 4711 nachreichen.", received.Text.Trim());
+
+            var wrongPin = standIns.User(Labor);
+            wrongPin.Pin = "654321";
+            await Assert.ThrowsAsync<com.telvenor.KVConnectClient.Provider.KVConnectProviderException>(() => new KVCMessageService(Sender).ConnectAsync(wrongPin, CancellationToken.None));
         }
 
         [Fact]

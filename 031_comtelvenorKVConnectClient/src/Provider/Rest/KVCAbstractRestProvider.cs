@@ -79,9 +79,8 @@ namespace com.telvenor.KVConnectClient.Provider.Rest
 					lock(lockObject)
 					{
 						int tryCount = 0;
-						// Up to three attempts with a one-second pause each. tryCount is always
-						// below 3 inside the loop, so after the third failure keystore stays null
-						// and no exception is rethrown.
+						// Up to three attempts with a one-second pause between them. After the
+						// third failure the exception is rethrown.
 						while(keystore == null && tryCount < 3)
 						{
 							try
@@ -94,7 +93,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest
 							catch (Exception ex)
 							{
 								Logger.Error("Fehler laden des Keystores: " + ex.ToString());
-								if(tryCount<3)
+								if(tryCount<2)
 								{
 									Thread.Sleep(1000);
 								}
