@@ -177,7 +177,7 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
 
         /// <summary>
         /// This property assumes the table's data source is a FileSourceSelectionDataSource. Before
-        /// the first fill it is null and this getter throws, and UpdateButtonStates calls it.
+        /// the first fill it is null and this getter throws, so UpdateButtonStates checks it first.
         /// </summary>
         public ISignatureFileSource[] SelectedFiles
         {
@@ -233,9 +233,19 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
                 documentUrl = new NSUrl(tempFile);
                 // The file stream is closed before the request is built, so the web view reads the
                 // finished content.
-                using (var ws = File.OpenWrite(tempFile))
+                try
                 {
-                    await fileSource.CopyContentTo(ws, CancellationToken.None);
+                    using (var ws = File.OpenWrite(tempFile))
+                    {
+                        await fileSource.CopyContentTo(ws, CancellationToken.None);
+                    }
+                }
+                catch (Exception exception)
+                {
+                    var message = "Fehler beim Anzeigen des Dokuments." + Environment.NewLine + exception.Message;
+                    Log.Error(message, exception);
+                    MessageDialogHandler.ShowErrorDialog(message);
+                    return;
                 }
             }
 
@@ -282,6 +292,7 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
             btn_sign.Enabled = this.canQES
                               && !string.IsNullOrEmpty(Txt_PathUnsigned)
                               && !string.IsNullOrEmpty(Txt_PathSigned)
+                              && tableView_documents.DataSource is FileSourceSelectionDataSource
                               && this.SelectedFiles.Any()
                               && !string.IsNullOrEmpty(Txt_Location);
 
@@ -318,7 +329,16 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
                 return;
             }
 
-            await this.GetDocumentsAsync();
+            try
+            {
+                await this.GetDocumentsAsync();
+            }
+            catch (Exception exception)
+            {
+                var message = "Fehler beim Abrufen der Dokumente." + Environment.NewLine + exception.Message;
+                Log.Error(message, exception);
+                MessageDialogHandler.ShowErrorDialog(message);
+            }
         }
 
 
@@ -458,6 +478,10 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
                 OkResult = true;
                 this.Close();
             }
+            catch (OperationCanceledException)
+            {
+                // The reason was already shown to the user.
+            }
             catch (Exception exception)
             {
                 var message = CardReaderUserMessages.GetErrorMessageOnSignProcess(exception);
@@ -485,9 +509,9 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone.Process
                 if (!this.AuthenticateOnFenlaNex())
                 {
                     MessageDialogHandler.ShowErrorDialog("Der fenlaNex-Server konnte nicht erreicht werden." + Environment.NewLine + "Das Senden von Feedback ist nicht möglich." + Environment.NewLine + Environment.NewLine + "Der Vorgang wird abgebrochen.");
-                    // This return ends the inner method normally, so the caller still sets
-                    // OkResult and closes the window.
-                    return;
+                    // Throwing here stops the caller from setting OkResult and closing the
+                    // window.
+                    throw new OperationCanceledException();
                 }
             }
 
