@@ -107,7 +107,7 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone
                 ShowMessage("Es ist kein Remote-Server konfiguriert", PluginMessageType.Warning);
             }
 
-            using (SoldaViaConfigurationWindowController window = new SoldaViaConfigurationWindowController())
+            SoldaViaConfigurationWindowController window = new SoldaViaConfigurationWindowController();
             {
                 window.OnTestServerSettings += async () =>
                 {
@@ -187,8 +187,7 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone
                     window.CtApiIccPort = CtApiIccPort;
                 };
 
-                // The window is not run modally, so the using block disposes the controller right
-                // after showing it.
+                // The window is not run modally, so the controller must stay alive after showing it.
                 window.ShowWindow(window.Window);
                 window.Window.MakeKeyAndOrderFront(window.Window);
             }
@@ -292,8 +291,8 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone
 
         protected override void OnSignProcessWorkerStarted(SignProcessWorker signProcessWorker)
         {
-            // Overrides the Started hook but forwards to the base Starting hook.
-            base.OnSignProcessWorkerStarting(signProcessWorker);
+            // Overrides the Started hook and forwards to the base Started hook.
+            base.OnSignProcessWorkerStarted(signProcessWorker);
         }
 
         protected override bool ShowSignForm(out ISignatureFileSource[] filesToProcess, 
@@ -350,8 +349,8 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone
                                     result = true;
                                 }
 
-                                // Reset inside OnClose; if an exception is caught before the
-                                // window is shown, the flag stays set.
+                                // Reset inside OnClose; the finally below also resets it if an
+                                // exception occurs before the window is shown.
                                 signWindowShowing= false;
 
                                 NSApplication.SharedApplication.StopModal();
@@ -389,9 +388,13 @@ namespace fenlaNex.Connect.ValraRo.Mac.Standalone
                 {
                     MessageDialogHandler.ShowErrorDialog(@"Der Smart Card Ressourcenmanager wird nicht ausgeführt.");
                 }
-                catch (NoServiceException ex)
+                catch (PCSCException ex)
                 {
                     MessageDialogHandler.ShowErrorDialog(ex.ToString());
+                }
+                finally
+                {
+                    signWindowShowing = false;
                 }
             }
             
