@@ -45,7 +45,8 @@ namespace fenlaNex.Connect.ValraRo.TI.Mac.Standalone.Process
 			menu_cardTerminals.AddItem(DefaultNoSelectionItem);
 			// DoctorInfos must be non-null here or the window fails to load; an empty list leaves
 			// only the placeholder.
-			menu_cardTerminals.AddItems(DoctorInfos.Select(c => c.ToString()).ToArray());
+			foreach (var doctorTitle in DoctorInfos.Select(c => c.ToString()))
+				menu_cardTerminals.Menu.AddItem(new NSMenuItem(doctorTitle));
 			AddEvents();
 		}
 
