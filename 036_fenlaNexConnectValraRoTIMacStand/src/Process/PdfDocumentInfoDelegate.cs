@@ -42,8 +42,8 @@ namespace fenlaNex.Connect.ValraRo.TI.Mac.Standalone.Process
 		[Export("tableView:viewForTableColumn:row:")]
 		public override NSView GetViewForItem(NSTableView tableView, NSTableColumn tableColumn, nint row)
 		{
-			// Cells are reused, so a button can already carry handlers from earlier rows; the Tag
-			// is refreshed below on each call.
+			// Cells are reused, so a button can come from an earlier row; its handler is attached
+			// once and the Tag is refreshed below on each call.
 			var cell = (NSTableCellView)tableView.MakeView(tableColumn.Identifier, this);
 			var documentInfo = dataSource.Documents[(int)row];
 			if (tableColumn.Identifier.Equals("_CheckboxColumn", StringComparison.Ordinal))
@@ -53,26 +53,8 @@ namespace fenlaNex.Connect.ValraRo.TI.Mac.Standalone.Process
 					if (!(x is NSButton button))
 						continue;
 
-					button.Activated += (sender, e) =>
-					{
-						var checkBox = (NSButton)sender;
-						// Reads the row from the Tag, not from the captured row, so a reused cell
-						// acts on the row it currently shows.
-						var index = (int)checkBox.Tag; //index of the object to modify
-						var kimInfo = dataSource.Documents[index];
-						kimInfo.IsSelected = checkBox.State == NSCellStateValue.On;
-						windowController.RefreshKimAddressInput();
-						windowController.UpdateButtonStates();
-
-						// adapt header checkbox if one is deselected
-						if (!kimInfo.IsSelected)
-						{
-							// Assumes the table header is a CheckboxHeaderView; any other header
-							// gives null here.
-							var headerView = tableView.HeaderView as CheckboxHeaderView;
-							headerView.UpdateCheckboxState(false);
-						}
-					};
+					button.Activated -= OnCheckboxActivated;
+					button.Activated += OnCheckboxActivated;
 					// Stores the row so the handler can find its document.
 					button.Tag = row;  // store the row as tag to be used in event listener handler so we know which checkbox caused event
 					button.State = documentInfo.IsSelected ? NSCellStateValue.On : NSCellStateValue.Off;
@@ -109,6 +91,26 @@ namespace fenlaNex.Connect.ValraRo.TI.Mac.Standalone.Process
 			webView.Hidden = true;
 			windowController.RefreshKimAddressInput();
 			windowController.UpdateButtonStates();
+		}
+
+		private void OnCheckboxActivated(object sender, EventArgs e)
+		{
+			var checkBox = (NSButton)sender;
+			// Reads the row from the Tag, so a reused cell acts on the row it currently shows.
+			var index = (int)checkBox.Tag; //index of the object to modify
+			var kimInfo = dataSource.Documents[index];
+			kimInfo.IsSelected = checkBox.State == NSCellStateValue.On;
+			windowController.RefreshKimAddressInput();
+			windowController.UpdateButtonStates();
+
+			// adapt header checkbox if one is deselected
+			if (!kimInfo.IsSelected)
+			{
+				// Assumes the table header is a CheckboxHeaderView; any other header
+				// gives null here.
+				var headerView = tableView.HeaderView as CheckboxHeaderView;
+				headerView.UpdateCheckboxState(false);
+			}
 		}
 
 	}
