@@ -468,7 +468,17 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
 
                 currentSignForm.OpenPdf = OpenPdfAsync;
                 currentSignForm.SendDocumentFeedback += async (sender, args) =>
-                    await FenlaNexService.Instance.FeedbackAsync(args.DocumentFeedbacks, new Uri(Server.ServerAddress));
+                {
+                    try
+                    {
+                        await FenlaNexService.Instance.FeedbackAsync(args.DocumentFeedbacks, new Uri(Server.ServerAddress));
+                    }
+                    catch (Exception e)
+                    {
+                        LogAndShowErrorOnConnectorAction("Beim Senden der Rückmeldung ist ein Fehler aufgetreten.",
+                            "Rückmeldung senden", e);
+                    }
+                };
 
                 currentSignForm.RefreshCards += (_, __) => { RefreshCards(currentSignForm); };
                 currentSignForm.DownloadDocumentsFromRemote += async (sender, args) =>
