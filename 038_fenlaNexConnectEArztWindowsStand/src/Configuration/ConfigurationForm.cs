@@ -523,7 +523,8 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
 
             // The tooltip example folder is "Zertifikate" next to the log file. Example: a log at
             // C:\App\logs\app.log gives C:\App\logs\Zertifikate.
-            var certDir = Path.Combine(Path.GetDirectoryName(GetLogPath()), "Zertifikate");
+            var logPath = GetLogPath();
+            var certDir = Path.Combine(string.IsNullOrEmpty(logPath) ? string.Empty : Path.GetDirectoryName(logPath), "Zertifikate");
             this.noticeControlCert.TooltipText = "Konfigurieren sie die Zertifikatsdatei z.B. in einem Ausgabeverzeichnis von fenlaNex #connect." + Environment.NewLine + Environment.NewLine + "Bsp.: " + certDir;
         }
 
@@ -694,7 +695,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
         {
             // Takes the first RollingFileAppender of the default log4net repository and returns
             // its file.
-            IAppender appender = LogManager.GetRepository().GetAppenders().First(a => a is RollingFileAppender);
+            IAppender appender = LogManager.GetRepository().GetAppenders().FirstOrDefault(a => a is RollingFileAppender);
             if (appender != null)
             {
                 return ((appender as RollingFileAppender) as FileAppender).File;
@@ -965,7 +966,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
             // CloseButton
             // 
             this.CloseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.CloseButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.CloseButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.CloseButton.Location = new System.Drawing.Point(273, 516);
             this.CloseButton.Name = "CloseButton";
             this.CloseButton.Size = new System.Drawing.Size(75, 23);
