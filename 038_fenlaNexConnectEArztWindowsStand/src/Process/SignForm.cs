@@ -512,6 +512,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Process
             // Any key press that leaves text in the field marks the address as user-entered.
             // Clearing the field resets the flag, so recipients from trigger files fill it again.
             kimAddressChangedByUser = txtKimUser.Text.Length > 0;
+            UpdateButtonStates();
         }
 
         private void OnRefreshCardsButtonClicked(object sender, EventArgs e)
@@ -583,6 +584,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Process
                         // Setting Text in code does not raise KeyUp, so the flag is set here to
                         // keep the chosen address from being overwritten.
                         kimAddressChangedByUser = true;
+                        UpdateButtonStates();
                     }
                 }
             }
