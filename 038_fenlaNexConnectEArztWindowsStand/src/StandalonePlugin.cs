@@ -715,7 +715,7 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone
                     "eArztbrief senden", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if (cleanupSuccessCount != sendSuccessCount)
+            if (signForm.CleanupFilesAfterSending && cleanupSuccessCount != sendSuccessCount)
             {
                 MessageBox.Show("Das Löschen der signierten eArztbriefe war fehlerhaft." +
                                 $"{Environment.NewLine}{cleanupSuccessCount} von {allItems.Count} eArztbriefe erfolgreich gelöscht." +
