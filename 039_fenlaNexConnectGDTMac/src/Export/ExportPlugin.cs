@@ -39,7 +39,7 @@ namespace fenlaNex.Connect.GDT.Mac.Export
                 // Set before the window is created so a repeated call during setup is rejected;
                 // reset only in the close handler.
                 inConfiguration = true;
-                using (var window = new ExportConfigurationWindowController(SettlementTypeInformation))
+                var window = new ExportConfigurationWindowController(SettlementTypeInformation);
                 {
                     // Settings are copied back only when the user confirmed with OK; closing any
                     // other way leaves every property unchanged.
