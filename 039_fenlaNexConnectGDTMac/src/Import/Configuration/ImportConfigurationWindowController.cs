@@ -256,14 +256,14 @@ namespace fenlaNex.Connect.GDT.Mac.Import.Configuration
 		}
 
 		/// <summary>
-		/// The property reads the cb_general_removeFiles checkbox directly: checked means true.
+		/// The property reads the cb_general_removeFiles checkbox inverted: checked means false.
 		/// </summary>
 		public bool KeepFileAfterRead
 		{
-			get => this.cb_general_removeFiles.State == NSCellStateValue.On;
+			get => this.cb_general_removeFiles.State != NSCellStateValue.On;
 			set
 			{
-				this.cb_general_removeFiles.State = value ? NSCellStateValue.On : NSCellStateValue.Off;
+				this.cb_general_removeFiles.State = value ? NSCellStateValue.Off : NSCellStateValue.On;
 			}
 		}
 
