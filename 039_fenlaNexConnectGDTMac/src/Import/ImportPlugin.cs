@@ -33,7 +33,7 @@ namespace fenlaNex.Connect.GDT.Mac.Import
                 // further calls blocked.
                 inConfiguration = true;
 
-                using (ImportConfigurationWindowController window = new ImportConfigurationWindowController())
+                ImportConfigurationWindowController window = new ImportConfigurationWindowController();
                 {
                     // Settings are copied back only when OK was clicked; cancelling leaves the
                     // plugin values unchanged.
