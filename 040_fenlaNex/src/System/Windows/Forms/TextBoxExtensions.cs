@@ -17,7 +17,7 @@ namespace System.Windows.Forms
                 throw new ArgumentNullException(nameof(control));
             }
 
-            NativeMethods.SendMessage(control.Handle, EM_SETCUEBANNER, hideOnFocus ? 1 : 0, text);
+            NativeMethods.SendMessage(control.Handle, EM_SETCUEBANNER, hideOnFocus ? 0 : 1, text);
         }
     }
 }
