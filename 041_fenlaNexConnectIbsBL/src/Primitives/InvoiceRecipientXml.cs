@@ -27,37 +27,37 @@ namespace fenlaNex.Connect.Ibs.BL.Primitives
         }
 
         /// <summary>
-        /// These properties are get-only, and XmlSerializer does not serialize such members, so
-        /// this element's contents are not written from them.
+        /// These properties have public setters so that XmlSerializer writes and reads
+        /// this element's contents from them.
         /// </summary>
         [XmlElement(ElementName = "insurance_name")]
-        public string InsuranceName { get; }
+        public string InsuranceName { get; set; }
 
         [XmlElement(ElementName = "lastname")]
-        public string Lastname { get; }
+        public string Lastname { get; set; }
 
         [XmlElement(ElementName = "firstname")]
-        public string Firstname { get; }
+        public string Firstname { get; set; }
 
         [XmlElement(ElementName = "street")]
-        public string Street { get; }
+        public string Street { get; set; }
 
         [XmlElement(ElementName = "country")]
-        public string Country { get; }
+        public string Country { get; set; }
 
         [XmlElement(ElementName = "zipcode")]
-        public string ZipCode { get; }
+        public string ZipCode { get; set; }
 
         [XmlElement(ElementName = "town")]
-        public string Town { get; }
+        public string Town { get; set; }
 
         [XmlElement(ElementName = "insurance_validity")]
-        public string InsuranceValidity { get; }
+        public string InsuranceValidity { get; set; }
 
         [XmlElement(ElementName = "insurance_number")]
-        public string InsuranceNumber { get; }
+        public string InsuranceNumber { get; set; }
 
         [XmlElement(ElementName = "insuring_number")]
-        public string InsuringNumber { get; }
+        public string InsuringNumber { get; set; }
     }
 }
