@@ -39,6 +39,14 @@ namespace fenlaNex.Connect.Ibs.BL.Transform
 
         private static readonly Random random = new Random();
 
+        private static int NextRandom()
+        {
+            lock (random)
+            {
+                return random.Next();
+            }
+        }
+
         /// <summary>
         /// Keys must stay lower-case, because every lookup lower-cases the matched placeholder
         /// first.
@@ -49,7 +57,7 @@ namespace fenlaNex.Connect.Ibs.BL.Transform
             { "{nachname}", x => x.Patient.Lastname },
             { "{geb}", x => (DateTime?)x.Patient.DateOfBirth },
             { "{id}", x => x.Patient.ExternalPatientId },
-            { "{nr}", x => random.Next() }
+            { "{nr}", x => NextRandom() }
         };
 
         /// <summary>
