@@ -130,6 +130,9 @@ namespace fenlaNex.Connect.KVConnect.BL.Process.SoldaVia
             // fixed steps, N sign steps and three closing steps. The stepCount increments below
             // must follow this exact order.
             ProcessSteps.Clear();
+            FeedbackInfos.Clear();
+            CancelWork = false;
+            PopupMessage = null;
             ProcessSteps.Add(new ProcessStep("001_CheckPin", "Pin prüfen"));
             ProcessSteps.Add(new ProcessStep("002_ReadCert", "Signaturzertifikat lesen"));
             ProcessSteps.Add(new ProcessStep("003_SignaturInfo", "Signaturinfos setzen"));
@@ -227,19 +230,32 @@ namespace fenlaNex.Connect.KVConnect.BL.Process.SoldaVia
             }
 
 
-            // This step runs even after an earlier failure. A missing signature graphic file
-            // throws here, and nothing in this method catches it.
+            // This step runs even after an earlier failure. A missing or unreadable signature
+            // graphic file marks this step as failed and stops the later steps.
             stepCount++;
             NotifyFinishStep(stepCount, ProcessStep.StepStatus.Run);
             var signatureInfo = new PdfSignaturInfo
             {
                 Reason = Reason, LocationCaption = LocationCaption, Location = Location,
             };
-            if (!string.IsNullOrWhiteSpace(SignatureGraphicFileName))
+            try
             {
-                signatureInfo.SignatureGraphic = File.ReadAllBytes(SignatureGraphicFileName);
+                if (!string.IsNullOrWhiteSpace(SignatureGraphicFileName))
+                {
+                    signatureInfo.SignatureGraphic = File.ReadAllBytes(SignatureGraphicFileName);
+                }
+                NotifyFinishStep(stepCount, ProcessStep.StepStatus.Ok);
             }
-            NotifyFinishStep(stepCount, ProcessStep.StepStatus.Ok);
+            catch (Exception ex)
+            {
+                Log.Error("Signaturgrafik konnte nicht gelesen werden!", ex);
+                if (!CancelWork)
+                {
+                    PopupMessage = "Signaturgrafik konnte nicht gelesen werden!";
+                }
+                CancelWork = true;
+                NotifyFinishStep(stepCount, ProcessStep.StepStatus.Error);
+            }
 
             //Für die Feedback infos müssen wir wissen ob die Files von FenlaNex runtergeholt wurden
             foreach (var s in SourceFiles)
