@@ -27,6 +27,10 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
 
         private Timer checkTimer;
 
+        // Set while no check body runs. IsBusy clears only once the completion reaches the thread
+        // that started the worker, which may be the very thread waiting in Stop.
+        private readonly ManualResetEventSlim checkIdle = new ManualResetEventSlim(true);
+
         public StandalonePlugin Plugin { get; private set; }
 
         public KVCUserConfig UserConfig { get; private set; }
@@ -53,7 +57,7 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
             AutoResetEvent autoEvent = new AutoResetEvent(false);
             // The interval is in milliseconds, so 5 minutes gives 5 * 60 * 1000 = 300000. The int
             // product overflows above about 35791 minutes.
-            this.checkTimer = new Timer(config.MinutesMessageCheck * 60 * 1000);
+            this.checkTimer = config.MinutesMessageCheck > 0 ? new Timer(config.MinutesMessageCheck * 60 * 1000) : new Timer();
             this.checkTimer.Elapsed += OnCheckTimer;
         }
 
@@ -64,7 +68,7 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
                 Debug.WriteLine("Check Messages / MDN Handle " + UserConfig.Username + " - Start ....");
                 // An interval of zero means polling is turned off: nothing runs and the timer is
                 // never started.
-                if (this.checkTimer.Interval > 0)
+                if (UserConfig.MinutesMessageCheck > 0)
                 {
                     // The first check runs at once instead of waiting a full interval for the
                     // first timer tick.
@@ -84,8 +88,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
 
 
         /// <summary>
-        /// Blocks the calling thread, checking every 5 s, until the worker reports it is no longer
-        /// busy. Call it only from a thread that can be held up.
+        /// Blocks the calling thread, checking every 5 s, until no check is running. Call it only
+        /// from a thread that can be held up.
         /// </summary>
         public void Stop()
         {
@@ -98,12 +102,11 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
             {
                 this.checkTimer.Stop();
             }
-            // DoWork is async void, so the worker counts as finished at its first await. This loop
-            // does not wait for a check that is still in flight.
-            while (this.Worker.IsBusy)
+            // DoWork runs the whole check synchronously, so this loop waits for a check that is
+            // still in flight.
+            while (!this.checkIdle.Wait(5 * 1000))
             {
                 Debug.WriteLine("Message Check " + UserConfig.Username + " - Stop ... wait 5s");
-                Thread.Sleep(5 * 1000);
             }
             Debug.WriteLine("Message Check " + UserConfig.Username + " - gestoppt");
         }
@@ -126,21 +129,28 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
         /// Each run opens a fresh server connection and archive services. Every error is logged and
         /// swallowed, so one failed check leaves later timer ticks running.
         /// </summary>
-        private async void Worker_DoWork(object sender, DoWorkEventArgs e)
+        private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
             CancellationToken cancellationToken = new CancellationToken();
             Debug.WriteLine("Check Message " + UserConfig.Username + " - DoWork");
+            this.checkIdle.Reset();
             try
             {
+                // A Stop that came before this body began has already stopped waiting.
+                if (this.Worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 KVCMessageService kvcMsgService = new KVCMessageService(this.KVCSenderSystem);
-                await kvcMsgService.ConnectAsync(UserConfig, cancellationToken);
+                kvcMsgService.ConnectAsync(UserConfig, cancellationToken).GetAwaiter().GetResult();
 
                 ArchivMessageService inboxArchiv = new ArchivMessageService(ArchivMessageService.ArchivType.Inbox);
                 inboxArchiv.Connect(UserConfig.InboxPath);
                 ArchivMessageService outboxArchiv = new ArchivMessageService(ArchivMessageService.ArchivType.Outbox);
                 outboxArchiv.Connect(UserConfig.OutboxPath);
 
-                List<MessageMetaInfoWithState> messagesInfos = await kvcMsgService.GetMessagesAsync(cancellationToken);
+                List<MessageMetaInfoWithState> messagesInfos = kvcMsgService.GetMessagesAsync(cancellationToken).GetAwaiter().GetResult();
 
                 // Starts with every message id on the server. Receipts that are filed and deleted
                 // are taken out, so the count shown covers only what is still waiting.
@@ -162,7 +172,7 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
                                 "LDT-Auftrag;Eingangsbestaetigung;V1.0".Equals(msgInfo.KVCDienstkennung) ||
                                 "LDT-Befund;Eingangsbestaetigung;V1.0".Equals(msgInfo.KVCDienstkennung))
                             {
-                                var mdnMsg = await kvcMsgService.GetMessageAsync(msgInfo.MessageId, cancellationToken) as com.telvenor.KVConnectClient.Messages.MDNMessage;
+                                var mdnMsg = kvcMsgService.GetMessageAsync(msgInfo.MessageId, cancellationToken).GetAwaiter().GetResult() as com.telvenor.KVConnectClient.Messages.MDNMessage;
                                 if (mdnMsg != null)
                                 {
                                     // The receipt is archived and deleted only when the outbox
@@ -172,8 +182,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
                                     {
                                         // Archive before deleting, so a failed archive write never
                                         // loses the only copy.
-                                        await inboxArchiv.SendMessageAsync(mdnMsg, cancellationToken);
-                                        await kvcMsgService.DeleteMessageAsync(mdnMsg.MessageId, cancellationToken);
+                                        inboxArchiv.SendMessageAsync(mdnMsg, cancellationToken).GetAwaiter().GetResult();
+                                        kvcMsgService.DeleteMessageAsync(mdnMsg.MessageId, cancellationToken).GetAwaiter().GetResult();
                                         currMessageIds.Remove(msgInfo.MessageId);
                                     }
                                 }
@@ -185,12 +195,18 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing
                 // Nothing is shown for an empty mailbox or a null message list.
                 if (currMessageIds.Count > 0)
                 {
-                    Plugin.ShowMessage(String.Format("{0} Nachrichten im {1}-Posteingang.", currMessageIds.Count, UserConfig.Username), PluginMessageType.Information);
+                    // Shown from another thread, so a Stop waiting on the UI thread cannot block it.
+                    var text = String.Format("{0} Nachrichten im {1}-Posteingang.", currMessageIds.Count, UserConfig.Username);
+                    System.Threading.Tasks.Task.Run(() => Plugin.ShowMessage(text, PluginMessageType.Information));
                 }
             }
             catch (Exception ex)
             {
                 Log.Error("Fehler bei der Überprüfung auf neue Nachrichten.", ex);
+            }
+            finally
+            {
+                this.checkIdle.Set();
             }
         }
 
