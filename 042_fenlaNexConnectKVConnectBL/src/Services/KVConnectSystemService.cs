@@ -159,7 +159,9 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
             if (system == null) return;
 
             var client = await Client.CreateAsync(system, SendingSystem, cancellationToken);
-            await client.ConnectAsync(username, password, keyStore, pin, cancellationToken);
+            // The key store may not exist yet or be unreadable; SendCsrAsync creates or replaces
+            // it, so the login runs without it.
+            await client.ConnectAsync(username, password, null, null, cancellationToken);
 
             if (!client.HasCsrId())
             {
@@ -169,13 +171,13 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
 
                 // Warten bis Zertifikat gültig, sonst wird Verbindung abgelehnt
                 int checkRun = 1;
-                // Blocks the thread while polling; the first check runs at once, later ones every
-                // 10 seconds, and the cancellation token is not checked.
+                // Polls without blocking the thread; the first check runs at once, later ones every
+                // 10 seconds, and cancelling the token ends the wait.
                 while (client.IsCsrRequestAtWork())
                 {
                     if (checkRun > 1)
                     {
-                        Thread.Sleep(10000);
+                        await Task.Delay(10000, cancellationToken);
                     }
                     Debug.WriteLine(String.Format("{0} Status {1}: {2}", DateTime.Now, checkRun, client.GetCsrStatusText()));
                     checkRun++;
