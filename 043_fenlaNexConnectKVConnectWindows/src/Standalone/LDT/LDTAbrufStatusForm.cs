@@ -94,7 +94,20 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.LDT
                     // Empty run files are skipped and never listed.
                     if (!string.IsNullOrEmpty(fileContents))
                     {
-                        var runInfo = JsonConvert.DeserializeObject<LDTBefundGetRunState>(fileContents);
+                        LDTBefundGetRunState runInfo;
+                        try
+                        {
+                            runInfo = JsonConvert.DeserializeObject<LDTBefundGetRunState>(fileContents);
+                        }
+                        catch (Exception exc)
+                        {
+                            Debug.WriteLine("Fehler beim lesen der Job-Infos: " + file + ":" + exc.ToString());
+                            continue;
+                        }
+                        if (runInfo == null)
+                        {
+                            continue;
+                        }
                         var info = new RunInfo() { Filename = file };
                         if (runInfo.CreatedDate.HasValue)
                         {
