@@ -64,6 +64,10 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo
                 {
                     ParentForm.DialogResult = DialogResult.Abort;
                 }
+                else if (e.Error != null)
+                {
+                    ParentForm.DialogResult = DialogResult.Abort;
+                }
                 else
                 {
                     ParentForm.DialogResult = DialogResult.OK;
