@@ -245,11 +245,11 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform.Processing
         [Action("menu_senderActivated:")]
         private void menu_senderActivated(NSObject sender)
         {
-            // When the sender changes, the doctor list is rebuilt, but SelectedDoctor is not
-            // reset.
+            // When the sender changes, the doctor list is rebuilt and SelectedDoctor is reset.
             this.SelectedSender = this.Senders.FirstOrDefault(s => s.Name.Equals(this.menu_sender.TitleOfSelectedItem));
+            this.SelectedDoctor = null;
 
-            var doctors = this.SelectedSender?.Doctors;
+            IEnumerable<Doctor> doctors = this.SelectedSender?.Doctors;
             if (doctors == null)
             {
                 doctors = new List<Doctor>();
