@@ -48,6 +48,8 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform.Processing
 
         private WKWebViewConfiguration globalWebViewConfiguration;
 
+        private NSObject keyEventMonitor;
+
         public TransformDialogWindowController(IntPtr handle)
             : base(handle)
         {
@@ -104,6 +106,12 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform.Processing
             };
             this.Window.WillClose += (sender, e) =>
             {
+                if (this.keyEventMonitor != null)
+                {
+                    NSEvent.RemoveMonitor(this.keyEventMonitor);
+                    this.keyEventMonitor = null;
+                }
+
                 this.OnClose?.Invoke(sender, e);
             };
             this.Window.DidResize += (sender, e) =>
@@ -121,7 +129,16 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform.Processing
 
             this.CreateWebSearchOverlay();
             // Search keyevent
-            NSEvent.AddLocalMonitorForEventsMatchingMask(NSEventMask.KeyDown, KeyEventMonitor);
+            this.keyEventMonitor = NSEvent.AddLocalMonitorForEventsMatchingMask(NSEventMask.KeyDown, KeyEventMonitor);
+        }
+
+        public override void ShowWindow(NSObject sender)
+        {
+            base.ShowWindow(sender);
+            if (this.keyEventMonitor == null && this.webSearchOverlay != null)
+            {
+                this.keyEventMonitor = NSEvent.AddLocalMonitorForEventsMatchingMask(NSEventMask.KeyDown, KeyEventMonitor);
+            }
         }
 
         private void CreateWebSearchOverlay()
@@ -361,8 +378,9 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform.Processing
                 for (nuint i = 0; i < records.Count; i++)
                 {
                     var record = records.GetItem<WKWebsiteDataRecord>(i);
-                    // Matches records whose display name contains the full destination URI string.
-                    if (record.DisplayName.Contains(this.DestinationUri.ToString()))
+                    // Matches records whose display name is the destination host or a parent domain of it.
+                    var host = this.DestinationUri.Host;
+                    if (!string.IsNullOrEmpty(host) && (host == record.DisplayName || host.EndsWith("." + record.DisplayName)))
                     {
                         WKWebsiteDataStore.DefaultDataStore.RemoveDataOfTypes(record.DataTypes, new WKWebsiteDataRecord[] { record }, () =>
                         {
