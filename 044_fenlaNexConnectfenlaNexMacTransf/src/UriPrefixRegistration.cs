@@ -29,15 +29,15 @@ namespace fenlaNex.Connect.fenlaNex.Mac.Transform
                 var requestCreator = (IWebRequestCreate)uninitializedObject;
                 
 
-                // The "http" check must come first: "https" also starts with "http", so an https
-                // address registers the "http" prefix here. Any other scheme registers nothing.
-                if (serverAddress.StartsWith(Uri.UriSchemeHttp,  StringComparison.OrdinalIgnoreCase))
-                {
-                    WebRequest.RegisterPrefix(Uri.UriSchemeHttp, requestCreator);
-                }
-                else if (serverAddress.StartsWith(Uri.UriSchemeHttps, StringComparison.OrdinalIgnoreCase))
+                // The "https" check must come first: "https" also starts with "http", so an https
+                // address would otherwise match the "http" prefix. Any other scheme registers nothing.
+                if (serverAddress.StartsWith(Uri.UriSchemeHttps, StringComparison.OrdinalIgnoreCase))
                 {
                     WebRequest.RegisterPrefix(Uri.UriSchemeHttps, requestCreator);
+                }
+                else if (serverAddress.StartsWith(Uri.UriSchemeHttp,  StringComparison.OrdinalIgnoreCase))
+                {
+                    WebRequest.RegisterPrefix(Uri.UriSchemeHttp, requestCreator);
                 }
             }
         }
