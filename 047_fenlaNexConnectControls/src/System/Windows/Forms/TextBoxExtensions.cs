@@ -19,7 +19,7 @@ namespace System.Windows.Forms
                 throw new ArgumentNullException("control");
             }
             
-            NativeMethods.SendMessage(control.Handle, NativeMethods.EM_SETCUEBANNER, (IntPtr)(hideOnFocus ? 1 : 0), text);
+            NativeMethods.SendMessage(control.Handle, NativeMethods.EM_SETCUEBANNER, (IntPtr)(hideOnFocus ? 0 : 1), text);
         }
     }
 }
