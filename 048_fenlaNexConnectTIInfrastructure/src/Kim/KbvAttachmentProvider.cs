@@ -67,12 +67,12 @@ namespace fenlaNex.Connect.TI.Infrastructure.Kim
 
       public void ProvideDataForEarztbriefAttachment(int count)
       {
-         switch (Path.GetExtension(kbvAttachment.FileName))
+         switch (Path.GetExtension(kbvAttachment.FileName)?.ToLowerInvariant())
          {
             case ".pdf": kbvAttachment.ContentType = "application/pdf"; break;
             case ".xml": kbvAttachment.ContentType = "application/xml"; break;
-            case ".tif": kbvAttachment.ContentType = "image/tiff"; break;
-            case ".jpg": kbvAttachment.ContentType = "image/jpeg"; break;
+            case ".tif": case ".tiff": kbvAttachment.ContentType = "image/tiff"; break;
+            case ".jpg": case ".jpeg": kbvAttachment.ContentType = "image/jpeg"; break;
             case ".png": kbvAttachment.ContentType = "image/png"; break;
             case ".bmp": kbvAttachment.ContentType = "image/bmp"; break;
             case ".gif": kbvAttachment.ContentType = "image/gif"; break;
