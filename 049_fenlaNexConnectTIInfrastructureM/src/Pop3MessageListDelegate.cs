@@ -56,7 +56,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Mac.Forms
                 // The paperclip is added only when the message has at least one attachment.
                 if (item.Attachments.Count > 0)
                 {
-                    var image = new NSImage("../Resources/paperclip1.png");
+                    var image = NSImage.ImageNamed("paperclip1");
                     
                     AddSingleImageView(view, image);
                 }
