@@ -418,7 +418,7 @@ namespace fenlaNex.Core.Components
             formattedDateZero = FormatTheMonth(dt, formattedDateZero, formatProvider, "{1:00}");
             if (!(formattedDateZero.IndexOf("23") < 0))
                 formattedDateZero = formattedDateZero.Substring(0, formattedDateZero.IndexOf("23")) + "{2:00}" + formattedDateZero.Substring(formattedDateZero.IndexOf("23")+2);
-            // Weekday names exist only when day and month are known. Otherwise the name is
+            // Weekday names exist only when year, day and month are known. Otherwise the name is
             // replaced by the numeric day placeholder.
             formattedDateZero = FormatTheDay(dt, formattedDateZero, formatProvider, "{2:00}");
             if (!(formattedDateZero.IndexOf("21") < 0))
@@ -462,8 +462,8 @@ namespace fenlaNex.Core.Components
             else
             {
                 // Day 23 is only used to build a valid DateTime for rendering the month name. The
-                // year must be known, because year 0 makes this constructor throw.
-                var myDt = new DateTime(this.Year, this.Month, 23, 21, 45, 56);
+                // stored year is used, which holds 1 when the year is unknown.
+                var myDt = new DateTime(this._date.Year, this.Month, 23, 21, 45, 56);
                 formattedDateZero = formattedDateZero.Substring(0, formattedDateZero.IndexOf(monthStr)) + myDt.ToString(formatToCheck, formatProvider) + formattedDateZero.Substring(formattedDateZero.IndexOf(monthStr) + monthStr.Length);
             }
 
@@ -493,7 +493,7 @@ namespace fenlaNex.Core.Components
 
         private string FormatForDayFormat(string formattedDateZero, IFormatProvider formatProvider, string placeHolder, string formatToCheck, string dayStr)
         {
-            if (!this.DayZero && !this.MonthZero)
+            if (!this.YearZero && !this.DayZero && !this.MonthZero)
             {
                 var myDt = new DateTime(this.Year, this.Month, this.Day, 21, 45, 56);
                 formattedDateZero = formattedDateZero.Substring(0, formattedDateZero.IndexOf(dayStr)) + myDt.ToString(formatToCheck, formatProvider) + formattedDateZero.Substring(formattedDateZero.IndexOf(dayStr) + dayStr.Length);
