@@ -21,6 +21,10 @@ namespace fenlaNex.Core.Components
         {
             // Load the current object
             var result = JToken.Load(reader);
+            if (result.Type == JTokenType.Null)
+            {
+                return null;
+            }
             if (result.Type == JTokenType.Array)
             {
                 // It's an array
