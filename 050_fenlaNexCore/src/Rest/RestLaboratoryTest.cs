@@ -40,7 +40,7 @@ namespace fenlaNex.Core.Rest
 
         public async Task<CreateByTemplateResponse> CreateByTemplateAsync(GetByIdResponse.LaboratoryTestInfo laboratoryTest)
         {
-            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest(), default(CancellationToken));
+            return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest { Token = Framework.AuthenticationToken, LaboratoryTest = laboratoryTest }, default(CancellationToken));
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace fenlaNex.Core.Rest
 
         public CreateByTemplateResponse CreateByTemplate(GetByIdResponse.LaboratoryTestInfo laboratoryTest)
         {
-            return Framework.CallRestFunction<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest());
+            return Framework.CallRestFunction<CreateByTemplateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "CreateByTemplate", new CreateByTemplateRequest { Token = Framework.AuthenticationToken, LaboratoryTest = laboratoryTest });
         }
 
         public AddLaboratoryRequestResponse AddLaboratoryRequest(int laboratoryTestId, int laboratoryRequestId)
