@@ -91,6 +91,7 @@ namespace fenlaNex.Core.Rest
                        new GetListByMultipleSenderIdsRequest()
                        {
                            Token = Framework.AuthenticationToken,
+                           SenderIds = senderIds,
                            SigningStatus = signingStatus
                        });
         }
@@ -165,6 +166,7 @@ namespace fenlaNex.Core.Rest
                        new GetListByMultipleSenderIdsRequest()
                        {
                            Token = Framework.AuthenticationToken,
+                           SenderIds = senderIds,
                            SigningStatus = signingStatus
                        });
         }
