@@ -3,6 +3,7 @@ namespace fenlaNex.Core.Rest
     using System;
     using System.Net.Http;
     using System.Net.Http.Headers;
+    using System.Threading;
     using System.Threading.Tasks;
     using Newtonsoft.Json;
     using fenlaNex.Core.Api;
@@ -20,27 +21,27 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public static async Task<GetDirectoriesByLaboratoryIdResponse> GetDirectoriesByLaboratoryIdAsync(this IRequestDirectory requestDirectory, int laboratoryId)
         {
-            return await ((RestRequestDirectory)requestDirectory).GetDirectoriesByLaboratoryIdAsync(laboratoryId);
+            return await ((RestRequestDirectory)requestDirectory).GetDirectoriesByLaboratoryIdAsync(laboratoryId, CancellationToken.None);
         }
 
         public static async Task<GetRequestsByRequestDirectoryIdResponse> GetRequestsByRequestDirectoryIdAsync(this IRequestDirectory requestDirectory, int requestDirectoryId)
         {
-            return await ((RestRequestDirectory)requestDirectory).GetRequestsByRequestDirectoryIdAsync(requestDirectoryId);
+            return await ((RestRequestDirectory)requestDirectory).GetRequestsByRequestDirectoryIdAsync(requestDirectoryId, CancellationToken.None);
         }
 
         public static async Task<CreateResponse> CreateAsync(this IRequestDirectory requestDirectory, int laboratoryId, string name)
         {
-            return await ((RestRequestDirectory)requestDirectory).CreateAsync(laboratoryId, name);
+            return await ((RestRequestDirectory)requestDirectory).CreateAsync(laboratoryId, name, CancellationToken.None);
         }
 
         public static async Task<DeleteByIdResponse> DeleteByIdAsync(this IRequestDirectory requestDirectory, int requestDirectoryId)
         {
-            return await ((RestRequestDirectory)requestDirectory).DeleteByIdAsync(requestDirectoryId);
+            return await ((RestRequestDirectory)requestDirectory).DeleteByIdAsync(requestDirectoryId, CancellationToken.None);
         }
 
         public static async Task<GetByIdResponse> GetByIdAsync(this IRequestDirectory requestDirectory, int id)
         {
-            return await ((RestRequestDirectory)requestDirectory).GetByIdAsync(id);
+            return await ((RestRequestDirectory)requestDirectory).GetByIdAsync(id, CancellationToken.None);
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public static async Task<UpdateByIdResponse> UpdateByIdAsync(this IRequestDirectory _requestDirectory, GetByIdResponse.RequestDirectoryInfo requestDirectory)
         {
-            return await ((RestRequestDirectory)_requestDirectory).UpdateByIdAsync(requestDirectory);
+            return await ((RestRequestDirectory)_requestDirectory).UpdateByIdAsync(requestDirectory, CancellationToken.None);
         }
 
         /// <summary>
@@ -58,17 +59,17 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public static async Task<AddRequestsByIdResponse> AddRequestsByIdAsync(this IRequestDirectory requestDirectory, int requestDirectoryId, int[] requestId)
         {
-            return await ((RestRequestDirectory)requestDirectory).AddRequestsByIdAsync(requestDirectoryId, requestId);
+            return await ((RestRequestDirectory)requestDirectory).AddRequestsByIdAsync(requestDirectoryId, requestId, CancellationToken.None);
         }
 
         public static async Task<RemoveRequestsByIdResponse> RemoveRequestsByIdAsync(this IRequestDirectory requestDirectory, int requestDirectoryId, int[] requestId)
         {
-            return await ((RestRequestDirectory)requestDirectory).RemoveRequestsByIdAsync(requestDirectoryId, requestId);
+            return await ((RestRequestDirectory)requestDirectory).RemoveRequestsByIdAsync(requestDirectoryId, requestId, CancellationToken.None);
         }
 
         public static async Task<GetDirectoriesByRequestIdResponse> GetDirectoriesByRequestIdAsync(this IRequestDirectory requestDirectory, int requestId)
         {
-            return await ((RestRequestDirectory)requestDirectory).GetDirectoriesByRequestIdAsync(requestId);
+            return await ((RestRequestDirectory)requestDirectory).GetDirectoriesByRequestIdAsync(requestId, CancellationToken.None);
         }
 
         /// <summary>
@@ -77,7 +78,7 @@ namespace fenlaNex.Core.Rest
         /// </summary>
         public static async Task<GetAvailableRequestsByContainerIdResponse> GetAvailableRequestsByContainerIdAsync(this IRequestDirectory requestDirectory, int id, string searchTerm = null)
         {
-            return await ((RestRequestDirectory)requestDirectory).GetAvailableRequestsByContainerIdAsync(id, searchTerm);
+            return await ((RestRequestDirectory)requestDirectory).GetAvailableRequestsByContainerIdAsync(id, searchTerm, CancellationToken.None);
         }
     }
 }
