@@ -16,6 +16,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
         private List<EmailShortInfo> _shortInfoList = new List<EmailShortInfo>();
         private readonly ToolTip toolTip = new ToolTip();
         private readonly Dictionary<Rectangle, string> toolTips = new Dictionary<Rectangle, string>();
+        private string toolTipsLayout;
 
         private System.ComponentModel.IContainer components;
         private ListView emailListView;
@@ -105,6 +106,16 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
 
         private void EmailListViewMouseMove(object sender, MouseEventArgs e)
         {
+            // Scrolling repaints only the rows it uncovers and a column resize moves the icons, so
+            // after either the recorded rectangles are dropped and the list is drawn again.
+            var layout = emailListView.TopItem?.Index + ":" + string.Join(",", emailListView.Columns.Cast<ColumnHeader>().Select(c => c.Width));
+            if (layout != toolTipsLayout)
+            {
+                toolTipsLayout = layout;
+                toolTips.Clear();
+                emailListView.Refresh();
+            }
+
             // The first rectangle containing the cursor wins; rectangles from different rows do
             // not overlap, so order only matters if stale entries remain.
             foreach (var toolTipRect in toolTips)
@@ -205,11 +216,8 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
             e.Graphics.DrawImage(icon, rect);
 
             // Rectangles are keyed by position, so redrawing the same cell does not add
-            // duplicates; the first tooltip text recorded for a position is kept.
-            if (!toolTips.ContainsKey(rect))
-            {
-                toolTips.Add(rect, toolTipText);
-            }
+            // duplicates; the latest tooltip text drawn at a position replaces the earlier one.
+            toolTips[rect] = toolTipText;
         }
 
         private void DrawDoubleIcon(DrawListViewSubItemEventArgs e, Bitmap icon1, Bitmap icon2, string tooltip1, string tooltip2)
@@ -244,15 +252,8 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
             e.Graphics.DrawImage(icon1, rect1);
             e.Graphics.DrawImage(icon2, rect2);
 
-            if (!toolTips.ContainsKey(rect1))
-            {
-                toolTips.Add(rect1, tooltip1);
-            }
-
-            if (!toolTips.ContainsKey(rect2))
-            {
-                toolTips.Add(rect2, tooltip2);
-            }
+            toolTips[rect1] = tooltip1;
+            toolTips[rect2] = tooltip2;
         }
 
         private void DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
