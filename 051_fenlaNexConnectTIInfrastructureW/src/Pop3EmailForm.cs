@@ -14,6 +14,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
         private List<EmailShortInfo> _shortInfoList = new List<EmailShortInfo>();
         private readonly ToolTip toolTip = new ToolTip();
         private readonly Dictionary<Rectangle, string> toolTips = new Dictionary<Rectangle, string>();
+        private string toolTipsLayout;
 
         public EmailShortInfo SelectedEmail { get; private set; }
 
@@ -74,6 +75,16 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
         /// </summary>
         private void EmailListViewMouseMove(object sender, MouseEventArgs e)
         {
+            // Scrolling repaints only the rows it uncovers and a column resize moves the icons, so
+            // after either the recorded rectangles are dropped and the list is drawn again.
+            var layout = emailListView.TopItem?.Index + ":" + string.Join(",", emailListView.Columns.Cast<ColumnHeader>().Select(c => c.Width));
+            if (layout != toolTipsLayout)
+            {
+                toolTipsLayout = layout;
+                toolTips.Clear();
+                emailListView.Refresh();
+            }
+
             foreach (var rectAndTooltip in toolTips)
             {
                 if (rectAndTooltip.Key.Contains(e.Location))
@@ -139,13 +150,10 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
 
             e.Graphics.DrawImage(icon, iconRect);
 
-            // Rectangles are keyed by their screen position, so a redraw at the same spot keeps
-            // the first text; entries stay until the list is refreshed or re-sorted, because both
-            // move rows.
-            if (!toolTips.ContainsKey(iconRect))
-            {
-                toolTips.Add(iconRect, toolTipText);
-            }            
+            // Rectangles are keyed by their screen position, so a redraw at the same spot replaces
+            // the earlier text; entries stay until the list is refreshed, re-sorted, scrolled or a
+            // column is resized, because all of these move icons.
+            toolTips[iconRect] = toolTipText;
         }
 
         private void DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
