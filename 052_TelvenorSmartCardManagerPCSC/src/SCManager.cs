@@ -92,7 +92,9 @@ namespace Telvenor.SmartCardManager.PCSC
             }
             try
             {
-                this.Readers.Add(new SCReader(new SCardReader(this.Context), name));
+                ISmartCardManager reader = new SCReader(new SCardReader(this.Context), name);
+                this.Readers.Add(reader);
+                return reader;
             }
             catch
             {
