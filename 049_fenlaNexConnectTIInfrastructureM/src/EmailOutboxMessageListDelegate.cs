@@ -66,7 +66,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Mac.Forms
             {
                 // The first icon shows send success or failure and is always present in the status
                 // column.
-                var image1 = messageInfo.SentSuccessfully ? new NSImage("../Resources/Ok-icon.png") : new NSImage("../Resources/Actions-edit-delete-icon.png");
+                var image1 = messageInfo.SentSuccessfully ? NSImage.ImageNamed("Ok-icon") : NSImage.ImageNamed("Actions-edit-delete-icon");
                 image1.Size = new CGSize(16, 16);
                 
                 var toolTipText1 = messageInfo.SentSuccessfully ? "Versand erfolgreich" : "Versand fehlgeschlagen";
@@ -77,7 +77,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Mac.Forms
                 {
                     // A gray tick means a receipt was requested but has not arrived yet, a normal
                     // tick means it was received.
-                    var image2 = messageInfo.DeliveryNotificationReceived ? new NSImage("../Resources/Ok-icon.png") : new NSImage("../Resources/Ok-icon-gray.png");
+                    var image2 = messageInfo.DeliveryNotificationReceived ? NSImage.ImageNamed("Ok-icon") : NSImage.ImageNamed("Ok-icon-gray");
                     var tooltipText2 = messageInfo.DeliveryNotificationReceived ? "Zustellbestätigung empfangen" : "Zustellbestätigung angefordert";
                     image2.Size = new CGSize(16, 16);
 
@@ -107,7 +107,7 @@ namespace fenlaNex.Connect.TI.Infrastructure.Mac.Forms
                 // list leaves the cell blank.
                 if (item.Attachments.Count > 0)
                 {
-                    var image = new NSImage("../Resources/paperclip1.png");
+                    var image = NSImage.ImageNamed("paperclip1");
                     image.Size = new CGSize(16, 16);
                     AddSingleImageView(view, image, "Emailanhang vorhanden");
                 }

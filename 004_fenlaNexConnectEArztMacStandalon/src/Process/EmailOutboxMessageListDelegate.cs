@@ -57,10 +57,10 @@ namespace fenlaNex.Connect.EArzt.Mac.Standalone.Process
 			if (columnId.Equals(HeaderIdentifier_SendState, StringComparison.Ordinal))
 			{
 				// The send state icon is green for success and a delete icon for failure; the
-				// paths are relative to the working directory.
+				// icons are looked up by name in the app bundle's resources.
 				var bimage1 = mailInfo.SentSuccessfully
-					? new NSImage("../Resources/Ok-icon.png")
-					: new NSImage("../Resources/Actions-edit-delete-icon.png");
+					? NSImage.ImageNamed("Ok-icon")
+					: NSImage.ImageNamed("Actions-edit-delete-icon");
 				
 				bimage1.Size = new CGSize(16, 16);
 
@@ -71,8 +71,8 @@ namespace fenlaNex.Connect.EArzt.Mac.Standalone.Process
 				if (mailInfo.RequestDeliveryNotification || mailInfo.DeliveryNotificationReceived)
 				{
 					var bimage2 = mailInfo.DeliveryNotificationReceived
-						? new NSImage("../Resources/Ok-icon.png")
-						: new NSImage("../Resources/Ok-icon-gray.png");
+						? NSImage.ImageNamed("Ok-icon")
+						: NSImage.ImageNamed("Ok-icon-gray");
 
 					var toolTipText2 = mailInfo.DeliveryNotificationReceived
 						? "Zustellbestätigung empfangen"
@@ -108,7 +108,7 @@ namespace fenlaNex.Connect.EArzt.Mac.Standalone.Process
 				// stays blank.
 				if (mailshortInfo.Attachments.Count > 0)
 				{
-					var image1 = new NSImage("../Resources/paperclip1.png");
+					var image1 = NSImage.ImageNamed("paperclip1");
 
 					image1.Size = new CGSize(16, 16);
 					AddSingleImageView(view, image1, "Emailanhang vorhanden");
