@@ -318,6 +318,10 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone
                                     Task.WaitAll(task); // noch nicht zurückkehren, bis die Datenbox-Abfrage fertig ist.
                                 }
                             }
+                            catch (Exception exception)
+                            {
+                                _Trace($"Datenbox-Abruf über externen Trigger '{name}' fehlgeschlagen: {exception}");
+                            }
                             finally
                             {
                                 Interlocked.Exchange(ref externalTriggerIsLocked, 0);
