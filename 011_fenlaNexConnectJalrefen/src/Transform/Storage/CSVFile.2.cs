@@ -95,7 +95,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform.Storage
 			if (null == FileName)
 				throw new ArgumentNullException("FileName");
 
-			Load(FileName, System.Text.Encoding.UTF7);
+			Load(FileName, System.Text.Encoding.UTF8);
 		}
 
 		public void Load(string FileName, Encoding encoding)
