@@ -94,9 +94,9 @@ namespace fenlaNex.Connect.ValraRo.TI.BL.Standalone
         public void ProvideDataForEarztbriefAttachment(int count)
         {
             string contentType;
-            // The comparison is case-sensitive, so ".PDF" or ".jpeg" fall through to text/plain; a
-            // null FileName also gives text/plain.
-            switch (Path.GetExtension(kbvAttachment.FileName))
+            // The comparison ignores case and knows ".tiff" and ".jpeg"; a null FileName gives
+            // text/plain.
+            switch (Path.GetExtension(kbvAttachment.FileName)?.ToLowerInvariant())
             {
                 case ".pdf":
                     contentType = "application/pdf";
@@ -105,9 +105,11 @@ namespace fenlaNex.Connect.ValraRo.TI.BL.Standalone
                     contentType = "application/xml";
                     break;
                 case ".tif":
+                case ".tiff":
                     contentType = "image/tiff";
                     break;
                 case ".jpg":
+                case ".jpeg":
                     contentType = "image/jpeg";
                     break;
                 case ".png":
