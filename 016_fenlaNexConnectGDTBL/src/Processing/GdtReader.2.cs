@@ -601,10 +601,10 @@ namespace fenlaNex.Connect.GDT.BL.Processing {
                 }
                 if (year != 0)
                 {
-                    // Two-digit years above 20 are placed in the 1900s and 0 to 20 in the 2000s.
-                    // For example, "150385" as DayMonthYear gives 15.03.1985, and "010115" gives
-                    // 01.01.2015.
-                    year += year > 20 ? 1900 : 2000;
+                    // Two-digit years above the current two-digit year are placed in the 1900s and
+                    // the rest in the 2000s. For example, "150385" as DayMonthYear gives 15.03.1985,
+                    // and "010115" gives 01.01.2015.
+                    year += year > DateTime.Today.Year % 100 ? 1900 : 2000;
                 }
             }
             else if (dateTimeString.Length == 8)

@@ -694,9 +694,9 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				}
 				if (year != 0)
 				{
-					// Two-digit years above 20 become 19xx and the rest 20xx. "010385" as
-					// DayMonthYear gives 1985-03-01, and "150310" gives 2010-03-15.
-					year += ((year > 20) ? 1900 : 2000);
+					// Two-digit years above the current two-digit year become 19xx and the rest
+					// 20xx. "010385" as DayMonthYear gives 1985-03-01, and "150310" gives 2010-03-15.
+					year += ((year > DateTime.Today.Year % 100) ? 1900 : 2000);
 				}
 			}
 			else if (dateTimeString.Length == 8)
