@@ -123,6 +123,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.BL.Processing.Files
                 {
                     // Insert the record before the first 8221 record ...
                     mergedRecords.Insert(index.Value, (XdtRecord)entry.Clone());
+                    index++;
                 }
             }
             return mergedRecords.ToArray();
