@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using com.telvenor.KVConnectClient.Messages.Attachments;
 using MimeKit;
 
@@ -62,7 +63,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// </summary>
         public static T GetOrCreatePart<T>(MimeMessage msg, string description, T defaultPart) where T : MimePart {
             Multipart parts = GetParts(msg);
-            foreach (MimePart part in parts) {
+            foreach (MimePart part in parts.OfType<MimePart>()) {
                 string d = null;
                 d = GetHeaderValue(part.Headers, MimeConstants.CONTENT_DISCRIPTION);
                 // First pass prefers an undescribed part of the right type so a described part is
@@ -78,7 +79,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
             // Second pass accepts a described part of the right type only when no description was
             // asked for.
             if (string.IsNullOrEmpty(description)) {
-                foreach (MimePart part in parts) {
+                foreach (MimePart part in parts.OfType<MimePart>()) {
                     if (part.ContentType.IsMimeType(defaultPart.ContentType.MediaType, defaultPart.ContentType.MediaSubtype)) {
                         return (T)part;
                     }
