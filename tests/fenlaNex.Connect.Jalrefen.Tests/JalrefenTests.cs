@@ -75,7 +75,9 @@ public class JalrefenTests : IDisposable
                 var stored = Assert.Single(repository.GetOrdersForDoctorForPolling(doctor));
                 Assert.Equal("05031980", stored.Patient.BirthDateText);
             }
-            // The doctor picks the tests on the CHANNEL page the browser was sent to.
+            // The doctor picks the tests on the CHANNEL page the browser was sent to (xdg-open runs
+            // on its own, so its note may come a moment later).
+            System.Threading.SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "url.txt")) && new FileInfo(Path.Combine(dir, "url.txt")).Length > 0, 10000);
             var url = File.ReadAllText(Path.Combine(dir, "url.txt")).Trim();
             Assert.Contains("Jörg Müller", new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(url));
             new WebClient().DownloadString($"https://127.0.0.1:{port}/channel/submit?order={url.Split('=').Last()}&test=HB&test=CRP");
