@@ -147,8 +147,8 @@ namespace fenlaNex.Connect.ManualDataInput.BL.Import
                 CardReaderIdentifier = cardReaderIdentifierValue;
             }
             if (
-                configuration.TryGetValue(CtApiCardTerminalNumberKey, out var cardTerinalNumberValue) &&
-                ushort.TryParse(cardTerinalNumberValue, out var cardTerminalNumber)
+                configuration.TryGetValue(CtApiCardTerminalNumberKey, out var cardTerminalNumberValue) &&
+                ushort.TryParse(cardTerminalNumberValue, out var cardTerminalNumber)
             )
             {
                 CtApiCardTerminalNumber = cardTerminalNumber;

@@ -746,9 +746,9 @@ namespace fenlaNex.Connect.ValraRo.TI.Windows.Standalone
 
             // Removal happens in a second loop because a list cannot be changed while a foreach
             // runs over it.
-            foreach (var unign in unignoredDescriptions)
+            foreach (var description in unignoredDescriptions)
             {
-                signedFileDescriptions.Remove(unign);
+                signedFileDescriptions.Remove(description);
             }
         }
 

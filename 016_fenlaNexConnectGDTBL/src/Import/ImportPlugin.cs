@@ -272,9 +272,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
             }
 
             ImportDmpIdentifier = GdtImportDmpIdentifier.IgnoreField;
-            if (configuration.ContainsKey(ImportDmpIdentifierKey) && Enum.TryParse(configuration[ImportDmpIdentifierKey], out GdtImportDmpIdentifier val2))
+            if (configuration.ContainsKey(ImportDmpIdentifierKey) && Enum.TryParse(configuration[ImportDmpIdentifierKey], out GdtImportDmpIdentifier dmpIdentifier))
             {
-                ImportDmpIdentifier = val2;
+                ImportDmpIdentifier = dmpIdentifier;
             }
 
             if (configuration.TryGetValue(AutoDetectHeilfuersorgeAsPanelPatientKey, out string text) && bool.TryParse(text, out bool result))
@@ -282,9 +282,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
                 AutoDetectHeilfuersorgeAsPanelPatient = result;
             }
 
-            if (configuration.TryGetValue(UseFirstInducerKey, out string text2) && bool.TryParse(text2, out bool result2))
+            if (configuration.TryGetValue(UseFirstInducerKey, out text) && bool.TryParse(text, out result))
             {
-                UseFirstInducer = result2;
+                UseFirstInducer = result;
             }
 
             if (configuration.TryGetValue(KeepFileAfterReadKey, out text) && bool.TryParse(text, out result))
@@ -297,9 +297,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
                 ChangeDiagnosesSettings.ApplyChangeDiagnosisFilter = result;
             }
 
-            if (configuration.TryGetValue(DiagnosesActionKey, out text) && Enum.TryParse(text, out DiagnosesAction result3))
+            if (configuration.TryGetValue(DiagnosesActionKey, out text) && Enum.TryParse(text, out DiagnosesAction diagnosesAction))
             {
-                ChangeDiagnosesSettings.DiagnosesAction = result3;
+                ChangeDiagnosesSettings.DiagnosesAction = diagnosesAction;
             }
 
             if (configuration.TryGetValue(SplitCommaSeparatedDiagnosesKey, out text) && bool.TryParse(text, out result))
@@ -313,14 +313,14 @@ namespace fenlaNex.Connect.GDT.BL.Import
             }
 
             // Taken as-is with no validation. An empty string is stored too.
-            if (configuration.TryGetValue(FkDiagnosesLongNameKey, out string text3))
+            if (configuration.TryGetValue(FkDiagnosesLongNameKey, out text))
             {
-                ChangeDiagnosesSettings.FkDiagnosesLongName = text3;
+                ChangeDiagnosesSettings.FkDiagnosesLongName = text;
             }
 
-            if (configuration.TryGetValue(FkDiagnosesIcd10CodeKey, out text3))
+            if (configuration.TryGetValue(FkDiagnosesIcd10CodeKey, out text))
             {
-                ChangeDiagnosesSettings.FkDiagnosesIcd10Code = text3;
+                ChangeDiagnosesSettings.FkDiagnosesIcd10Code = text;
             }
         }
 

@@ -27,9 +27,9 @@ namespace fenlaNex.Connect.App.DataHandler
             {
                 // Records are grouped by identical patient fields to see whether exactly one
                 // patient is involved. With null data this line throws.
-                bool sigleData = data.GroupBy(x => x.Patient.ExternalId + x.Patient.Firstname + x.Patient.Lastname + x.Patient.Gender + x.Patient.DateOfBirth?.ToString()).Count() == 1;
+                bool singleData = data.GroupBy(x => x.Patient.ExternalId + x.Patient.Firstname + x.Patient.Lastname + x.Patient.Gender + x.Patient.DateOfBirth?.ToString()).Count() == 1;
                 string message = $"Daten von {currentTransformPlugin.Name} erhalten.";
-                if (sigleData)
+                if (singleData)
                 {
                     var patient = data.First().Patient;
                     bool hasLastName = !string.IsNullOrWhiteSpace(patient.Lastname);

@@ -1410,29 +1410,29 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
         /// </summary>
         public void SetConfiguration(IDictionary<string, string> configuration)
         {
-            this.ServerAddress = (configuration.ContainsKey(TransformPlugin.ServerAddressKey) ? configuration["ServerAddress"] : "");
-            this.Username = (configuration.ContainsKey(TransformPlugin.UsernameKey) ? configuration["Username"] : "");
-            this.Password = this.DecryptPassword(configuration.ContainsKey(TransformPlugin.PasswordKey) ? configuration["Password"] : "");
-            this.Workstation = (configuration.ContainsKey(TransformPlugin.WorkstationKey) ? configuration["Workstation"] : "");
-            bool flag;
-            this.ReceiveData = (configuration.ContainsKey(TransformPlugin.ReceiveDataKey) && bool.TryParse(configuration["ReceiveData"], out flag) ? flag : true);
-            this.DefaultPrinter = (configuration.ContainsKey(TransformPlugin.DefaultPrinterKey) ? configuration["DefaultPrinter"] : "");
+            this.ServerAddress = (configuration.ContainsKey(TransformPlugin.ServerAddressKey) ? configuration[TransformPlugin.ServerAddressKey] : "");
+            this.Username = (configuration.ContainsKey(TransformPlugin.UsernameKey) ? configuration[TransformPlugin.UsernameKey] : "");
+            this.Password = this.DecryptPassword(configuration.ContainsKey(TransformPlugin.PasswordKey) ? configuration[TransformPlugin.PasswordKey] : "");
+            this.Workstation = (configuration.ContainsKey(TransformPlugin.WorkstationKey) ? configuration[TransformPlugin.WorkstationKey] : "");
+            bool parsed;
+            this.ReceiveData = (configuration.ContainsKey(TransformPlugin.ReceiveDataKey) && bool.TryParse(configuration[TransformPlugin.ReceiveDataKey], out parsed) ? parsed : true);
+            this.DefaultPrinter = (configuration.ContainsKey(TransformPlugin.DefaultPrinterKey) ? configuration[TransformPlugin.DefaultPrinterKey] : "");
             PaperFormat defaultPrinterPaperFormat;
-            if (!configuration.ContainsKey(TransformPlugin.DefaultPrinterPaperFormatKey) || !Enum.TryParse<PaperFormat>(configuration["DefaultPrinterPaperFormat"], out defaultPrinterPaperFormat))
+            if (!configuration.ContainsKey(TransformPlugin.DefaultPrinterPaperFormatKey) || !Enum.TryParse<PaperFormat>(configuration[TransformPlugin.DefaultPrinterPaperFormatKey], out defaultPrinterPaperFormat))
             {
                 defaultPrinterPaperFormat = PaperFormat.Default;
             }
             this.DefaultPrinterPaperFormat = defaultPrinterPaperFormat;
             // Defaults to DefaultPrinter, so DefaultPrinter must be set before this line.
-            this.DefaultPrinterForLabels = (configuration.ContainsKey(TransformPlugin.DefaultPrinterForLabelsKey) ? configuration["DefaultPrinterForLabels"] : this.DefaultPrinter);
+            this.DefaultPrinterForLabels = (configuration.ContainsKey(TransformPlugin.DefaultPrinterForLabelsKey) ? configuration[TransformPlugin.DefaultPrinterForLabelsKey] : this.DefaultPrinter);
             OrderEntryInitStep entryPoint = OrderEntryInitStep.Patient;
             if (configuration.ContainsKey(TransformPlugin.EntryPointKey))
             {
-                Enum.TryParse<OrderEntryInitStep>(configuration["EntryPoint"], out entryPoint);
+                Enum.TryParse<OrderEntryInitStep>(configuration[TransformPlugin.EntryPointKey], out entryPoint);
             }
             this.EntryPoint = entryPoint;
-            this.DefaultSenderId = (configuration.ContainsKey(TransformPlugin.DefaultSenderIdKey) ? configuration["DefaultSenderId"] : "");
-            this.DefaultDoctorId = (configuration.ContainsKey(TransformPlugin.DefaultDoctorIdKey) ? configuration["DefaultDoctorId"] : "");
+            this.DefaultSenderId = (configuration.ContainsKey(TransformPlugin.DefaultSenderIdKey) ? configuration[TransformPlugin.DefaultSenderIdKey] : "");
+            this.DefaultDoctorId = (configuration.ContainsKey(TransformPlugin.DefaultDoctorIdKey) ? configuration[TransformPlugin.DefaultDoctorIdKey] : "");
             this.DocumentTypePrinters.Clear();
             // The prefix is matched case-sensitively. "DocumentPrinterPaperFormat-" keys do not
             // match it, because only here does the hyphen follow "DocumentPrinter" directly.
@@ -1440,38 +1440,38 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             {
                 if (text.StartsWith(TransformPlugin.DocumentPrinterKeyPrefix))
                 {
-                    string key2 = text.Replace(TransformPlugin.DocumentPrinterKeyPrefix, "");
+                    string documentTypeId = text.Replace(TransformPlugin.DocumentPrinterKeyPrefix, "");
                     string value = configuration[text];
-                    this.DocumentTypePrinters.Add(key2, value);
+                    this.DocumentTypePrinters.Add(documentTypeId, value);
                 }
             }
             this.DocumentTypePrinterFormats.Clear();
             // Matched ignoring case. Entries with an empty suffix or a value that is not a
             // PaperFormat name are dropped.
-            IEnumerable<KeyValuePair<string, string>> tuples2 = configuration.Where((KeyValuePair<string, string> entry) => entry.Key.StartsWith("DocumentPrinterPaperFormat-", StringComparison.OrdinalIgnoreCase));
-            foreach (KeyValuePair<string, string> keyValuePair in tuples2)
+            IEnumerable<KeyValuePair<string, string>> paperFormatEntries = configuration.Where((KeyValuePair<string, string> entry) => entry.Key.StartsWith(TransformPlugin.DocumentPrinterPaperFormatKeyPrefix, StringComparison.OrdinalIgnoreCase));
+            foreach (KeyValuePair<string, string> entry in paperFormatEntries)
             {
-                string key3 = keyValuePair.Key.Substring("DocumentPrinterPaperFormat-".Length);
-                PaperFormat value2;
-                if (key3.Length > 0 && Enum.TryParse<PaperFormat>(keyValuePair.Value, out value2))
+                string documentTypeId = entry.Key.Substring(TransformPlugin.DocumentPrinterPaperFormatKeyPrefix.Length);
+                PaperFormat paperFormat;
+                if (documentTypeId.Length > 0 && Enum.TryParse<PaperFormat>(entry.Value, out paperFormat))
                 {
-                    this.DocumentTypePrinterFormats.Add(key3, value2);
+                    this.DocumentTypePrinterFormats.Add(documentTypeId, paperFormat);
                 }
             }
             this.TypeOfResultMapping.Clear();
-            IEnumerable<KeyValuePair<string, string>> tuples3 = configuration.Where((KeyValuePair<string, string> entry) => entry.Key.StartsWith("TypeOfResultMapping-", StringComparison.OrdinalIgnoreCase));
-            foreach (KeyValuePair<string, string> keyValuePair2 in tuples3)
+            IEnumerable<KeyValuePair<string, string>> typeOfResultEntries = configuration.Where((KeyValuePair<string, string> entry) => entry.Key.StartsWith(TransformPlugin.TypeOfResultMappingKeyPrefix, StringComparison.OrdinalIgnoreCase));
+            foreach (KeyValuePair<string, string> entry in typeOfResultEntries)
             {
-                string key4 = keyValuePair2.Key.Substring("TypeOfResultMapping-".Length);
-                TypeOfResult value3;
-                if (key4.Length > 0 && Enum.TryParse<TypeOfResult>(keyValuePair2.Value, out value3))
+                string investigationType = entry.Key.Substring(TransformPlugin.TypeOfResultMappingKeyPrefix.Length);
+                TypeOfResult typeOfResult;
+                if (investigationType.Length > 0 && Enum.TryParse<TypeOfResult>(entry.Value, out typeOfResult))
                 {
-                    this.TypeOfResultMapping.Add(key4, value3);
+                    this.TypeOfResultMapping.Add(investigationType, typeOfResult);
                 }
             }
-            this.SenderIdent = (configuration.ContainsKey(TransformPlugin.SenderIdentKey) ? configuration["SenderIdent"] : "");
-            this.ScreeningTemplateKey = (configuration.ContainsKey(TransformPlugin.ScreeningTemplateKeyKey) ? configuration["ScreeningTemplateKey"] : "");
-            this.OpenScreeningOrderAfterTransmit = (configuration.ContainsKey(TransformPlugin.OpenScreeningOrderAfterTransmitKey) && bool.TryParse(configuration["OpenScreeningOrderAfterTransmit"], out flag) ? flag : true);
+            this.SenderIdent = (configuration.ContainsKey(TransformPlugin.SenderIdentKey) ? configuration[TransformPlugin.SenderIdentKey] : "");
+            this.ScreeningTemplateKey = (configuration.ContainsKey(TransformPlugin.ScreeningTemplateKeyKey) ? configuration[TransformPlugin.ScreeningTemplateKeyKey] : "");
+            this.OpenScreeningOrderAfterTransmit = (configuration.ContainsKey(TransformPlugin.OpenScreeningOrderAfterTransmitKey) && bool.TryParse(configuration[TransformPlugin.OpenScreeningOrderAfterTransmitKey], out parsed) ? parsed : true);
             // Without a LabelFormat key the current value is kept.
             LoginRequestLabelFormat loginRequestLabelFormat = LabelFormat;
             if (configuration.ContainsKey(TransformPlugin.LabelFormatKey))

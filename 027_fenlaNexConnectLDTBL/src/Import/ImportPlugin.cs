@@ -453,41 +453,41 @@ namespace fenlaNex.Connect.LDT.BL.Import
 				InputEncoding = Encoding.GetEncoding(codePage);
 			}
 
-			if (configuration.TryGetValue(AutoDetectHeilfuersorgeAsPanelPatientKey, out var str) && bool.TryParse(str, out var value1))
+			if (configuration.TryGetValue(AutoDetectHeilfuersorgeAsPanelPatientKey, out var text) && bool.TryParse(text, out var autoDetect))
 			{
-				AutoDetectHeilfuersorgeAsPanelPatient = value1;
+				AutoDetectHeilfuersorgeAsPanelPatient = autoDetect;
 			}
-			if (configuration.TryGetValue(UseFirstInducerKey, out str) && bool.TryParse(str, out var value2))
+			if (configuration.TryGetValue(UseFirstInducerKey, out text) && bool.TryParse(text, out var useFirstInducer))
 			{
-				UseFirstInducer = value2;
+				UseFirstInducer = useFirstInducer;
 			}
-			if (configuration.TryGetValue(UseShortDateFormatForInsuranceStartEndKey, out str) && bool.TryParse(str, out var value3))
+			if (configuration.TryGetValue(UseShortDateFormatForInsuranceStartEndKey, out text) && bool.TryParse(text, out var useShortDateFormat))
 			{
-				UseShortDateFormatForInsuranceStartEnd = value3;
+				UseShortDateFormatForInsuranceStartEnd = useShortDateFormat;
 			}
-			if (configuration.TryGetValue(CustomizeDiagnosesKey, out str) && bool.TryParse(str, out var value))
+			if (configuration.TryGetValue(CustomizeDiagnosesKey, out text) && bool.TryParse(text, out var customizeDiagnoses))
 			{
-				ChangeDiagnosesSettings.ApplyChangeDiagnosisFilter = value;
+				ChangeDiagnosesSettings.ApplyChangeDiagnosisFilter = customizeDiagnoses;
 			}
-			if (configuration.TryGetValue(DiagnosesActionKey, out str) && Enum.TryParse(str, out DiagnosesAction diagnosesAction))
+			if (configuration.TryGetValue(DiagnosesActionKey, out text) && Enum.TryParse(text, out DiagnosesAction diagnosesAction))
 			{
 				ChangeDiagnosesSettings.DiagnosesAction = diagnosesAction;
 			}
-			if (configuration.TryGetValue(SplitCommaSeparatedDiagnosesKey, out str) && bool.TryParse(str, out var value4))
+			if (configuration.TryGetValue(SplitCommaSeparatedDiagnosesKey, out text) && bool.TryParse(text, out var splitDiagnoses))
 			{
-				ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses = value4;
+				ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses = splitDiagnoses;
 			}
-			if (configuration.TryGetValue(ShowDiagnosesWindowInForegroundKey, out str) && bool.TryParse(str, out var value5))
+			if (configuration.TryGetValue(ShowDiagnosesWindowInForegroundKey, out text) && bool.TryParse(text, out var inForeground))
 			{
-				ChangeDiagnosesSettings.ShowDiagnosesWindowInForeground = value5;
+				ChangeDiagnosesSettings.ShowDiagnosesWindowInForeground = inForeground;
 			}
-			if (configuration.TryGetValue(FkDiagnosesLongNameKey, out str))
+			if (configuration.TryGetValue(FkDiagnosesLongNameKey, out text))
 			{
-				ChangeDiagnosesSettings.FkDiagnosesLongName = str;
+				ChangeDiagnosesSettings.FkDiagnosesLongName = text;
 			}
-			if (configuration.TryGetValue(FkDiagnosesIcd10CodeKey, out str))
+			if (configuration.TryGetValue(FkDiagnosesIcd10CodeKey, out text))
 			{
-				ChangeDiagnosesSettings.FkDiagnosesIcd10Code = str;
+				ChangeDiagnosesSettings.FkDiagnosesIcd10Code = text;
 			}
 
 		}

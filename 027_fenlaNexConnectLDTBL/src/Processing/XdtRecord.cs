@@ -42,28 +42,28 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 		/// </summary>
 		public void AddLine(XdtLine line)
 		{
-			bool flag = false;
-			XdtLine[] array = new XdtLine[this.Lines.Length + 1];
-			int num = 0;
-			int num2 = 0;
-			while (num < this.Lines.Length)
+			bool inserted = false;
+			XdtLine[] lines = new XdtLine[this.Lines.Length + 1];
+			int sourceIndex = 0;
+			int targetIndex = 0;
+			while (sourceIndex < this.Lines.Length)
 			{
-				if (!flag && num2 > 0 && array[num2 - 1].Field.Equals(line.Field, StringComparison.OrdinalIgnoreCase) && !this.Lines[num].Field.Equals(line.Field, StringComparison.OrdinalIgnoreCase))
+				if (!inserted && targetIndex > 0 && lines[targetIndex - 1].Field.Equals(line.Field, StringComparison.OrdinalIgnoreCase) && !this.Lines[sourceIndex].Field.Equals(line.Field, StringComparison.OrdinalIgnoreCase))
 				{
-					array[num2++] = line;
-					flag = true;
+					lines[targetIndex++] = line;
+					inserted = true;
 				}
 
 
-				array[num2] = this.Lines[num];
-				num++;
-				num2++;
+				lines[targetIndex] = this.Lines[sourceIndex];
+				sourceIndex++;
+				targetIndex++;
 			}
-			if (!flag)
+			if (!inserted)
 			{
-				array[array.Length - 1] = line;
+				lines[lines.Length - 1] = line;
 			}
-			this.Lines = array;
+			this.Lines = lines;
 
 			UpdateRecordContentAndSatzlänge();
 		}
@@ -74,23 +74,23 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 		/// </summary>
 		public void RemoveLine(XdtLine line)
 		{
-			XdtLine[] array = new XdtLine[this.Lines.Length - 1];
-			int num = 0;
-			int num2 = 0;
-			while (num < this.Lines.Length)
+			XdtLine[] lines = new XdtLine[this.Lines.Length - 1];
+			int sourceIndex = 0;
+			int targetIndex = 0;
+			while (sourceIndex < this.Lines.Length)
 			{
-				if (this.Lines[num] == line)
+				if (this.Lines[sourceIndex] == line)
 				{
-					num2--;
+					targetIndex--;
 				}
 				else
 				{
-					array[num2] = this.Lines[num];
+					lines[targetIndex] = this.Lines[sourceIndex];
 				}
-				num++;
-				num2++;
+				sourceIndex++;
+				targetIndex++;
 			}
-			this.Lines = array.ToArray<XdtLine>();
+			this.Lines = lines.ToArray<XdtLine>();
 		}
 
 		/// <summary>
@@ -106,15 +106,15 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 				xdtLine.SetValue(0.ToString("d5"));
 			}
 			// Every line ends with CRLF, including the last, and that is counted in the length.
-			string text = string.Join("\r\n", this.Lines.Select(line => line.ToString())) + "\r\n";
-			int num = text.Length;
+			string record = string.Join("\r\n", this.Lines.Select(line => line.ToString())) + "\r\n";
+			int length = record.Length;
 			if (xdtLine != null)
 			{
 				string oldValue = xdtLine.ToString();
-				xdtLine.SetValue(num.ToString("d5"));
-				text = text.Replace(oldValue, xdtLine.ToString());
+				xdtLine.SetValue(length.ToString("d5"));
+				record = record.Replace(oldValue, xdtLine.ToString());
 			}
-			this.Record = text;
+			this.Record = record;
 		}
 
 		protected virtual string GetFieldValue(string field, int index = 0)
@@ -176,12 +176,12 @@ namespace fenlaNex.Connect.LDT.BL.Processing
 		/// </summary>
 		public object Clone()
 		{
-			XdtLine[] array = new XdtLine[this.Lines.Length];
+			XdtLine[] lines = new XdtLine[this.Lines.Length];
 			for (int i = 0; i < this.Lines.Length; i++)
 			{
-				array[i] = (XdtLine)this.Lines[i].Clone();
+				lines[i] = (XdtLine)this.Lines[i].Clone();
 			}
-			return new XdtRecord(this.Record, array);
+			return new XdtRecord(this.Record, lines);
 		}
 
 		/// <summary>

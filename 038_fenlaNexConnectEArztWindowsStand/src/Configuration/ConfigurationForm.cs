@@ -188,12 +188,12 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
         {
             get
             {
-                int tmp;
+                int port;
                 // Text that is not an int reads as 0. Example: "" or "abc" give 0, and "8080"
                 // gives 8080. CheckSettings rejects 0 for this port.
-                if (int.TryParse(txtEventServicePort.Text, out tmp))
+                if (int.TryParse(txtEventServicePort.Text, out port))
                 {
-                    return tmp;
+                    return port;
                 }
 
                 return 0;
@@ -255,11 +255,11 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
         {
             get
             {
-                int tmp;
+                int port;
                 // Unparsable text reads as 0. CheckSettings does not check the LDAP port at all.
-                if (int.TryParse(txtLdapPort.Text, out tmp))
+                if (int.TryParse(txtLdapPort.Text, out port))
                 {
-                    return tmp;
+                    return port;
                 }
 
                 return 0;
@@ -338,11 +338,11 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
         {
             get
             {
-                int tmp;
+                int port;
                 // Unparsable text reads as 0, but CheckSettings accepts any int here, 0 included.
-                if (int.TryParse(ctrlSmtpPort.Text, out tmp))
+                if (int.TryParse(ctrlSmtpPort.Text, out port))
                 {
-                    return tmp;
+                    return port;
                 }
 
                 return 0;
@@ -421,11 +421,11 @@ namespace fenlaNex.Connect.EArzt.Windows.Standalone.Configuration
         {
             get
             {
-                int tmp;
+                int port;
                 // Unparsable text reads as 0, but CheckSettings accepts any int here, 0 included.
-                if (int.TryParse(ctrlPop3Port.Text, out tmp))
+                if (int.TryParse(ctrlPop3Port.Text, out port))
                 {
-                    return tmp;
+                    return port;
                 }
 
                 return 0;

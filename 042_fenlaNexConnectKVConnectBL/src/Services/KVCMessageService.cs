@@ -115,8 +115,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
                     // otherwise the subject must be equal.
                     if (subjectFilter != null && subjectFilter.EndsWith("*"))
                     {
-                        string tmpFilter = subjectFilter.Substring(0, subjectFilter.Length - 1);
-                        if (msgInfo.Subject?.StartsWith(tmpFilter) ?? false) passCheckCount++;
+                        string subjectPrefix = subjectFilter.Substring(0, subjectFilter.Length - 1);
+                        if (msgInfo.Subject?.StartsWith(subjectPrefix) ?? false) passCheckCount++;
                     }
                     else if (subjectFilter != null && !subjectFilter.EndsWith("*"))
                     {
@@ -130,10 +130,10 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
                     // Positionsnummer 2 => ist OriginalMessage ID
                     if (passCheckCount == 2)
                     {
-                        Message tmpMsg = await Client.GetMessageAsync(msgInfo.MessageId, true, true);
-                        if (tmpMsg is IOriginalMessageIdSupport)
+                        Message message = await Client.GetMessageAsync(msgInfo.MessageId, true, true);
+                        if (message is IOriginalMessageIdSupport)
                         {
-                            var orgMsgId = ((IOriginalMessageIdSupport)tmpMsg).OriginalMessageId;
+                            var orgMsgId = ((IOriginalMessageIdSupport)message).OriginalMessageId;
                             //Prepare MessageID for Comparing
                             if (!String.IsNullOrEmpty(orgMsgId))
                             {
@@ -186,8 +186,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Services
 
                     if (subjectFilter != null && subjectFilter.EndsWith("*"))
                     {
-                        string tmpFilter = subjectFilter.Substring(0, subjectFilter.Length - 1);
-                        if (msgInfo.Subject?.StartsWith(tmpFilter) ?? false) passCheckCount++;
+                        string subjectPrefix = subjectFilter.Substring(0, subjectFilter.Length - 1);
+                        if (msgInfo.Subject?.StartsWith(subjectPrefix) ?? false) passCheckCount++;
                     }
                     else if (subjectFilter != null && !subjectFilter.EndsWith("*"))
                     {

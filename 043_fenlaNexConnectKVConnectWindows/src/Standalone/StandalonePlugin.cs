@@ -350,7 +350,6 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone
 
             var dialogUsername = server.Username;
             var dialogPassword = server.Password;
-            var tmpStorePersistent = storePersistent;
 
             PluginInvoker.InvokeOnMainThread(() =>
             {
@@ -376,7 +375,6 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone
             {
                 username = dialogUsername;
                 password = dialogPassword;
-                storePersistent = tmpStorePersistent;
             }
             return dialogResult;
         }

@@ -17,7 +17,7 @@ namespace fenlaNex.Core.Components
             return objectType.IsArray && (objectType.GetElementType() == typeof(T));
         }
 
-        public override object ReadJson(JsonReader reader, Type objecType, object existingValue, JsonSerializer serializer)
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             // Load the current object
             var result = JToken.Load(reader);

@@ -2,6 +2,6 @@ namespace Telvenor.Core.Service
 {
     public interface IVerifyService
     {
-        bool Verify(byte[] singature);
+        bool Verify(byte[] signature);
     }
 }

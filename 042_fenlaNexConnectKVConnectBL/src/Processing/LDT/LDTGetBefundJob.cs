@@ -220,9 +220,9 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing.LDT
                     // Trigger gesendet ist schon gesetzt -> Check if we have an MDN ....
                     if (String.IsNullOrEmpty(run.TriggerMdnMsgId))
                     {
-                        var tmpMdnMsgIds = await messageService.CheckAnswerMessageForAsync(run.TiggerMsgId, "LDT-Laborbefund-Eingangsbestaetigung", this.Config.From, cancellationToken);
-                        String tmpMdnMsgId = null;
-                        if (tmpMdnMsgIds != null && tmpMdnMsgIds.Count > 1)
+                        var mdnMsgIds = await messageService.CheckAnswerMessageForAsync(run.TiggerMsgId, "LDT-Laborbefund-Eingangsbestaetigung", this.Config.From, cancellationToken);
+                        String mdnMsgId = null;
+                        if (mdnMsgIds != null && mdnMsgIds.Count > 1)
                         {
                             Debug.WriteLine("Zu viele Antworten!!!");
                         }
@@ -230,15 +230,15 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing.LDT
                         // A receipt is accepted only when exactly one answer is found. With more
                         // than one, it is logged and nothing is taken, so the next pass tries
                         // again.
-                        if (tmpMdnMsgIds != null && tmpMdnMsgIds.Count == 1)
+                        if (mdnMsgIds != null && mdnMsgIds.Count == 1)
                         {
                             // Only Take the First Response .....
-                            tmpMdnMsgId = tmpMdnMsgIds.First();
+                            mdnMsgId = mdnMsgIds.First();
                         }
 
-                        if (!String.IsNullOrEmpty(tmpMdnMsgId))
+                        if (!String.IsNullOrEmpty(mdnMsgId))
                         {
-                            var mdn = await messageService.GetMessageAsync(tmpMdnMsgId, cancellationToken) as LaborBefundEingangsbestaetigung;
+                            var mdn = await messageService.GetMessageAsync(mdnMsgId, cancellationToken) as LaborBefundEingangsbestaetigung;
                             if (mdn != null)
                             {
                                 await this.inboxArchivService.SendMessageAsync(mdn, cancellationToken);
@@ -263,22 +263,22 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing.LDT
                     {
                         // The wildcard matches all status variants. The concrete type then decides
                         // the result.
-                        var tmpStatusMsgIds = await messageService.CheckAnswerMessageForAsync(run.TiggerMsgId, "LDT-Laborbefund-Status-*", this.Config.From, cancellationToken);
-                        String tmpStatusMsgId = null;
-                        if (tmpStatusMsgIds != null && tmpStatusMsgIds.Count > 1)
+                        var statusMsgIds = await messageService.CheckAnswerMessageForAsync(run.TiggerMsgId, "LDT-Laborbefund-Status-*", this.Config.From, cancellationToken);
+                        String statusMsgId = null;
+                        if (statusMsgIds != null && statusMsgIds.Count > 1)
                         {
                             Debug.WriteLine("Zu viele Antworten!!!");
                         }
 
-                        if (tmpStatusMsgIds != null && tmpStatusMsgIds.Count == 1)
+                        if (statusMsgIds != null && statusMsgIds.Count == 1)
                         {
                             // Only Take the First Response .....
-                            tmpStatusMsgId = tmpStatusMsgIds.First();
+                            statusMsgId = statusMsgIds.First();
                         }
 
-                        if (!String.IsNullOrEmpty(tmpStatusMsgId))
+                        if (!String.IsNullOrEmpty(statusMsgId))
                         {
-                            var statusMsg = await messageService.GetMessageAsync(tmpStatusMsgId, cancellationToken);
+                            var statusMsg = await messageService.GetMessageAsync(statusMsgId, cancellationToken);
                             if (statusMsg != null)
                             {
                                 await this.inboxArchivService.SendMessageAsync(statusMsg, cancellationToken);
@@ -326,10 +326,10 @@ namespace fenlaNex.Connect.KVConnect.BL.Processing.LDT
             if (run.LieferungMsgIds == null || (run.LieferungMsgIds != null && run.LieferungMsgIds.Count == 0))
             {
                 // Check for Lieferung ...
-                var tmpLDTMsgIds = await messageService.CheckMessagesAsync("LDT-Laborbefund", this.Config.From, cancellationToken);
-                if (tmpLDTMsgIds?.Count > 0)
+                var ldtMsgIds = await messageService.CheckMessagesAsync("LDT-Laborbefund", this.Config.From, cancellationToken);
+                if (ldtMsgIds?.Count > 0)
                 {
-                    foreach (String ldtMsgId in tmpLDTMsgIds)
+                    foreach (String ldtMsgId in ldtMsgIds)
                     {
                         try
                         {
