@@ -19,29 +19,29 @@ namespace Telvenor.Core.Logging.Log4net
         #region ILogger implementation
         public void Debug(string message)
         {
-            this.Logger.Debug((object)message);
+            this.Logger.Debug(message);
         }
 
         public void Error(string message)
         {
-            this.Logger.Error((object)message);
+            this.Logger.Error(message);
         }
 
         public void Info(string message)
         {
-            this.Logger.Info((object)message);
+            this.Logger.Info(message);
         }
 
         public void Trace(string message)
         {
             // log4net has no trace level, so trace messages go out at debug level and are filtered
             // with debug output.
-            this.Logger.Debug((object)message);
+            this.Logger.Debug(message);
         }
 
         public void Warn(string message)
         {
-            this.Logger.Warn((object)message);
+            this.Logger.Warn(message);
         }
         #endregion
     }

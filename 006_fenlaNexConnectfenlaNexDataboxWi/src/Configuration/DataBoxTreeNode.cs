@@ -10,7 +10,7 @@ namespace fenlaNex.Connect.fenlaNex.Databox.Windows.Standalone.Configuration
         #region construction
 
         public DataBoxTreeNode(DataBoxInformation dataBox, DataBoxServer server)
-            : base(dataBox?.Name, 2, 2)
+            : base(dataBox?.Name, ConfigurationForm.ImageIndex_DataBox, ConfigurationForm.ImageIndex_DataBox)
         {
             if (dataBox == null)
                 throw new ArgumentNullException("dataBox");

@@ -509,7 +509,7 @@ namespace fenlaNex.Connect.Jalrefen.Transform
             pluginInvoker = invoker;
             // Environment variables are expanded for use, while the error message below shows the
             // setting as entered.
-            var databasePath = string.IsNullOrWhiteSpace(DatabasePath) ? (string)null : EnvironmentVariablesHelper.ExpandEnvironmentVariables(DatabasePath);
+            var databasePath = string.IsNullOrWhiteSpace(DatabasePath) ? null : EnvironmentVariablesHelper.ExpandEnvironmentVariables(DatabasePath);
             var notFailed = false;
             try
             {

@@ -15,7 +15,7 @@ namespace fenlaNex.Connect.GDT.BL.Common.Configuration
             Encoding = encoding;
             // Without a display text the body name is shown in upper case; a null encoding fails
             // here.
-            DisplayValue = displayValue ?? encoding.BodyName.ToString().ToUpper();
+            DisplayValue = displayValue ?? encoding.BodyName.ToUpper();
         }
 
         public override string ToString()

@@ -14,7 +14,7 @@ namespace fenlaNex.Connect.LDT.BL.Import.Configuration
             Encoding = encoding;
             // Without a display value, the encoding's body name is shown in upper case, so utf-8
             // becomes UTF-8.
-            DisplayValue = displayValue ?? encoding.BodyName.ToString().ToUpper();
+            DisplayValue = displayValue ?? encoding.BodyName.ToUpper();
         }
 
         public override string ToString()

@@ -183,7 +183,6 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 				/* sign the original message */
 				mimeMessage.Sign(ctx, DigestAlgorithm.Sha256);
 
-				//fix #5
 				mimeMessage.Headers.Add("Content-Description", "S/MIME Cryptographic Signature");
 			}
 
@@ -222,7 +221,6 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 
 		public MimeMessage Unsign(MimeMessage mimeMessage)
 		{
-			//fix #5
 			MimeEntity unsigned = null;
 
 			var ctx = this.SecureContext;
@@ -344,7 +342,6 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit
 			{
 				mimeMessage.Body = ApplicationPkcs7Mime.Encrypt(ctx, mimeMessage.To.Mailboxes, mimeMessage.Body);
 
-				//fix #5
 				mimeMessage.Headers.Add("Content-Description", "S/MIME Encrypted Message");
 			}
 

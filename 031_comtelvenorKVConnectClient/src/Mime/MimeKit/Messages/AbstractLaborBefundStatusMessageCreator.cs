@@ -25,7 +25,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
 			tp.Text = message.Text;
 			msg.Body = tp;
 
-			//#50: OriginalMessageId
+			//OriginalMessageId
 			if (!string.IsNullOrEmpty(message.OriginalMessageId))
 			{
 				msg.Headers.Add("Original-Message-ID", message.OriginalMessageId);
@@ -56,7 +56,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit.Messages
 			}
 			message.Text = tp.Text;
 
-			//#50: Original Message-ID
+			//Original Message-ID
 			if (string.IsNullOrEmpty(message.OriginalMessageId))
 			{
 				message.OriginalMessageId = MimeKitHelper.GetHeaderValue(msg.Headers, "Original-Message-ID");
