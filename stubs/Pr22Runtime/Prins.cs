@@ -3,7 +3,7 @@
 // the vendor runtime and the reader are a device that cannot be had here. Only the members that the SDK's own
 // classes in 023_Pr22 call are here. Instead of native calls, gxModule.Call hands the parameter block to
 // SimulatedPrApi (PrApi.cs): one simulated reader that reads the document fields from the text file named by
-// the environment variable PR22_DOCUMENT_FILE. These files are compiled into Pr22.dll (see 023_Pr22/Pr22.csproj).
+// the environment variable PR22_DOCUMENT_FILE. These files are compiled into Pr22.dll (see Pr22/Pr22.csproj).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
