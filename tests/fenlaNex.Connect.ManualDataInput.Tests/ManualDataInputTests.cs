@@ -81,14 +81,7 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
 
             File.WriteAllLines(document, new[] { "Mrz.DocumentCodeAnalyzed=ID", "Mrz.DocumentNumber=L01X00T47", "Mrz.PrimaryId=MUSTERMANN",
                 "Mrz.Firstname=ERIKA", "Mrz.Sex=F", "Mrz.DateOfBirth=1964-08-12", "Viz.ResidenceAddress=HEIDESTRASSE 17\\n51147 KÖLN" });
-            var until = DateTime.Now.AddSeconds(15);
-            while (Field(form, "txt_patientLastName").Text != "MUSTERMANN" && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Click(form, "btn_send");
-            File.Delete(document);
+            SendWhenScanned(form, document);
 
             var order = orders.Single();
             var patient = Assert.IsType<ScreeningPatient>(order.Patient);
@@ -113,6 +106,17 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
 
             File.WriteAllLines(document, new[] { "Mrz.DocumentCodeAnalyzed=PP", "Mrz.DocumentNumber=C01X00T47", "Mrz.PrimaryId=MUSTERMANN",
                 "Mrz.Firstname=ERIKA", "Mrz.Sex=F", "Mrz.DateOfBirth=1964-08-12" });
+            SendWhenScanned(form, document);
+
+            var patient = orders.Single().Patient;
+            Assert.Equal(new[] { "MUSTERMANN", "Heidestraße", "17", "51147", "Köln" },
+                new[] { patient.Lastname, patient.Address.Street, patient.Address.Number, patient.Address.Zip, patient.Address.City });
+        }
+
+        // Waits until the scan of the document lying on the reader filled the last name, sends the order and
+        // takes the document off the reader.
+        private static void SendWhenScanned(Form form, string document)
+        {
             var until = DateTime.Now.AddSeconds(15);
             while (Field(form, "txt_patientLastName").Text != "MUSTERMANN" && DateTime.Now < until)
             {
@@ -121,10 +125,6 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
             }
             Click(form, "btn_send");
             File.Delete(document);
-
-            var patient = orders.Single().Patient;
-            Assert.Equal(new[] { "MUSTERMANN", "Heidestraße", "17", "51147", "Köln" },
-                new[] { patient.Lastname, patient.Address.Street, patient.Address.Number, patient.Address.Zip, patient.Address.City });
         }
 
         [Fact]
