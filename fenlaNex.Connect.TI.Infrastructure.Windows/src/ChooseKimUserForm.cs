@@ -8,8 +8,8 @@ namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
 {
     /// <summary>
     /// Searches the directory (VZD) for KIM addresses by first and last name and lets the user
-    /// pick one (Windows counterpart of 049's SearchKimAddressWindowController). An empty name
-    /// field matches everything.
+    /// pick one (Windows counterpart of SearchKimAddressWindowController in
+    /// fenlaNex.Connect.TI.Infrastructure.Mac.Forms). An empty name field matches everything.
     /// </summary>
     public class ChooseKimUserForm : Form
     {

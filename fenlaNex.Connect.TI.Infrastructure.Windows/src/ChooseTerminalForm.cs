@@ -6,8 +6,9 @@ using fenlaNex.Connect.TI.Services.Soap.EventService;
 namespace fenlaNex.Connect.TI.Infrastructure.Windows.Forms
 {
     /// <summary>
-    /// Lets the user pick one card terminal of the connector (Windows counterpart of 049's
-    /// ChooseTerminalWindowController). The first entry "kein" means no terminal.
+    /// Lets the user pick one card terminal of the connector (Windows counterpart of
+    /// ChooseTerminalWindowController in fenlaNex.Connect.TI.Infrastructure.Mac.Forms). The first
+    /// entry "kein" means no terminal.
     /// </summary>
     public class ChooseTerminalForm : Form
     {

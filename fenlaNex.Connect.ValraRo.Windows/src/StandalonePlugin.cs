@@ -18,14 +18,14 @@ using Telvenor.SmartCardManager;
 namespace fenlaNex.Connect.ValraRo.Windows.Standalone
 {
     /// <summary>
-    /// The Windows plugin "Digitale Muster QES Signierung" (035 is the Mac one): sign window, configure
-    /// dialog, DPAPI password protection and the card dialogs.
+    /// The Windows plugin "Digitale Muster QES Signierung" (fenlaNex.Connect.ValraRo.Mac.Standalone is the
+    /// Mac one): sign window, configure dialog, DPAPI password protection and the card dialogs.
     /// </summary>
     [Export(typeof(IStandalonePlugin))]
     public class StandalonePlugin : BL.Standalone.StandalonePlugin
     {
         /// <summary>
-        /// Entropy of Protect and Unprotect, as 035 uses it; changing it makes every stored password
+        /// Entropy of Protect and Unprotect, as the Mac plugin uses it; changing it makes every stored password
         /// undecryptable.
         /// </summary>
         private static readonly byte[] additionalEntropy = new byte[11];

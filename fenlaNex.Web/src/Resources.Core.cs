@@ -2,7 +2,7 @@ namespace fenlaNex.Web {
     
     
     /// <summary>
-    ///   Keys that 050 (fenlaNex.Core) reads and the generated slices lack.
+    ///   Keys that fenlaNex.Core reads and the generated slices lack.
     /// </summary>
     public partial class Resources {
         

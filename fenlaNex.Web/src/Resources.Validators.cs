@@ -3,7 +3,7 @@ namespace fenlaNex.Web {
     public partial class Resources {
         
         /// <summary>
-        ///   Validation messages of the request DTOs (050 reads them through DataAnnotations).
+        ///   Validation messages of the request DTOs (fenlaNex.Core reads them through DataAnnotations).
         /// </summary>
         public static class Validators {
             

@@ -1,5 +1,5 @@
-// Stand-in for the CGM CHANNEL service of part 011 (AISConnectorService, SOAP 1.1 over HTTPS,
-// namespace http://www.vision4health.de/). One HttpListener on 127.0.0.1 serves
+// Stand-in for the CGM CHANNEL service of fenlaNex.Connect.Jalrefen (AISConnectorService, SOAP 1.1 over
+// HTTPS, namespace http://www.vision4health.de/). One HttpListener on 127.0.0.1 serves
 //   POST /                 RequestAuthenticationToken, RequestChannelURIWithClientMachine, RequestLDTData
 //   GET  /channel?order=   the CHANNEL page of an order: the patient of its LDT and the tests to request
 //   GET  /channel/submit?order=&test=...   what the page sends: completes the order with those tests

@@ -1,7 +1,7 @@
 // Stand-in for the LdapForNet package (a wrapper of native OpenLDAP), which NuGet does not serve
-// here. It offers only what 025's LdapClient calls: Connect (LDAP or LDAPS), an anonymous or
-// simple Bind, and a Search returning entries with their attribute values, spoken as LDAPv3 BER
-// over TCP / TLS.
+// here. It offers only what the LdapClient of fenlaNex.Connect.TI.Services calls: Connect (LDAP or
+// LDAPS), an anonymous or simple Bind, and a Search returning entries with their attribute values,
+// spoken as LDAPv3 BER over TCP / TLS.
 using System;
 using System.Collections.Generic;
 using System.IO;

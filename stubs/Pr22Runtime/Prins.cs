@@ -1,7 +1,7 @@
 // Stand-in for the interop layer of the Passport Reader SDK (Pr22.Prins) and the native GX runtime behind it
 // (the gxsd library loading the "prapi" module of the installed Passport Reader software, and the reader):
 // the vendor runtime and the reader are a device that cannot be had here. Only the members that the SDK's own
-// classes in 023_Pr22 call are here. Instead of native calls, gxModule.Call hands the parameter block to
+// classes in Pr22 call are here. Instead of native calls, gxModule.Call hands the parameter block to
 // SimulatedPrApi (PrApi.cs): one simulated reader that reads the document fields from the text file named by
 // the environment variable PR22_DOCUMENT_FILE. These files are compiled into Pr22.dll (see Pr22/Pr22.csproj).
 using System;

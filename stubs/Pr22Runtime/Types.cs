@@ -1,5 +1,5 @@
-// Stand-in for the Passport Reader SDK's classes that 023_Pr22 lacks (see Prins.cs): only the members its own
-// classes and part 024 call. Numbers of enum members are this stand-in's own.
+// Stand-in for the Passport Reader SDK's classes that Pr22 lacks (see Prins.cs): only the members its own
+// classes and fenlaNex.Connect.ManualDataInput.BL call. Numbers of enum members are this stand-in's own.
 using System;
 using System.Collections.Generic;
 using System.Text;

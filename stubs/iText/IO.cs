@@ -1,4 +1,5 @@
-// Stand-in for iText 7's iText.IO: encodings, random-access byte sources and image data, as 054 uses them.
+// Stand-in for iText 7's iText.IO: encodings, random-access byte sources and image data, as Telvenor.Core.PDF
+// uses them.
 using System;
 using System.IO;
 using System.Linq;

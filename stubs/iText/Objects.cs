@@ -1,4 +1,4 @@
-// Stand-in for iText 7: the PDF objects, geometry, font and exception types that 054 uses.
+// Stand-in for iText 7: the PDF objects, geometry, font and exception types that Telvenor.Core.PDF uses.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,8 @@
-// Stand-in for iText 7's signing API (iText.Signatures) as 054 uses it. The first pass (SignExternalContainer)
-// has PDFsharp add the signature field, its appearance and an empty /Contents placeholder; SignDeferred then
-// signs the byte ranges and writes the signature into the placeholder, as iText does. PDFsharp writes the whole
-// file anew, so an appended signature (incremental update) is not kept apart from earlier ones.
+// Stand-in for iText 7's signing API (iText.Signatures) as Telvenor.Core.PDF uses it. The first pass
+// (SignExternalContainer) has PDFsharp add the signature field, its appearance and an empty /Contents
+// placeholder; SignDeferred then signs the byte ranges and writes the signature into the placeholder, as iText
+// does. PDFsharp writes the whole file anew, so an appended signature (incremental update) is not kept apart
+// from earlier ones.
 using System;
 using System.Collections.Generic;
 using System.IO;

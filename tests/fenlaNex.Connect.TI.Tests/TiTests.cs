@@ -19,9 +19,9 @@ using Xunit;
 namespace fenlaNex.Connect.TI.Tests
 {
     /// <summary>
-    /// The TI jobs through 025's own classes (and 048's where the program goes through it),
-    /// against the stand-ins, the way the TI plugins join them: service directory, then the
-    /// endpoints it names.
+    /// The TI jobs through fenlaNex.Connect.TI.Services' own classes (and
+    /// fenlaNex.Connect.TI.Infrastructure's where the program goes through it), against the
+    /// stand-ins, the way the TI plugins join them: service directory, then the endpoints it names.
     /// </summary>
     public class TiTests : IClassFixture<TiStandIns>
     {

@@ -402,7 +402,7 @@ namespace fenlaNex.Connect.ValraRo.BL.Standalone
                     return;
                 }
 
-                // As 035's sign window does: connect the card with its QES app, then the worker
+                // As the Mac plugin's sign window does: connect the card with its QES app, then the worker
                 // signs the documents into the signed folder.
                 ISCard card = null;
                 while (card == null)

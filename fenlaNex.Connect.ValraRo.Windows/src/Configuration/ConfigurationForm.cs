@@ -9,7 +9,7 @@ using fenlaNex.Connect.ValraRo.BL.Services;
 namespace fenlaNex.Connect.ValraRo.Windows.Standalone.Configuration
 {
     /// <summary>
-    /// The configure dialog (035's SoldaViaConfigurationWindow): lab server with a connection test, reader
+    /// The configure dialog (the Mac plugin's SoldaViaConfigurationWindow): lab server with a connection test, reader
     /// type and reader (PC/SC reader name or CT-API library), CT-API port, ICC and terminal number, folders.
     /// </summary>
     public class ConfigurationForm : Form

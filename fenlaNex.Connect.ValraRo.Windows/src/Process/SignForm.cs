@@ -13,9 +13,9 @@ using Telvenor.SmartCardManager;
 namespace fenlaNex.Connect.ValraRo.Windows.Standalone.Process
 {
     /// <summary>
-    /// The sign window (035's SignWindow and SignProcessWindow in one): documents from the unsigned folder or
-    /// the lab server, reason, location and signature picture, the PIN; "Signieren" closes it with OK, and it
-    /// is shown again with the worker's progress and log while the documents are signed.
+    /// The sign window (the Mac plugin's SignWindow and SignProcessWindow in one): documents from the unsigned
+    /// folder or the lab server, reason, location and signature picture, the PIN; "Signieren" closes it with OK,
+    /// and it is shown again with the worker's progress and log while the documents are signed.
     /// </summary>
     public class SignForm : Form
     {
@@ -167,7 +167,7 @@ namespace fenlaNex.Connect.ValraRo.Windows.Standalone.Process
         }
 
         /// <summary>
-        /// The lab's unsigned documents replace the list; as with 035 they are always deleted after signing.
+        /// The lab's unsigned documents replace the list; as with the Mac plugin they are always deleted after signing.
         /// </summary>
         private async Task UpdateFromRemoteAsync()
         {
@@ -201,7 +201,7 @@ namespace fenlaNex.Connect.ValraRo.Windows.Standalone.Process
         }
 
         /// <summary>
-        /// Checks the PIN on the card and shows the holder of its QES certificate (035's UpdateCardFields).
+        /// Checks the PIN on the card and shows the holder of its QES certificate (the Mac plugin's UpdateCardFields).
         /// </summary>
         private void CheckPin()
         {

@@ -5,7 +5,7 @@ using Telvenor.SmartCardManager;
 namespace fenlaNex.Connect.ValraRo.Windows.Standalone.Process
 {
     /// <summary>
-    /// Mirrors the worker's progress and log into the sign window (035's WFSignProcessWorker).
+    /// Mirrors the worker's progress and log into the sign window (the Mac plugin's WFSignProcessWorker).
     /// </summary>
     public class WFSignProcessWorker : SignProcessWorker
     {

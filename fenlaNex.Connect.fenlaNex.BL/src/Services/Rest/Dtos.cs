@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 // Hand-written replacements for the lost NSwag DTOs of fenlaNex #web V3: only the operations and members
-// the transform plugin uses (013's Services/V3 is an older generation of the same shapes). Enums travel by
-// name (the clients serialize with a StringEnumConverter).
+// the transform plugin uses (Services/V3 in fenlaNex.Connect.ValraRo.TI.BL is an older generation of the
+// same shapes). Enums travel by name (the clients serialize with a StringEnumConverter).
 namespace fenlaNex.Connect.fenlaNex.BL.Services
 {
     public enum LoginRequestOperatingSystem { Unknown = 0, Ios = 1, Android = 2, Windows = 3 }
