@@ -70,6 +70,14 @@ namespace fenlaNex.Connect.GDT.Tests
         }
 
         [Fact]
+        public void SixDigitBirthDateOfThisCenturyIsReadAs20xx()
+        {
+            var order = Import(new TestInvoker(), Encoding.ASCII.GetBytes(Gdt("80006301", "3101Muster", "3103150322")), new Dictionary<string, string>()).Data.Single();
+
+            Assert.Equal(new DateTime(2022, 3, 15), (DateTime?)order.Patient.DateOfBirth);
+        }
+
+        [Fact]
         public void UnreadableFileIsMovedToTheErrorFolderAndReported()
         {
             var invoker = new TestInvoker();
