@@ -193,18 +193,9 @@ namespace fenlaNex.Connect.KVConnect.Tests
         /// WinForms synchronization context belongs to the first UI thread, and xunit's own context
         /// would carry the windows' callbacks to other threads).
         /// </summary>
-        private static readonly Lazy<Control> UiThread = new Lazy<Control>(() =>
-        {
-            Control control = null;
-            var ready = new ManualResetEventSlim();
-            var thread = new Thread(() => { control = new Control(); control.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.Wait();
-            return control;
-        });
+        private static readonly Lazy<UiThread> UiThread = new Lazy<UiThread>(() => new UiThread());
 
-        private static T OnUiThread<T>(Func<T> window) => (T)UiThread.Value.Invoke(window);
+        private static T OnUiThread<T>(Func<T> window) => UiThread.Value.Invoke(window);
 
         /// <summary>
         /// The Windows plugin as the host sets it up from stored settings (passwords encrypted), with one

@@ -211,33 +211,6 @@ namespace fenlaNex.Connect.fenlaNex.Tests
         }
     }
 
-    /// <summary>A WinForms thread standing in for the host's main thread.</summary>
-    internal class UiThread
-    {
-        private readonly Control control;
-
-        public UiThread()
-        {
-            var ready = new ManualResetEventSlim();
-            Control created = null;
-            var thread = new Thread(() =>
-            {
-                created = new Control();
-                created.CreateControl();
-                ready.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.Wait();
-            control = created;
-        }
-
-        public T Invoke<T>(Func<T> function) => (T)control.Invoke(function);
-
-        public void Invoke(Action action) => control.Invoke(action);
-    }
-
     internal class TestInvoker : global::TestInvoker
     {
         public TestInvoker(UiThread ui) : base("fenlanex") => Ui = ui;
