@@ -72,9 +72,10 @@ namespace fenlaNex.Connect.GDT.Tests
         [Fact]
         public void SixDigitBirthDateOfThisCenturyIsReadAs20xx()
         {
-            var order = Import(new TestInvoker(), Encoding.ASCII.GetBytes(Gdt("80006301", "3101Muster", "3103150322")), new Dictionary<string, string>()).Data.Single();
+            var path = Path.Combine(folder, "order.gdt");
+            File.WriteAllBytes(path, Encoding.ASCII.GetBytes(Gdt("80006301", "3101Muster", "3103150322")));
 
-            Assert.Equal(new DateTime(2022, 3, 15), (DateTime?)order.Patient.DateOfBirth);
+            Assert.Equal(new DateTime(2022, 3, 15), (DateTime?)new GdtReader().ParseGdtFile(path).Patient.DateOfBirth);
         }
 
         [Fact]

@@ -77,8 +77,9 @@ public class JalrefenTests : IDisposable
             }
             // The doctor picks the tests on the CHANNEL page the browser was sent to (xdg-open runs
             // on its own, so its note may come a moment later).
-            System.Threading.SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "url.txt")) && new FileInfo(Path.Combine(dir, "url.txt")).Length > 0, 10000);
-            var url = File.ReadAllText(Path.Combine(dir, "url.txt")).Trim();
+            var urlFile = Path.Combine(dir, "url.txt");
+            System.Threading.SpinWait.SpinUntil(() => File.Exists(urlFile) && new FileInfo(urlFile).Length > 0, 10000);
+            var url = File.ReadAllText(urlFile).Trim();
             Assert.Contains("Jörg Müller", new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(url));
             new WebClient().DownloadString($"https://127.0.0.1:{port}/channel/submit?order={url.Split('=').Last()}&test=HB&test=CRP");
 
@@ -125,7 +126,7 @@ public class JalrefenTests : IDisposable
     }
 
     [Fact]
-    public void AFailedPollIsLoggedAndTheNextPollHandsTheOrderOn()
+    public void TheNextPollHandsTheOrderOnAfterAFailedOne()
     {
         // No CHANNEL listens on this port, so the first poll fails to log in.
         doctor.Url = $"https://127.0.0.1:{Loopback.FreePort()}/";

@@ -76,8 +76,7 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
         public void A_document_laid_on_the_ID_scanner_fills_the_screening_order()
         {
             string document = Path.Combine(Root, "document.txt");
-            Environment.SetEnvironmentVariable("PR22_DOCUMENT_FILE", document);
-            var form = Open(new Dictionary<string, string> { { "IdCardScanner", "PR Simulated Reader" }, { "DoOcrScanOnIdCard", "True" }, { "DoCollectBillingInformation", "False" } });
+            var form = OpenScanner(document);
 
             File.WriteAllLines(document, new[] { "Mrz.DocumentCodeAnalyzed=ID", "Mrz.DocumentNumber=L01X00T47", "Mrz.PrimaryId=MUSTERMANN",
                 "Mrz.Firstname=ERIKA", "Mrz.Sex=F", "Mrz.DateOfBirth=1964-08-12", "Viz.ResidenceAddress=HEIDESTRASSE 17\\n51147 KÖLN" });
@@ -97,8 +96,7 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
         public void A_passport_without_an_address_keeps_the_typed_address()
         {
             string document = Path.Combine(Root, "passport.txt");
-            Environment.SetEnvironmentVariable("PR22_DOCUMENT_FILE", document);
-            var form = Open(new Dictionary<string, string> { { "IdCardScanner", "PR Simulated Reader" }, { "DoOcrScanOnIdCard", "True" }, { "DoCollectBillingInformation", "False" } });
+            var form = OpenScanner(document);
             Field(form, "txt_patientAddress").Text = "Heidestraße";
             Field(form, "txt_patientAddressNumber").Text = "17";
             Field(form, "txt_patientZipCode").Text = "51147";
@@ -111,6 +109,13 @@ namespace fenlaNex.Connect.ManualDataInput.Tests
             var patient = orders.Single().Patient;
             Assert.Equal(new[] { "MUSTERMANN", "Heidestraße", "17", "51147", "Köln" },
                 new[] { patient.Lastname, patient.Address.Street, patient.Address.Number, patient.Address.Zip, patient.Address.City });
+        }
+
+        // Opens the order window with the simulated ID scanner, on which the document lies while its file exists.
+        private PatientDataCollectionForm OpenScanner(string document)
+        {
+            Environment.SetEnvironmentVariable("PR22_DOCUMENT_FILE", document);
+            return Open(new Dictionary<string, string> { { "IdCardScanner", "PR Simulated Reader" }, { "DoOcrScanOnIdCard", "True" }, { "DoCollectBillingInformation", "False" } });
         }
 
         // Waits until the scan of the document lying on the reader filled the last name, sends the order and
