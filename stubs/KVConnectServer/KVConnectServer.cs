@@ -245,11 +245,9 @@ namespace KVConnectServer
                         return;
                     }
                     var id = Guid.NewGuid().ToString("N");
-                    var states = new List<string> { "100" };
-                    lock (csrStates) csrStates[id] = states;
                     // The test CA issues at once; the request is then reported as created, published and done.
                     File.WriteAllText(CertificateFile(user), Pem(Issue(user.Email, csr.GetPublicKey(), false)));
-                    states.AddRange(new[] { "299", "399", "999" });
+                    lock (csrStates) csrStates[id] = new List<string> { "100", "299", "399", "999" };
                     response.RedirectLocation = $"{baseUrl}/csr/{id}";
                     Send(response, 201, "text/plain", $"{baseUrl}/csr/{id}");
                 }
