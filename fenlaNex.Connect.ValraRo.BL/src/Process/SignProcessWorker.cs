@@ -154,6 +154,8 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
                             }
 
                             success = true;
+                            // A signed remote document is reported SignedPassed; after a cancel the
+                            // ones not yet signed stay ReceivedOk.
                             if (item is RemoteSignatureFileSource remote) { foreach (DocumentFeedbackInfo info in this.FeedbackInfos.Where(x => x.DocumentId == remote.Id)) { info.SigningStatus = SigningStatus.SignedPassed; } }
                             Debug.WriteLine("Datei " + targetFileName + " signiert " + outfile);
                             InfoLog.Add("Datei " + targetFileName + " signiert " + outfile);
@@ -186,15 +188,6 @@ namespace fenlaNex.Connect.ValraRo.BL.Process
 
                     signCount++;
                     ReportTheProgress(this.SourceFiles.Length, signCount, item.Name);
-                }
-
-                // update Feedbackstatus with passed, because no exception at this point
-                foreach (DocumentFeedbackInfo document in this.FeedbackInfos)
-                {
-                    // Entries already set to ReceivedFailed keep that status; after a cancel the
-                    // unprocessed ones stay ReceivedOk, otherwise the rest become SignedPassed.
-                    if(document.SigningStatus == SigningStatus.ReceivedOk && this.CancellationPending == false)
-                        { document.SigningStatus = SigningStatus.SignedPassed; }
                 }
 
                 // write documentstate only when there are files and configured uri to webapi
