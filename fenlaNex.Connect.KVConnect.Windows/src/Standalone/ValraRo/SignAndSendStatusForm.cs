@@ -59,12 +59,8 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo
             protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
             {
                 // CancelWork set on the worker counts as an abort even when the result is not
-                // marked cancelled.
-                if (e.Cancelled || this.CancelWork)
-                {
-                    ParentForm.DialogResult = DialogResult.Abort;
-                }
-                else if (e.Error != null)
+                // marked cancelled, and so does a run that ended in an error.
+                if (e.Cancelled || this.CancelWork || e.Error != null)
                 {
                     ParentForm.DialogResult = DialogResult.Abort;
                 }
