@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.KVConnect.BL.Services;
 using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
 using fenlaNex.Connect.ValraRo.BL.Services;
@@ -51,14 +52,12 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Configuration
             tabs.TabPages.Add(UsersPage());
             tabs.TabPages.Add(SoldaViaPage());
             var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 90 };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Width = 90 };
             ok.Click += (s, e) => { userSource.EndEdit(); jobSource.EndEdit(); };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            var buttons = this.NewOkCancelBar(ok);
+            buttons.Dock = DockStyle.Bottom;
+            buttons.Height = 36;
             Controls.Add(tabs);
             Controls.Add(buttons);
-            AcceptButton = ok;
-            CancelButton = cancel;
         }
 
         public KVCUserConfig[] ConfigUsers

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using fenlaNex.Connect.Controls;
 using fenlaNex.Connect.CardReader.Infrastructure;
 using fenlaNex.Connect.KVConnect.BL.Standalone.Configuration;
 using fenlaNex.Connect.ValraRo.BL.Configuration;
@@ -57,16 +58,14 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.ValraRo
                     recipientTextBox.Text = remote.KvConnectAddress;
             };
 
-            var fields = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, Height = 200 };
-            fields.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 170));
-            fields.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            foreach (var row in new (string, Control)[] { ("Absender (KV-Connect)", senderComboBox), ("Empfänger (KV-Connect)", recipientTextBox), ("", requestMdnCheckBox),
-                ("Muster", musterComboBox), ("Grund der Signatur", reasonTextBox), ("Ort", locationTextBox), ("PIN (QES)", pinTextBox) })
-            {
-                row.Item2.Dock = DockStyle.Fill;
-                fields.Controls.Add(new Label { Text = row.Item1, AutoSize = true, Anchor = AnchorStyles.Left });
-                fields.Controls.Add(row.Item2);
-            }
+            var fields = DialogLayout.NewTable(170);
+            fields.AddRow("Absender (KV-Connect)", senderComboBox);
+            fields.AddRow("Empfänger (KV-Connect)", recipientTextBox);
+            fields.AddRow("", requestMdnCheckBox);
+            fields.AddRow("Muster", musterComboBox);
+            fields.AddRow("Grund der Signatur", reasonTextBox);
+            fields.AddRow("Ort", locationTextBox);
+            fields.AddRow("PIN (QES)", pinTextBox);
 
             var remoteButton = new Button { Text = "Vom Server abrufen", AutoSize = true };
             remoteButton.Click += async (s, e) => await LoadRemoteDocumentsAsync();
