@@ -79,6 +79,15 @@ namespace fenlaNex.Connect.GDT.Tests
         }
 
         [Fact]
+        public void LineParseTakesAnEmptyInsuranceTypeAsUnknown()
+        {
+            var order = new GdtReader().ParseGdtLinesIgnoreEncoding(new[] { "01380006301", "0094112", "0153101Muster" });
+
+            Assert.Equal(OrderPrepareInsuranceType.Unknown, order.Order.Insurance.InsuranceType);
+            Assert.Equal("Muster", order.Patient.Lastname);
+        }
+
+        [Fact]
         public void UnreadableFileIsMovedToTheErrorFolderAndReported()
         {
             var invoker = new TestInvoker();

@@ -140,7 +140,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing {
                     }
                 } },
             { "4111", (value, readerInstance, data) => {if (value?.Length == 7) {value = $"10{value}";} data.Order.Insurance.HealthInsuranceNumber = value; } },
-            { "4112", (value, readerInstance, data) => {data.Order.Insurance.InsuranceType = InsuranceTypes.ContainsKey(value.Substring(0,1)) ? InsuranceTypes[value.Substring(0,1)] : OrderPrepareInsuranceType.Unknown; } },
+            { "4112", (value, readerInstance, data) => {data.Order.Insurance.InsuranceType = value.Length > 0 && InsuranceTypes.ContainsKey(value.Substring(0,1)) ? InsuranceTypes[value.Substring(0,1)] : OrderPrepareInsuranceType.Unknown; } },
             { "4113",     (value, readerInstance, data) => {string key = value.TrimStart(new[] { '0' });if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4113Bdt) { data.Order.DmpIdentifier = BdtDmpIdentifierTypes.ContainsKey(key) ? BdtDmpIdentifierTypes[key] : DmpIdentifier.None; } if (readerInstance.ImportDmpIdentifier == GdtImportDmpIdentifier.Fk4113Ldt) { data.Order.DmpIdentifier = DmpIdentifierTypes.ContainsKey(key) ? DmpIdentifierTypes[key] : DmpIdentifier.None; } } },
             { "4207", (value, readerInstance, data) => { if (!string.IsNullOrWhiteSpace(value)) { data.Order.Diagnosis.Add(value); } } },
             { "3673", (value, readerInstance, data) => { if (!string.IsNullOrWhiteSpace(value)) { data.Order.Diagnosis.Add(value); } } },

@@ -303,7 +303,7 @@ namespace fenlaNex.Connect.GDT.BL.Processing
 				{
 					// Only the first character is looked up, so "31" maps like "3". Fields 3108
 					// and 4112 both set InsuranceType, and the later line wins.
-					data.Order.Insurance.InsuranceType = (GdtReader.InsuranceTypes.ContainsKey(value.Substring(0, 1)) ? GdtReader.InsuranceTypes[value.Substring(0, 1)] : OrderPrepareInsuranceType.Unknown);
+					data.Order.Insurance.InsuranceType = ((value.Length > 0 && GdtReader.InsuranceTypes.ContainsKey(value.Substring(0, 1))) ? GdtReader.InsuranceTypes[value.Substring(0, 1)] : OrderPrepareInsuranceType.Unknown);
 				}
 			},
 			{
