@@ -315,7 +315,8 @@ namespace Telvenor.Core.PDF
                     Debug.WriteLine(" DigestAlgorithm=" + pkcs7.GetDigestAlgorithm());
                     check &= pkcs7.Verify();
                 }
-                return check;
+                // The last signature must also cover the whole file, so that nothing was changed after it.
+                return check && signUtil.SignatureCoversWholeDocument(names[names.Count - 1]);
             }
             catch (Exception ex)
             {

@@ -114,7 +114,10 @@ namespace fenlaNex.Connect.TI.Tests
 
             var response = await signer.SignDocumentsAsync(await signer.GetJobNumberAsync(), await CardHandleAsync("HBA"), new List<SignRequest> { signer.CreateSignRequestObject(document, "Doc1") });
 
-            Assert.True(Telvenor.Core.PDF.PdfUtils.VerifySignature(new MemoryStream(Convert.FromBase64String(response.SignResponse.Single().SignatureObject.Base64Signature.Text))));
+            var signed = Convert.FromBase64String(response.SignResponse.Single().SignatureObject.Base64Signature.Text);
+            Assert.True(Telvenor.Core.PDF.PdfUtils.VerifySignature(new MemoryStream(signed)));
+            // A line added after signing leaves the file unsigned as a whole.
+            Assert.False(Telvenor.Core.PDF.PdfUtils.VerifySignature(new MemoryStream(signed.Concat(System.Text.Encoding.ASCII.GetBytes("%Nachtrag\n")).ToArray())));
         }
 
         [Fact]
@@ -138,7 +141,7 @@ namespace fenlaNex.Connect.TI.Tests
             var inbox = Path.Combine(standIns.Dir, "inbox");
             Directory.CreateDirectory(files);
             Directory.CreateDirectory(inbox);
-            var pdf = new KbvAttachment { FilePath = Path.Combine(files, "brief.pdf"), FileName = "brief.pdf" };
+            var pdf = new KbvAttachment { FilePath = Path.Combine(files, "brief.pdf"), FileName = "befund_Müller.pdf" };
             var xml = new KbvAttachment { FilePath = Path.Combine(files, "brief.xml"), FileName = "brief.xml" };
             File.WriteAllBytes(pdf.FilePath, TiStandIns.MinimalPdf("Arztbrief"));
             File.WriteAllText(xml.FilePath, "<ClinicalDocument/>");
@@ -168,7 +171,7 @@ namespace fenlaNex.Connect.TI.Tests
             Assert.Single(downloaded);
             Assert.Empty(again);
             Assert.Equal(KimConstants.KimServiceIdentifier_eArztBrief, mail.ServiceIdentifier);
-            Assert.Equal(new[] { "brief.pdf", "brief.xml" }, mail.Attachments.OrderBy(a => a));
+            Assert.Equal(new[] { "befund_Müller.pdf", "brief.xml" }, mail.Attachments.OrderBy(a => a));
         }
 
         [Fact]
@@ -190,7 +193,8 @@ namespace fenlaNex.Connect.TI.Tests
         public async Task ReceivesPushedCardInsertedEvent()
         {
             var port = Loopback.FreePort();
-            var received = new TaskCompletionSource<EventMessageReceivedArgs>();
+            // Continuations run apart from the event server's thread, which the second send needs.
+            var received = new TaskCompletionSource<EventMessageReceivedArgs>(TaskCreationOptions.RunContinuationsAsynchronously);
             // The event server disposes the certificate it is given, so it gets its own copy.
             using (var eventServer = new ConnectorEventSslServer(port, new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(standIns.Dir, "server.p12"), TiStandIns.Password)))
             {
@@ -203,12 +207,24 @@ namespace fenlaNex.Connect.TI.Tests
 
                 standIns.Control("insert?ctid=CT_ID_0001&slot=3&type=HBA");
                 var completed = await Task.WhenAny(received.Task, Task.Delay(10000));
-                eventServer.Stop();
 
                 Assert.Same(received.Task, completed);
-                var pushed = (await received.Task).EventMessage;
-                Assert.Equal(EventTopic.CardInserted, pushed.Topic);
-                Assert.Contains(pushed.Parameters, p => p.Key == "CardHandle" && p.Value.StartsWith("HBA-"));
+                var first = await received.Task;
+                Assert.Equal(EventTopic.CardInserted, first.EventMessage.Topic);
+                Assert.Contains(first.EventMessage.Parameters, p => p.Key == "CardHandle" && p.Value.StartsWith("HBA-"));
+
+                // A sender that ends the same message with the reader's end marker gets the same event.
+                received = new TaskCompletionSource<EventMessageReceivedArgs>(TaskCreationOptions.RunContinuationsAsynchronously);
+                using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                using (var tls = new System.Net.Security.SslStream(client.GetStream(), false, (s, c, ch, e) => true))
+                {
+                    tls.AuthenticateAsClient("localhost");
+                    var bytes = System.Text.Encoding.UTF8.GetBytes(first.RawMessage + "<EOF>");
+                    tls.Write(bytes, 0, bytes.Length);
+                    Assert.Same(received.Task, await Task.WhenAny(received.Task, Task.Delay(10000)));
+                }
+                eventServer.Stop();
+                Assert.Equal(EventTopic.CardInserted, (await received.Task).EventMessage.Topic);
             }
         }
     }

@@ -237,13 +237,15 @@ namespace fenlaNex.Connect.TI.Services.MailService
             };
 
             // The placeholder prefix is removed again in MimeKitHelper.ToByteArray, leaving the
-            // plain file name in the sent text.
-            mimePart.ContentType.Name = $"{MimeKitHelper.REPLACE_TO_EMPTY_STRING}{attachment.FileName}";
+            // plain file name in the sent text. A non-ASCII name gets none: it is sent RFC 2231
+            // encoded, where the prefix would be encoded with it and stay.
+            var prefix = attachment.FileName.All(c => c < 128) ? MimeKitHelper.REPLACE_TO_EMPTY_STRING : "";
+            mimePart.ContentType.Name = $"{prefix}{attachment.FileName}";
             mimePart.ContentTransferEncoding = ContentEncoding.Base64;
             mimePart.ContentDisposition =
                 new MimeKit.ContentDisposition(MimeKit.ContentDisposition.Attachment)
                 {
-                    FileName = $"{MimeKitHelper.REPLACE_TO_EMPTY_STRING}{attachment.FileName}"
+                    FileName = $"{prefix}{attachment.FileName}"
                 };
             // Adds the header even when ContentDescription is null or empty.
             mimePart.Headers.Add("Content-Description", attachment.ContentDescription); 

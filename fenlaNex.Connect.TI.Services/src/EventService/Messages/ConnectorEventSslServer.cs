@@ -123,8 +123,12 @@ namespace fenlaNex.Connect.TI.Services.EventService.Messages
                 bytes = sslStream.Read(buffer, 0, buffer.Length);
                 stringBuilder.Append(Encoding.UTF8.GetString(buffer, 0, bytes));
 
-                if (stringBuilder.ToString().IndexOf("<EOF>") != -1)
+                int endOfMessage = stringBuilder.ToString().IndexOf("<EOF>");
+                if (endOfMessage != -1)
+                {
+                    stringBuilder.Length = endOfMessage;
                     break;
+                }
             } while (bytes != 0);
             return stringBuilder.ToString();
         }
