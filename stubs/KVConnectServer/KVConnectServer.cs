@@ -248,8 +248,9 @@ namespace KVConnectServer
                     // The test CA issues at once; the request is then reported as created, published and done.
                     File.WriteAllText(CertificateFile(user), Pem(Issue(user.Email, csr.GetPublicKey(), false)));
                     lock (csrStates) csrStates[id] = new List<string> { "100", "299", "399", "999" };
-                    response.RedirectLocation = $"{baseUrl}/csr/{id}";
-                    Send(response, 201, "text/plain", $"{baseUrl}/csr/{id}");
+                    // The new request's address as a relative reference (to the request's .../csr), with no body.
+                    response.RedirectLocation = $"csr/{id}";
+                    Send(response, 201, "text/plain", "");
                 }
                 else if (method == "GET" && route == "csr/*")
                 {

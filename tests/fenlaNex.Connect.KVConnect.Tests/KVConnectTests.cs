@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using com.telvenor.KVConnectClient.Messages;
+using com.telvenor.KVConnectClient.Messages.Attachments;
 using com.telvenor.KVConnectClient.Messages.ENachricht;
 using com.telvenor.KVConnectClient.Messages.LDT3;
 using com.telvenor.KVConnectClient.Messages.SoldaVia;
@@ -43,26 +45,39 @@ namespace fenlaNex.Connect.KVConnect.Tests
         {
             var praxis = new KVCMessageService(Sender);
             await praxis.ConnectAsync(standIns.User(Praxis), CancellationToken.None);
-            var sent = await praxis.SendMessageAsync(new ENachrichtLieferung { To = Labor, Text = "Bitte Befund 4711 nachreichen." }, CancellationToken.None);
+            var befund = new PDFAttachment("Befund_Müller.pdf", Encoding.ASCII.GetBytes("%PDF-1.4")) { Name = "Befund_Müller.pdf" };
+            var sent = await praxis.SendMessageAsync(new ENachrichtLieferung { To = Labor, Text = "Bitte Befund 4711 nachreichen.", Anhaenge = { befund } }, CancellationToken.None);
 
             var plugin = Plugin(Labor);
-            var rows = OnUiThread(() =>
+            var (rows, afterOverlappingRefreshes) = OnUiThread(() =>
             {
                 using (var form = new PostboxForm(PostboxType.Inbox, plugin))
                 {
                     form.Show();
                     var list = (ListView)form.Controls["MessagesListView"];
                     for (var i = 0; i < 300 && list.Items.Count == 0; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                    return list.Items.Cast<ListViewItem>().Select(x => (BL.Wrapper.MessageInfoWrapper)x.Tag).ToList();
+                    var shown = list.Items.Cast<ListViewItem>().Select(x => (BL.Wrapper.MessageInfoWrapper)x.Tag).ToList();
+                    // A refresh whose answer comes only after a later refresh has finished.
+                    var heldBack = new TaskCompletionSource<List<MessageMetaInfoWithState>>();
+                    typeof(PostboxForm).GetField("kvcMessageService", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .SetValue(form, new AnsweringMessageService(heldBack.Task, Task.FromResult(shown.Select(x => x.GetObject()).ToList())));
+                    var refresh = typeof(PostboxForm).GetMethod("RefreshMailListAsync", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var first = (Task)refresh.Invoke(form, new object[] { CancellationToken.None });
+                    ((Task)refresh.Invoke(form, new object[] { CancellationToken.None })).Wait();
+                    heldBack.SetResult(shown.Select(x => x.GetObject()).ToList());
+                    for (var i = 0; i < 300 && !first.IsCompleted; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                    return (shown, list.Items.Count);
                 }
             });
             Assert.Contains(rows, x => x.MessageId == "<" + sent.MessageId + ">" && x.From == Praxis);
+            Assert.Equal(rows.Count, afterOverlappingRefreshes);
 
             var labor = new KVCMessageService(Sender);
             await labor.ConnectAsync(standIns.User(Labor), CancellationToken.None);
             var received = (ENachrichtLieferung)await labor.GetMessageAsync(sent.MessageId, CancellationToken.None);
             Assert.Equal(Praxis, received.From);
             Assert.Equal("Bitte Befund 4711 nachreichen.", received.Text.Trim());
+            Assert.Equal("Befund_Müller.pdf", Assert.IsType<PDFAttachment>(received.Anhaenge.Single()).Filename);
 
             var wrongPin = standIns.User(Labor);
             wrongPin.Pin = "654321";
@@ -134,23 +149,28 @@ namespace fenlaNex.Connect.KVConnect.Tests
                 && x.MessageId == "<" + run.LieferungMdnMsgIds.Values.Single() + ">");
         }
 
-        [Fact]
-        public async Task A_PDF_is_signed_with_the_eHBA_and_sent_to_the_lab_without_a_fenlaNex_server()
+        /// <summary>An empty one-page PDF at folder/name, in a folder of the stand-ins' directory.</summary>
+        private string NewPdf(string folder, string name)
         {
-            var unsigned = Directory.CreateDirectory(Path.Combine(standIns.Dir, "unsigned")).FullName;
-            var pdf = Path.Combine(unsigned, "muster10.pdf");
+            var pdf = Path.Combine(Directory.CreateDirectory(Path.Combine(standIns.Dir, folder)).FullName, name);
             using (var document = new PdfSharp.Pdf.PdfDocument())
             {
                 document.AddPage();
                 document.Save(pdf);
             }
+            return pdf;
+        }
+
+        /// <summary>Signs the sources with the eHBA and sends them to the lab through the status dialog, which must end OK.</summary>
+        private void SignAndSend(params ISignatureFileSource[] sources)
+        {
             var readerName = TestCards.Ehba();
             using (var reader = CardReaderService.CreateReader(CardReaderType.PCSC, readerName, 0, 0, 1))
             {
                 reader.Connect();
                 var worker = new SignAndSendStatusForm.WFSignAndSendProcessWorker(Sender, reader.GetCard())
                 {
-                    SourceFiles = new ISignatureFileSource[] { new LocalSignatureFileSource(pdf, "muster10.pdf") { SoldaViaType = "Muster10" } },
+                    SourceFiles = sources,
                     Reader = readerName, CardPin = Pin, Reason = "SoldaVia Laborauftrag", Location = "Berlin",
                     FromConfig = standIns.User(Praxis), ToAddress = Labor, RequestMDN = true
                 };
@@ -161,11 +181,39 @@ namespace fenlaNex.Connect.KVConnect.Tests
                 Assert.True(worker.PopupMessage == null, worker.PopupMessage);
                 Assert.Equal(DialogResult.OK, result);
             }
+        }
+
+        [Fact]
+        public async Task A_PDF_is_signed_with_the_eHBA_and_sent_to_the_lab_without_a_fenlaNex_server()
+        {
+            SignAndSend(new LocalSignatureFileSource(NewPdf("unsigned", "muster10.pdf"), "muster10.pdf") { SoldaViaType = "Muster10" });
 
             var lab = await standIns.ConnectAsync(Labor);
             var header = (await lab.GetMessageShortMetaDataListAsync()).Last(x => x.Subject == "SoldaVia");
             var delivery = (SoldaViaLieferung)await lab.GetMessageAsync(header.MessageId);
             Assert.True(PdfUtils.VerifySignature(new MemoryStream(delivery.Muster.OfType<Muster10>().Single().Content)));
+        }
+
+        [Fact]
+        public async Task A_lab_document_signed_and_sent_together_with_a_local_PDF_leaves_the_local_PDF_in_place()
+        {
+            var pdf = NewPdf("mixed", "muster06.pdf");
+            var labData = Path.Combine(standIns.Dir, "labdata");
+            File.Copy(pdf, Path.Combine(Directory.CreateDirectory(Path.Combine(labData, "Soldavia", "100")).FullName, "auftrag.pdf"));
+            var port = Loopback.FreePort();
+            var labServer = Loopback.StartLabServer(port, $"Username=praxis Password=geheim \"Senders=100=Praxis\" \"DataFolder={labData}\"");
+            try
+            {
+                FenlaNexService.Instance.SetCredentials(new Uri($"http://127.0.0.1:{port}/"), "praxis", "geheim", "", "", "", "", "");
+                SignAndSend(new LocalSignatureFileSource(pdf, "muster06.pdf") { SoldaViaType = "Muster06" }, (await FenlaNexService.Instance.GetDocumentsAsync()).Single());
+            }
+            finally
+            {
+                labServer.Kill();
+            }
+
+            // No deletion was asked for.
+            Assert.True(File.Exists(pdf));
         }
 
         [Fact]
@@ -196,6 +244,16 @@ namespace fenlaNex.Connect.KVConnect.Tests
         private static readonly Lazy<UiThread> UiThread = new Lazy<UiThread>(() => new UiThread());
 
         private static T OnUiThread<T>(Func<T> window) => UiThread.Value.Invoke(window);
+
+        /// <summary>The live message service with the given message lists as its answers, one per call, in order.</summary>
+        private class AnsweringMessageService : KVCMessageService, IMessageService
+        {
+            private readonly Queue<Task<List<MessageMetaInfoWithState>>> answers;
+
+            public AnsweringMessageService(params Task<List<MessageMetaInfoWithState>>[] answers) : base(Sender) => this.answers = new Queue<Task<List<MessageMetaInfoWithState>>>(answers);
+
+            public new Task<List<MessageMetaInfoWithState>> GetMessagesAsync(CancellationToken cancellationToken) => answers.Dequeue();
+        }
 
         /// <summary>
         /// The Windows plugin as the host sets it up from stored settings (passwords encrypted), with one

@@ -11,7 +11,7 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
     /// </summary>
     public static class MimeKitHelper {
         /// <summary>
-        /// Marker put before file names so MimeKit writes them as it would a value not starting
+        /// Marker put before ASCII file names so MimeKit writes them as it would a value not starting
         /// with a quote; it is cut from the serialised text in ToByteArray.
         /// </summary>
         private const string REPLACE_TO_EMPTY_STRING = "#'REPLACE_TO_EMPTY'#";
@@ -129,9 +129,9 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
             }
 
             if (!string.IsNullOrEmpty(fileName)) {
-                // A quoted name is left as is; any other gets the marker, which ToByteArray
-                // removes again.
-                if (fileName != null && !fileName.StartsWith("\"")) {
+                // A quoted name is left as is; any other ASCII name gets the marker, which ToByteArray
+                // removes again (a non-ASCII name is RFC 2231 encoded, the marker with it).
+                if (fileName != null && !fileName.StartsWith("\"") && fileName.All(c => c < 128)) {
                     fileName = REPLACE_TO_EMPTY_STRING + fileName;
                 }
                 part.IsAttachment = true;
@@ -178,9 +178,9 @@ namespace com.telvenor.KVConnectClient.Mime.MimeKit {
         /// </summary>
         public static FileAttachment GetFileAttatchmentFromPart(MimePart part) {
 
-            if (part.ContentType.ToString().ToLower().Equals(MimeConstants.CT_PDF.ToLower())) {
+            if (part.ContentType.MimeType.ToLower().Equals(MimeConstants.CT_PDF.ToLower())) {
                 return GetFileAttatchmentFromPart<PDFAttachment>(part);
-            } else if (part.ContentType.ToString().ToLower().Equals(MimeConstants.CT_PPT.ToLower())) {
+            } else if (part.ContentType.MimeType.ToLower().Equals(MimeConstants.CT_PPT.ToLower())) {
                 return GetFileAttatchmentFromPart<PPTAttachment>(part);
             } else if (part.ContentType.MediaType.ToLower().Equals(MimeConstants.CT_APPLICATION.ToLower())) {
                 return GetFileAttatchmentFromPart<ApplicationAttachment>(part);

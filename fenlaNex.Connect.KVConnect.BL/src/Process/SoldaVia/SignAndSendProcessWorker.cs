@@ -260,12 +260,11 @@ namespace fenlaNex.Connect.KVConnect.BL.Process.SoldaVia
             //Für die Feedback infos müssen wir wissen ob die Files von FenlaNex runtergeholt wurden
             foreach (var s in SourceFiles)
             {
-                // Mixing sources is handled per file. One remote source is enough to set
-                // DeleteAfterSign, and one non-remote source is enough to clear Remote. A mixed
-                // batch therefore ends up not Remote, and failures are not marked per document.
+                // Mixing sources is handled per file. One non-remote source is enough to clear
+                // Remote. A mixed batch therefore ends up not Remote, and failures are not marked
+                // per document.
                 if (s is RemoteSignatureFileSource)
                 {
-                    DeleteAfterSign = true;
                     var id = ((RemoteSignatureFileSource) s).Id;
                     FeedbackInfos.Add(new DocumentFeedbackInfo
                                       {
@@ -560,8 +559,8 @@ namespace fenlaNex.Connect.KVConnect.BL.Process.SoldaVia
 
             CancelWork = CancelWork ? CancelWork : CancellationPending;
             stepCount++;
-            // Only local sources are deleted, and only on full success. DeleteAfterSign becomes
-            // true as soon as any source is remote.
+            // Only local sources are deleted, and only on full success when DeleteAfterSign was
+            // asked for.
             if (!CancelWork && DeleteAfterSign)
             {
                 NotifyFinishStep(stepCount, ProcessStep.StepStatus.Run);

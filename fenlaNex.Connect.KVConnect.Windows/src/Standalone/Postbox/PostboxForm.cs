@@ -189,7 +189,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
             this.MessagesListView.Items.Clear();
             // The old list is replaced, not cleared, because the list view was given the previous
             // instance through SetObjects.
-            MessagesList = new List<MessageInfoWrapper>();
+            var messagesList = MessagesList = new List<MessageInfoWrapper>();
             if (this.SelectedUser != null && currentMessageService != null)
             {
                 try
@@ -197,7 +197,7 @@ namespace fenlaNex.Connect.KVConnect.Windows.Standalone.Postbox
                     var msgs = await currentMessageService.GetMessagesAsync(cancellationToken);
                     if (msgs != null)
                         foreach (var msg in msgs)
-                            this.MessagesList.Add(new MessageInfoWrapper(msg));
+                            messagesList.Add(new MessageInfoWrapper(msg));
 
                 }
                 catch (Exception ex)

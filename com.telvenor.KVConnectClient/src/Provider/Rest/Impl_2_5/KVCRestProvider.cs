@@ -276,7 +276,7 @@ namespace com.telvenor.KVConnectClient.Provider.Rest.Impl_2_5
             // Den Wert von Location verarbeiten um die csrId zu ermitteln => bei erneuter Abfrage erforderlich 
             string location = response.Headers.FirstOrDefault(x => x.Name == "Location")?.Value?.ToString();
             string csrId = null;
-            if(location != null && Uri.TryCreate(location, UriKind.Absolute, out Uri locationUri))
+            if(location != null && Uri.TryCreate(restClient.BaseUrl, location, out Uri locationUri))
             {
                 // Wert von Location aufbereiten
                 csrId = locationUri.Segments.LastOrDefault();
