@@ -49,7 +49,7 @@ namespace SyneRio
                 string gender = request.FirstOrDefault(l => l.Key == "3110").Value;
                 if (gender == "W" || gender == "M")
                 {
-                    record.Add(Line("8407", gender == "W" ? "1" : "2"));
+                    record.Add(Line("8407", gender == "W" ? "2" : "1"));
                 }
                 record.AddRange(tests.Select(t => Line(t[0], t[1])));
                 result.AddRange(Sized(record));

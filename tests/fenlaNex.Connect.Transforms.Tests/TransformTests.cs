@@ -140,6 +140,41 @@ public class TransformTests : IDisposable
         Assert.Equal("Mueller", Assert.Single(ready.Task.Result).Patient.Lastname);
     }
 
+    [Theory]
+    [InlineData("fenlaNex.Connect.SyneRio.Windows.Transform.TransformPlugin", "OutputFilePath", "InputFilePath")]
+    [InlineData("fenlaNex.Connect.WebAuftrag.Windows.Transform.TransformPlugin", "DestinationFilePath", "SourceFilePath")]
+    public void TransformDeliversAResultThatCannotBeDeletedOnceAndANewOneOfItsNameAgain(string name, string destinationKey, string sourceKey)
+    {
+        // An immutable file can be read but not deleted, not even by root.
+        string result = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "in")).FullName, "ergebnis.ldt");
+        File.WriteAllText(result, "01380008201\r\n0163101Mueller\r\n");
+        System.Diagnostics.Process.Start("chattr", "+i " + result).WaitForExit();
+        var plugin = Load<ITransformPlugin>(name);
+        plugin.SetConfiguration(new Dictionary<string, string> { { destinationKey, Path.Combine(dir, "out", "auftrag.ldt") }, { sourceKey, Path.Combine(dir, "in", "*.ldt") } });
+        var names = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        plugin.TransformDataReady += (_, e) => names.Enqueue(e.Data.Single().Patient.Lastname);
+        plugin.Start(invoker);
+        try
+        {
+            // The worker scans every second.
+            System.Threading.Thread.Sleep(4000);
+            Assert.True(File.Exists(result));
+            System.Diagnostics.Process.Start("chattr", "-i " + result).WaitForExit();
+            File.WriteAllText(result, "01380008201\r\n0163101Schmidt\r\n");
+            System.Threading.SpinWait.SpinUntil(() => !File.Exists(result), 10000);
+        }
+        finally
+        {
+            plugin.Shutdown();
+            if (File.Exists(result))
+            {
+                System.Diagnostics.Process.Start("chattr", "-i " + result).WaitForExit();
+            }
+        }
+        Assert.Equal(new[] { "Mueller", "Schmidt" }, names);
+        Assert.False(File.Exists(result));
+    }
+
     [Fact]
     public void IbsWritesFirstOrderAsOrderEntryXml()
     {

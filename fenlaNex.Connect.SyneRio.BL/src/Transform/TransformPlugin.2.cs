@@ -189,6 +189,9 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform {
 
         private Task backgroundWorker = null;
         private CancellationTokenSource backgroundWorkerCancellationToken = null;
+        // Files whose records were delivered but that could not be deleted, with their last write
+        // time; the poll skips them until a new file of that name is written.
+        private readonly Dictionary<string, DateTime> undeletedFiles = new Dictionary<string, DateTime>();
 
         protected virtual void StartBackgroundWorker() {
             // Start must not be called a second time without Shutdown in between.
@@ -268,6 +271,10 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform {
         private static CultureInfo DateTimeCulture = new CultureInfo("de");
         protected void ProcessFileFromRemote(string filepath) {
             LdtReader reader = new LdtReader();
+            DateTime lastWriteTime = System.IO.File.GetLastWriteTimeUtc(filepath);
+            if (undeletedFiles.TryGetValue(filepath, out DateTime deliveredWriteTime) && deliveredWriteTime == lastWriteTime) {
+                return;
+            }
             DateTime failsWhenIsAfter = DateTime.Now.AddSeconds(5);
             // Reads are retried every 500 ms for about 5 s while reading throws, for example while
             // the other program still holds the file. The loop ends after the first successful
@@ -306,12 +313,14 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform {
                 // (with an empty array).
                 this.OnTransformDataReady(toTransform.ToArray());
 
-                // A failed delete is ignored. The file then still exists on the next poll, and it
-                // is read and reported again.
+                // After a failed delete the file still exists on the next poll; it is remembered so
+                // that poll skips it instead of reading and reporting it again.
                 try {
                     this.DeleteFile(filepath);
                 }
                 catch (Exception) {
+                    undeletedFiles[filepath] = lastWriteTime;
+                    this.pluginInvoker.ShowMessage("Die Eingabedatei für SyneRio (" + filepath + ") wurde eingelesen, konnte aber nicht gelöscht werden.", PluginMessageType.Error);
                 }
                 break;
             } while (failsWhenIsAfter > DateTime.Now);
@@ -346,10 +355,10 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform {
             // Values other than "1" and "2" leave Gender unchanged.
             switch (gender) {
                 case "1":
-                    result.Patient.Gender = Gender.Female;
+                    result.Patient.Gender = Gender.Male;
                     break;
                 case "2":
-                    result.Patient.Gender = Gender.Male;
+                    result.Patient.Gender = Gender.Female;
                     break;
             }
 

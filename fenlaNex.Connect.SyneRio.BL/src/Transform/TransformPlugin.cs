@@ -34,6 +34,9 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform
     {
         private Task backgroundWorker;
         private CancellationTokenSource backgroundWorkerCancellationToken;
+        // Files whose records were delivered but that could not be deleted, with their last write
+        // time; the poll skips them until a new file of that name is written.
+        private readonly Dictionary<string, DateTime> undeletedFiles = new Dictionary<string, DateTime>();
 
         private const string ExecutableFilePathKey = "ExecutableFilePath";
         private const string ExecutableFilePathArgumentsKey = "ExecutableFilePathArguments";
@@ -153,6 +156,12 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform
         protected void ProcessFileFromRemote( string filepath )
         {
             var reader = new LdtReader();
+            DateTime lastWriteTime = System.IO.File.GetLastWriteTimeUtc( filepath );
+            if( undeletedFiles.TryGetValue( filepath, out DateTime deliveredWriteTime ) && deliveredWriteTime == lastWriteTime )
+            {
+                return;
+            }
+
             DateTime timeout = DateTime.Now.AddSeconds( 5 );
             // Retries the read every 500 ms for about 5 s. A failed read jumps to the timeout
             // check. A successful read is processed once, then the loop breaks.
@@ -204,12 +213,14 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform
 
                 try
                 {
-                    // A delete failure is swallowed. The file then stays and is picked up again on
-                    // the next poll.
+                    // After a delete failure the file stays, and it is remembered so the next
+                    // polls skip it instead of picking it up again.
                     DeleteFile( filepath );
                 }
                 catch( Exception )
                 {
+                    undeletedFiles[filepath] = lastWriteTime;
+                    pluginInvoker.ShowMessage( "Die Eingabedatei für SyneRio (" + filepath + ") wurde eingelesen, konnte aber nicht gelöscht werden.", PluginMessageType.Error, "fenlaNex" );
                 }
 
                 break;
@@ -248,10 +259,10 @@ namespace fenlaNex.Connect.SyneRio.BL.Transform
             switch( strGender )
             {
                 case "1":
-                    data.Patient.Gender = Gender.Female;
+                    data.Patient.Gender = Gender.Male;
                     break;
                 case "2":
-                    data.Patient.Gender = Gender.Male;
+                    data.Patient.Gender = Gender.Female;
                     break;
             }
 

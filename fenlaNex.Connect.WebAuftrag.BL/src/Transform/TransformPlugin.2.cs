@@ -31,6 +31,9 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
         private Task backgroundWorker = null;
         private CancellationTokenSource backgroundWorkerCancellationToken = null;
         private IPluginInvoker pluginInvoker = null;
+        // Files whose records were delivered but that could not be deleted, with their last write
+        // time; the scan skips them until a new file of that name is written.
+        private readonly Dictionary<string, DateTime> undeletedFiles = new Dictionary<string, DateTime>();
 
         #endregion Fields
 
@@ -277,6 +280,12 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
         {
             var reader = new LdtReader();
 
+            DateTime lastWriteTime = File.GetLastWriteTimeUtc(filepath);
+            if (this.undeletedFiles.TryGetValue(filepath, out DateTime deliveredWriteTime) && deliveredWriteTime == lastWriteTime)
+            {
+                return;
+            }
+
             // Each attempt waits 500 ms first, to give the writer time to finish and release the
             // file. Within the 5 second window that allows about 10 attempts.
             var tryToReadFileUntil = DateTime.Now.AddSeconds(5);
@@ -340,14 +349,16 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
 
                 try
                 {
-                    // Deletion failures are ignored, so a file that cannot be deleted will be
-                    // processed again on the next cycle.
+                    // A file that cannot be deleted is remembered, so the next cycles skip it
+                    // instead of processing it again.
                     File.Delete(filepath);
                 }
 #pragma warning disable S2486 // Generic exceptions should not be ignored
 #pragma warning disable CA1031 // Do not catch general exception types
-                catch
+                catch (Exception e)
                 {
+                    this.undeletedFiles[filepath] = lastWriteTime;
+                    Trace.WriteLine($"Fehler beim Löschen der Datei '{filepath}': {e.Message}");
                 }
 #pragma warning restore CA1031 // Do not catch general exception types
 #pragma warning restore S2486 // Generic exceptions should not be ignored

@@ -28,6 +28,9 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
         private Task backgroundWorker;
         private CancellationTokenSource backgroundWorkerCancellationToken;
         private IPluginInvoker pluginInvoker;
+        // Files whose records were delivered but that could not be deleted, with their last write
+        // time; the scan skips them until a new file of that name is written.
+        private readonly Dictionary<string, DateTime> undeletedFiles = new Dictionary<string, DateTime>();
 
         #endregion Private Fields
 
@@ -308,6 +311,12 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
         {
             LdtReader reader = new LdtReader();
 
+            DateTime lastWriteTime = File.GetLastWriteTimeUtc(filepath);
+            if (this.undeletedFiles.TryGetValue(filepath, out DateTime deliveredWriteTime) && deliveredWriteTime == lastWriteTime)
+            {
+                return;
+            }
+
             // Each attempt sleeps 500 ms before reading, so a file still being written gets time
             // to finish. About ten attempts fit into 5 s. If every read fails, the file stays in
             // place and the next scan picks it up again.
@@ -365,12 +374,14 @@ namespace fenlaNex.Connect.WebAuftrag.BL.Transform
                 // try to delete the original file
                 try
                 {
-                    // If deletion fails, the next scan reads the file again and reports its
-                    // records a second time.
+                    // If deletion fails, the file is remembered, so the next scans skip it
+                    // instead of reporting its records a second time.
                     File.Delete(filepath);
                 }
-                catch
+                catch (Exception exception)
                 {
+                    this.undeletedFiles[filepath] = lastWriteTime;
+                    Trace.WriteLine($"Fehler beim Löschen der Datei '{filepath}': {exception}");
                 }
 
                 // Only a failed read repeats the loop. A file that has been read is handled
