@@ -261,10 +261,9 @@ namespace fenlaNex.Core.Components
             var year = order.Single(x => x.Item1 == yearIndex).Item2;
             var month = order.Single(x => x.Item1 == monthIndex).Item2;
             var day = order.Single(x => x.Item1 == dayIndex).Item2;
-            // An all-zero date keeps year 0, so it stays fully unknown. Otherwise the culture
-            // calendar is applied to the year, which turns 0 into 2000 when only the year is
-            // missing. For example, "15.05.0000" becomes 2000-05-15.
-            if (year > 0 || month > 0 || day > 0)
+            // A year of 0 stays 0, so it is kept unknown. Otherwise the culture calendar is
+            // applied to the year. For example, "15.05.0000" gives 15 May with the year unknown.
+            if (year > 0)
             {
                 year = culture.DateTimeFormat.Calendar.ToFourDigitYear(year);
             }

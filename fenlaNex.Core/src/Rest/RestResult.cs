@@ -205,7 +205,7 @@ namespace fenlaNex.Core.Rest
 
         /// <inheritdoc />
         public GetResultCounterResponse GetResultCounter(ResultCounterMask mask, Common.ResultIndexMode mode = Common.ResultIndexMode.All, DateTime? startDate = null, DateTime? endDate = null, int? patientId = null, string query = null, System.Collections.Generic.IEnumerable<Common.ResultFilter> filter = null, Common.ResultListArea area = Common.ResultListArea.Normal, int[] patientIds = null) => Framework.CallRestFunction<GetResultCounterResponse>(RemoteImplementationType.Api, 2, RemoteControllerName, "GetResultCounter",
-            new GetResultCounterRequest{Token = Framework.AuthenticationToken, ResultCounterMask = mask, Mode = mode, StartDate = startDate, EndDate = endDate, PatientId = patientId, Query = query, Filter = filter, Area = area});
+            new GetResultCounterRequest{Token = Framework.AuthenticationToken, ResultCounterMask = mask, Mode = mode, StartDate = startDate, EndDate = endDate, PatientId = patientId, PatientIds = patientIds, Query = query, Filter = filter, Area = area});
 
         /// <inheritdoc />
         public UpdateResponse Update(GetByIdResponse.ResultInfo result) => Framework.CallRestFunction<UpdateResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "Update",

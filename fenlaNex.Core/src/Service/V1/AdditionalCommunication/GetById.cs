@@ -22,9 +22,9 @@ namespace fenlaNex.Core.Service.V1.AdditionalCommunication
         public string StatusDescription { get; set; }
 
         /// <summary>
-        /// Typed as object, so clients receive it untyped and must convert it themselves.
+        /// The channel found, in the shape GetListByOrderIdResponse.Entries also uses.
         /// </summary>
-        public object AdditionalCommunication { get; set; }
+        public AdditionalCommunicationInfo AdditionalCommunication { get; set; }
 
         public class AdditionalCommunicationInfo
         {
