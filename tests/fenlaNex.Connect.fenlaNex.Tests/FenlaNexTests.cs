@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using fenlaNex.Connect.Core;
@@ -148,6 +149,25 @@ namespace fenlaNex.Connect.fenlaNex.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(exported.Path));
             plugin.Shutdown();
             Stop(server);
+        }
+
+        [Fact]
+        public void WhenTheServerTurnsThePushConnectionAwayItIsTriedAgainOnlyAfterAPause()
+        {
+            Server server = StartServer("100=Praxis Sommer:1 Dr. Sommer");
+            Stop(server);
+            // In the server's place a listener that drops every connection and counts them.
+            var listener = new TcpListener(IPAddress.Loopback, server.Settings.Port);
+            listener.Start();
+            int attempts = 0;
+            new Thread(() => { try { while (true) { listener.AcceptTcpClient().Close(); Interlocked.Increment(ref attempts); } } catch (Exception) { } }) { IsBackground = true }.Start();
+            var plugin = new TestPlugin(server, receiveData: true, captureNavigation: true);
+            plugin.Start(new TestInvoker(null));
+
+            Thread.Sleep(2000);
+            plugin.Shutdown();
+            listener.Stop();
+            Assert.InRange(attempts, 1, 2);
         }
 
         [Fact]

@@ -43,6 +43,12 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
 
         private const string ReceiveMessageCallbackName = "ReceiveMessage";
 
+        /// <summary>
+        /// Pause before a closed SignalR connection is started again, so a server that cannot be
+        /// reached is not asked again at once.
+        /// </summary>
+        private const int SignalRRestartDelayInMilliseconds = 5000;
+
         private const string CreatorType = "fenlaNex #connect";
 
         /// <summary>
@@ -479,13 +485,19 @@ namespace fenlaNex.Connect.fenlaNex.BL.Transform
             hubConnection.Closed += () =>
             {
                 Log.Debug("SignalR: Connection closed");
-                // Restarts after any close not requested by ShutdownSignalRConnection. Start is
-                // not awaited here.
+                // Restarts after any close not requested by ShutdownSignalRConnection, once the
+                // pause has passed. The pause blocks no thread, and a Shutdown during it prevents
+                // the restart. Start is not awaited here.
                 if (!signalRConnectionShouldShutdown) // If connection should not be closed: retry!
                 {
                     Log.Debug("SignalR: Connection should not be closed. Try to connect again");
-                    System.Threading.Thread.Sleep(0); // the connection and reconnection seem to depend on this
-                    hubConnection.Start();
+                    Task.Delay(SignalRRestartDelayInMilliseconds).ContinueWith(_ =>
+                    {
+                        if (!signalRConnectionShouldShutdown)
+                        {
+                            hubConnection?.Start();
+                        }
+                    });
                 }
             };
             // Start().Wait() blocks. Errors that escape surface as an AggregateException from
