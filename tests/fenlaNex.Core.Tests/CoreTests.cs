@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using fenlaNex.Core.Api.V2.Common;
@@ -77,10 +76,7 @@ public class CoreTests
     /// <summary>Runs the call against a loopback server that answers its one request with the JSON; returns the body the call sent.</summary>
     private static string ServeOnce(string responseJson, Action<RestCoreFramework> call)
     {
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        int port = Loopback.FreePort();
         var server = new HttpListener();
         server.Prefixes.Add($"http://127.0.0.1:{port}/");
         server.Start();
