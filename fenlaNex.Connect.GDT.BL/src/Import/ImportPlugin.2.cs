@@ -507,9 +507,9 @@ namespace fenlaNex.Connect.GDT.BL.Import
             {
                 CommaSplitting = ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses,
                 DiagnoseLongNameFK = ChangeDiagnosesSettings.FieldIdentifier,
-                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.AskQuestions,
+                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.PerDialog,
                 DiagnoseWithLongName = true,
-                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.Delete
+                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAll
             };
 
             changeDiagnosisFilter.DiagnosesDetermined += (_, e) =>

@@ -31,14 +31,14 @@ namespace fenlaNex.Connect.GDT.BL.Import.Configuration
         };
 
         /// <summary>
-        /// Each action maps to ChangeDiagnosisFilter flags. AskQuestions opens the selection
-        /// dialog, Delete strips all entries, and Take keeps them unchanged.
+        /// Each action maps to ChangeDiagnosisFilter flags. PerDialog opens the selection
+        /// dialog, RemoveAll strips all entries, and ApplyAll keeps them unchanged.
         /// </summary>
         public static readonly IReadOnlyList<GenericSelection<DiagnosesAction>> DiagnosesActionItems = new List<GenericSelection<DiagnosesAction>>
         {
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.AskQuestions, "Diagnosen per Dialog auswählen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.Take, "alle Diagnosen übernehmen"),
-            new GenericSelection<DiagnosesAction>(DiagnosesAction.Delete, "alle Diagnosen entfernen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.PerDialog, "Diagnosen per Dialog auswählen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.ApplyAll, "alle Diagnosen übernehmen"),
+            new GenericSelection<DiagnosesAction>(DiagnosesAction.RemoveAll, "alle Diagnosen entfernen"),
         };
     }
 }
