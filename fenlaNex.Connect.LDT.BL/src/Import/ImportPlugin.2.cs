@@ -339,9 +339,9 @@ namespace fenlaNex.Connect.LDT.BL.Import
             {
                 CommaSplitting = ChangeDiagnosesSettings.SplitCommaSeparatedDiagnoses,
                 DiagnoseLongNameFK = ChangeDiagnosesSettings.FieldIdentifier,
-                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.SelectViaDialog,
+                WithSelectionField = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.PerDialog,
                 DiagnoseWithLongName = true,
-                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAllDiagnoses
+                RemoveDiagnosisEntry = ChangeDiagnosesSettings.DiagnosesAction == DiagnosesAction.RemoveAll
             };
 
             var invoker = this.pluginInvoker;

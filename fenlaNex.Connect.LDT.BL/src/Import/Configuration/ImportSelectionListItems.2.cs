@@ -12,9 +12,9 @@ namespace fenlaNex.Connect.LDT.BL.Import.Configuration
         /// </summary>
         public static readonly IReadOnlyList<GenericSelection<DiagnosesAction>> DiagnosesActionItems = new List<GenericSelection<DiagnosesAction>>()
             {
-                new GenericSelection<DiagnosesAction>(DiagnosesAction.SelectViaDialog, "Diagnosen per Dialog auswählen"),
-                new GenericSelection<DiagnosesAction>(DiagnosesAction.CopyAllDiagnoses, "alle Diagnosen übernehmen"),
-                new GenericSelection<DiagnosesAction>(DiagnosesAction.RemoveAllDiagnoses, "alle Diagnosen entfernen")
+                new GenericSelection<DiagnosesAction>(DiagnosesAction.PerDialog, "Diagnosen per Dialog auswählen"),
+                new GenericSelection<DiagnosesAction>(DiagnosesAction.ApplyAll, "alle Diagnosen übernehmen"),
+                new GenericSelection<DiagnosesAction>(DiagnosesAction.RemoveAll, "alle Diagnosen entfernen")
             };
     }
 }
